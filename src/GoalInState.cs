@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Animator state with no behaviour of its own.
+/// </summary>
+public class GoalInState : StateMachineBehaviour
+{
+}
