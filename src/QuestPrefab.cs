@@ -1,6 +1,4 @@
 using UnityEngine;
-using Material.Animation;
-using Material.Colors;
 
 /// <summary>
 /// Row for a single quest entry. Only the daily path drives the labels, colours and reward button;

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Material.Animation;
-using Material.Colors;
 
 /// <summary>
 /// One slot button, used both for the available task lists and for the queued schedule row.

@@ -1,5 +1,3 @@
-using Material.Animation;
-using Material.Colors;
 using Template;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using Material.Colors;
 using System.Collections;
 using System.Collections.Generic;
 using Template;

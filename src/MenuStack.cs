@@ -1,0 +1,6 @@
+/// <summary>
+/// The stack of open menus that an IScreen processes.
+/// </summary>
+public class MenuStack
+{
+}
