@@ -155,6 +155,7 @@ public class TableManager : MonoBehaviour
         Init_LoadShopItemListDataJsonString();
         Init_LoadRandomBoxData();
         Init_LoadSkillBuyPointDataJsonString();
+        Init_LoadLvPerStat();
         Init_LoadLvPerInGameStat();
         Init_LoadWorldGrandPrixBossData();
 
