@@ -7,7 +7,7 @@ using UnityEngine;
 /// equipment copies by uID, counted items (materials, consumables, stat items), the equipped item
 /// per slot and its statistics. ItemDB makes, saves and loads it.
 /// </summary>
-public class CharacterDB
+public partial class CharacterDB
 {
     // 새 캐릭터의 시작 재화
     private const int START_GOLD = 1000;

@@ -6,7 +6,7 @@ using UnityEngine;
 /// static methods work on the character GlobalDataManager has chosen. Progress_Save writes
 /// everything to PlayerPrefs as JSON; Set_Load reads it back. The first access of a run loads it.
 /// </summary>
-public class ItemDB
+public partial class ItemDB
 {
     // PlayerPrefs 키 (캐릭터는 뒤에 STEVE / SYNEZA / MARIE)
     private const string SAVE_KEY_USERDATA = "ItemDB_UserData";

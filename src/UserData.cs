@@ -7,7 +7,7 @@ using UnityEngine;
 /// (JsonUtility); each setter saves at once.
 /// </summary>
 [System.Serializable]
-public class UserData
+public partial class UserData
 {
     // 언어 (NONE 이면 아직 고르지 않음)
     [SerializeField] private ELANGUAGE language = ELANGUAGE.NONE;

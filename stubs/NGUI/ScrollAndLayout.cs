@@ -245,13 +245,20 @@ public partial class UICenterOnChild : MonoBehaviour
     /// <summary>Moves the scroll view's content so that the target sits at the centre of the clipped area.</summary>
     public void CenterOn(Transform target)
     {
+        if (target == null) return;
+        if (MoveToCenter(target.position)) mCenteredObject = target.gameObject;
+    }
+
+    /// <summary>Moves the scroll view's content so that a world position sits at the centre of the clipped area.</summary>
+    bool MoveToCenter(Vector3 position)
+    {
         UIScrollView view = ScrollView;
-        if (view == null || target == null) return;
+        if (view == null) return false;
         Transform parent = view.transform.parent;
         Vector3 center = ClipCenter(view);
         Vector3 delta = parent != null
-            ? parent.InverseTransformPoint(center) - parent.InverseTransformPoint(target.position)
-            : center - target.position;
+            ? parent.InverseTransformPoint(center) - parent.InverseTransformPoint(position)
+            : center - position;
         switch (view.movement)
         {
             case UIScrollView.Movement.Horizontal: delta.y = 0f; break;
@@ -260,7 +267,7 @@ public partial class UICenterOnChild : MonoBehaviour
         }
         delta.z = 0f;
         view.MoveRelative(delta);
-        mCenteredObject = target.gameObject;
+        return true;
     }
 }
 
