@@ -5,8 +5,10 @@ using UnityEngine;
 /// The data of one playable character (bodyID 21010001 Steve, 21010002 Syneza, 21020001 Marie): its
 /// exp (the level comes from the level table), money by item id (TYPE_KEY), skill points, owned
 /// equipment copies by uID, counted items (materials, consumables, stat items), the equipped item
-/// per slot and its statistics. ItemDB makes, saves and loads it.
+/// per slot and its statistics. ItemDB makes, saves and loads it. The state that a part adds in a
+/// file of its own is saved as its [SerializeField] fields.
 /// </summary>
+[System.Serializable]
 public partial class CharacterDB
 {
     // 새 캐릭터의 시작 재화
@@ -54,6 +56,7 @@ public partial class CharacterDB
 
         LevelUpInfoData firstLevel = TableManager.GetInstance().Get_LevelUpInfoData(1);
         characterDB.dicMoney[(int)TYPE_KEY.RESOURCE_ACTION_POINT] = firstLevel != null ? firstLevel.iMaxHealthPoint : 0;
+        characterDB.Progress_ObtainBasicItems();
 
         return characterDB;
     }
@@ -383,6 +386,7 @@ public partial class CharacterDB
         public List<SaveIntPair> equipList = new List<SaveIntPair>();
         public List<SaveOwnedItem> ownedItemList = new List<SaveOwnedItem>();
         public List<SaveStatistics> statisticsList = new List<SaveStatistics>();
+        public string partsJson;
     }
 
     [System.Serializable]
@@ -445,6 +449,8 @@ public partial class CharacterDB
             data.statisticsList.Add(new SaveStatistics { key = pair.Key, value = pair.Value });
         }
 
+        data.partsJson = JsonUtility.ToJson(this);
+
         return JsonUtility.ToJson(data);
     }
 
@@ -457,6 +463,7 @@ public partial class CharacterDB
         SaveData data = JsonUtility.FromJson<SaveData>(json);
 
         CharacterDB characterDB = new CharacterDB(data.bodyID);
+        if (!string.IsNullOrEmpty(data.partsJson)) JsonUtility.FromJsonOverwrite(data.partsJson, characterDB);
         characterDB.totalExp = data.totalExp;
         characterDB.iSkillPoint = data.iSkillPoint;
         characterDB.lastItemUID = data.lastItemUID;

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// owned-state fields at their defaults.
 /// </summary>
 [System.Serializable]
-public class ItemData
+public partial class ItemData
 {
     #region Table
     public int itemID;

@@ -922,7 +922,7 @@ public class NewShopScene : BaseScene
         targetItemProduct.SetSelectedProduct(true);
 
         curShopInvenChar.Progress_ClearItemData();
-        curShopInvenChar.EquipShopProduct();
+        curShopInvenChar.Progress_PreEquipItem(targetItemProduct.Get_SellItemDataID());
 
         // The selected index must be stored before UpdateShopBuyBtn, which reads
         // currentSelectProductLocationIndex rather than its argument.

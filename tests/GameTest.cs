@@ -16,6 +16,15 @@ public abstract class GameTest : IDisposable
         EngineLoop.Reset();
         SceneTable.Register();
         Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "downhill-tests", Guid.NewGuid().ToString("N"));
+        GlobalDataManager.GetInstance().Set_CharacterEnum = KEY_CHARACTER_LIST.KEY_CHARACTER_STEVE;
+        ItemDB.Set_Load();
+    }
+
+    /// <summary>A new player's data, as the first scene that needs it makes it.</summary>
+    protected static CharacterDB NewPlayer()
+    {
+        ItemDB.Init_CharBasicDataInsert();
+        return ItemDB.Get_CharacterDB();
     }
 
     public virtual void Dispose()

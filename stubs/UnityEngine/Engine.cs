@@ -24,6 +24,13 @@ namespace UnityEngine
     {
         /// <summary>What each scene holds, as its scene file would: a root object for each component type.</summary>
         public static readonly Dictionary<string, Type[]> Scenes = new Dictionary<string, Type[]>();
+        /// <summary>What each prefab under Resources/ holds: its root object's component types.</summary>
+        public static readonly Dictionary<string, Type[]> Prefabs = new Dictionary<string, Type[]>();
+        /// <summary>
+        /// What else a scene (by name) or a prefab (by path) holds beyond its root scripts, as its file
+        /// would: run on its root objects once their empty references have objects, before any Awake.
+        /// </summary>
+        public static readonly Dictionary<string, Action<GameObject[]>> Setups = new Dictionary<string, Action<GameObject[]>>();
         /// <summary>Which of the objects that a scene load gives to empty references start inactive.</summary>
         public static Func<Type, bool> StartsInactive = t => false;
         /// <summary>How deep a scene load follows the references of the objects that it creates.</summary>
@@ -458,6 +465,7 @@ namespace UnityEngine
             {
                 var rootComponents = roots.Select(t => new GameObject(t.Name).AddComponent(t)).ToList();
                 foreach (Component c in rootComponents) SceneFill.Fill(c, rootComponents);
+                if (Setups.TryGetValue(name, out Action<GameObject[]> setup)) setup(rootComponents.Select(c => c.gameObject).ToArray());
             }
             finally
             {

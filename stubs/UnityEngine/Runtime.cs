@@ -285,13 +285,22 @@ namespace UnityEngine
             return loaded;
         }
 
-        /// <summary>A prefab placeholder: an object outside every scene that Instantiate copies.</summary>
+        /// <summary>
+    /// A prefab: an object outside every scene that Instantiate copies, holding what the host's
+    /// EngineLoop.Prefabs says (a blank placeholder otherwise).
+    /// </summary>
         static GameObject Prefab(string path)
         {
             if (cache.TryGetValue((path, typeof(GameObject)), out Object hit) && hit != null) return (GameObject)hit;
             var go = new GameObject(Path.GetFileName(path));
             go.sceneData = null;
             cache[(path, typeof(GameObject))] = go;
+            if (EngineLoop.Prefabs.TryGetValue(path, out Type[] types))
+            {
+                var components = types.Select(t => go.AddComponent(t)).ToList();
+                foreach (Component c in components) SceneFill.Fill(c, components);
+            }
+            if (EngineLoop.Setups.TryGetValue(path, out Action<GameObject[]> setup)) setup(new[] { go });
             return go;
         }
 
