@@ -244,6 +244,12 @@ public partial class CharacterDB
             return 0;
         }
 
+        // 스킬은 스킬 매니저로 (CharacterDB.Skill.cs)
+        if (Progress_ObtainSkill(itemID))
+        {
+            return 0;
+        }
+
         ItemData tableItem = TableManager.GetInstance().Get_DBItem(itemID);
         if (tableItem == null)
         {

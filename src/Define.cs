@@ -76,6 +76,7 @@ public enum KEY_CHARACTER_LIST
     KEY_CHARACTER_SYNEZA = 21010002,
     [KeyValue("Marie")]
     KEY_CHARACTER_MARIE = 21020001,
+    [KeyValue("Omertas")] KEY_CHARACTER_OMERTAS = 21020002,   // 플레이 캐릭터가 아님: 보스 줄 세우기의 첫 기준 (WorldGrandPrixBossManager, 간격 0)
 }
 
 public enum KEY_CHARACTER_PARTS_LIST
@@ -218,6 +219,7 @@ public enum ELANGUAGE
 public enum ENCHANT_KEY
 {
     // 초보자용
+    ENCHANTITEM_01_SANDPAPER =   10700001,   // ITEM_MATERIAL.ENCHANTITEM_01_TAPE 과 같은 값 (InventoryLeftPopup 의 처음 값)
     ENCHANTITEM_02_MD400 =       10700002,
     ENCHANTITEM_06_COMPRESSOR =  10700006,
     ENCHANTITEM_07_SPANNER =     10700007,
@@ -388,6 +390,8 @@ public enum KEY_ANIM_LIST
 {
     [KeyValue("None")]
     NONE = 0,
+    [KeyValue("None")]
+    KEY_NONE = NONE,    // NONE 과 같음 (SynezaCharacter, MarieCharacter)
     [KeyValue("Default")]
     KEY_DFAULT = 1,
     [KeyValue("Idle")]
@@ -531,6 +535,7 @@ public enum KEY_ANIM_LIST
 public enum HOME_ROOM
 {
     NONE,
+    NONE_ROOM = NONE,   // 아직 방이 정해지지 않음 (SteveCharacter)
     OFFICE_ROOM,    // 오피스
     GYM_ROOM,       // 체육관
     HOME_ROOM,      // 우리의 집

@@ -4,7 +4,8 @@ using UnityEngine;
 /// The player's saved data: one CharacterDB per playable body (dBPackSteve, dBPackSyneza,
 /// dBPackMarie) and the account's UserData, all static so every scene sees the same state. The
 /// static methods work on the character GlobalDataManager has chosen. Progress_Save writes
-/// everything to PlayerPrefs as JSON; Set_Load reads it back. The first access of a run loads it.
+/// everything to PlayerPrefs as JSON; Set_Load reads it back once per run, after which the live
+/// state is kept, so the scenes that call it keep each other's changes and references.
 /// </summary>
 public partial class ItemDB
 {
@@ -28,11 +29,12 @@ public partial class ItemDB
     #region Save / Load
 
     /// <summary>
-    /// Reads the saved data. A new player gets default settings and no character data until
-    /// Init_CharBasicDataInsert.
+    /// Reads the saved data the first time it is called in a run. A new player gets default
+    /// settings and no character data until Init_CharBasicDataInsert.
     /// </summary>
     public static void Set_Load()
     {
+        if (isLoaded) return;
         isLoaded = true;
 
         string userJson = PlayerPrefs.GetString(SAVE_KEY_USERDATA, string.Empty);
@@ -67,7 +69,7 @@ public partial class ItemDB
     public static void Progress_Save()
     {
         // Loads first, so a save before any load cannot overwrite the stored data with empty state.
-        Check_Loaded();
+        Set_Load();
 
         PlayerPrefs.SetString(SAVE_KEY_USERDATA, JsonUtility.ToJson(userData));
 
@@ -76,12 +78,6 @@ public partial class ItemDB
         Save_CharacterDB(dBPackMarie);
 
         PlayerPrefs.Save();
-    }
-
-    // 이번 실행에서 아직 읽지 않았으면 읽는다
-    private static void Check_Loaded()
-    {
-        if (!isLoaded) Set_Load();
     }
 
     private static CharacterDB Load_CharacterDB(int bodyID)
@@ -121,7 +117,7 @@ public partial class ItemDB
     /// </summary>
     public static void Init_CharBasicDataInsert()
     {
-        Check_Loaded();
+        Set_Load();
 
         if (dBPackSteve == null) dBPackSteve = CharacterDB.Create_NewCharacter((int)KEY_CHARACTER_LIST.KEY_CHARACTER_STEVE);
         if (dBPackSyneza == null) dBPackSyneza = CharacterDB.Create_NewCharacter((int)KEY_CHARACTER_LIST.KEY_CHARACTER_SYNEZA);
@@ -133,7 +129,7 @@ public partial class ItemDB
     /// </summary>
     public static CharacterDB Get_CharacterDB()
     {
-        Check_Loaded();
+        Set_Load();
         return Get_DBPack(GlobalDataManager.Get_CharacterNameKey());
     }
 
@@ -164,7 +160,7 @@ public partial class ItemDB
 
     public static UserData Get_UserData()
     {
-        Check_Loaded();
+        Set_Load();
         return userData;
     }
 
@@ -186,21 +182,24 @@ public partial class ItemDB
     }
 
     /// <summary>
-    /// Spends the amount and returns true; more than is held (or a negative amount) is refused,
-    /// returns false and changes nothing.
+    /// Spends the amount, saves and returns true; more than is held (or a negative amount) is
+    /// refused, returns false and changes nothing.
     /// </summary>
     public static bool Process_SpendMoneyType(TYPE_KEY type, int amount)
     {
         CharacterDB characterDB = Get_CharacterDB();
         if (characterDB == null) return false;
 
-        return characterDB.Process_SpendMoney((int)type, amount);
+        if (!characterDB.Process_SpendMoney((int)type, amount)) return false;
+        Progress_Save();
+        return true;
     }
 
     /// <summary>
-    /// Adds the amount to the playing character; with isSave the whole data is saved at once.
+    /// Adds the amount to the playing character and saves, so a purchase is kept at once. The flag
+    /// is the callers' (true only from the daily finish); nothing here reads it.
     /// </summary>
-    public static void Progress_ObtainMoneyType(TYPE_KEY type, int amount, bool isSave)
+    public static void Progress_ObtainMoneyType(TYPE_KEY type, int amount, bool bFlag)
     {
         CharacterDB characterDB = Get_CharacterDB();
         if (characterDB == null)
@@ -210,11 +209,7 @@ public partial class ItemDB
         }
 
         characterDB.Progress_ObtainMoney((int)type, amount);
-
-        if (isSave)
-        {
-            Progress_Save();
-        }
+        Progress_Save();
     }
 
     #endregion

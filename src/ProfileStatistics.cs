@@ -29,6 +29,7 @@ public class ProfileStatistics : MonoBehaviour {
         statisticsWGP.Refresh_Info(db);
         statisticsSkill.Refresh_Info(db);
         statisticsTask.Refresh_Info(db);
+        statisticsFreeMode.Refresh_BestTime();
     }
 
     /// <summary>

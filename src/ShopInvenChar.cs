@@ -542,7 +542,7 @@ public class ShopInvenChar : BaseCharModel
 		{
 			// The basic wear lookup is called without a null check. A missing basic look for this
 			// character throws.
-			int ItemUID = ExtensionMethod.Get_BasicWearUID(ITEM_TYPE.EQUIP_WEAR_HELMET, (int)character);
+			int ItemUID = -ExtensionMethod.Get_BasicWearUID(ITEM_TYPE.EQUIP_WEAR_HELMET, (int)character);
 
 			modelPath = TableManager.GetInstance().GetItemLookOutData(ItemUID).Get_LookOutModelPath(character);
 			matPath = TableManager.GetInstance().GetItemLookOutData(ItemUID).Get_LookOutMaterialPath(character);
@@ -568,7 +568,7 @@ public class ShopInvenChar : BaseCharModel
 		}
 		else
 		{
-			int ItemUID = ExtensionMethod.Get_BasicWearUID(ITEM_TYPE.EQUIP_WEAR_JERSEY, (int)character);
+			int ItemUID = -ExtensionMethod.Get_BasicWearUID(ITEM_TYPE.EQUIP_WEAR_JERSEY, (int)character);
 			
 			modelPath = TableManager.GetInstance().GetItemLookOutData(ItemUID).Get_LookOutModelPath(character);
 			matPath = TableManager.GetInstance().GetItemLookOutData(ItemUID).Get_LookOutMaterialPath(character);
@@ -593,7 +593,7 @@ public class ShopInvenChar : BaseCharModel
 		}
 		else
 		{
-			int ItemUID = ExtensionMethod.Get_BasicWearUID(ITEM_TYPE.EQUIP_WEAR_PANTS, (int)character);
+			int ItemUID = -ExtensionMethod.Get_BasicWearUID(ITEM_TYPE.EQUIP_WEAR_PANTS, (int)character);
 			
 			modelPath = TableManager.GetInstance().GetItemLookOutData(ItemUID).Get_LookOutModelPath(character);
 			matPath = TableManager.GetInstance().GetItemLookOutData(ItemUID).Get_LookOutMaterialPath(character);
@@ -608,7 +608,7 @@ public class ShopInvenChar : BaseCharModel
 		}
 		else
 		{
-			int ItemUID = ExtensionMethod.Get_BasicWearUID(ITEM_TYPE.EQUIP_WEAR_GLOVES, (int)character);
+			int ItemUID = -ExtensionMethod.Get_BasicWearUID(ITEM_TYPE.EQUIP_WEAR_GLOVES, (int)character);
 			
 			modelPath = TableManager.GetInstance().GetItemLookOutData(ItemUID).Get_LookOutModelPath(character);
 			matPath = TableManager.GetInstance().GetItemLookOutData(ItemUID).Get_LookOutMaterialPath(character);
@@ -623,7 +623,7 @@ public class ShopInvenChar : BaseCharModel
 		}
 		else
 		{
-			int ItemUID = ExtensionMethod.Get_BasicWearUID(ITEM_TYPE.EQUIP_WEAR_SHOES, (int)character);
+			int ItemUID = -ExtensionMethod.Get_BasicWearUID(ITEM_TYPE.EQUIP_WEAR_SHOES, (int)character);
 			
 			modelPath = TableManager.GetInstance().GetItemLookOutData(ItemUID).Get_LookOutModelPath(character);
 			matPath = TableManager.GetInstance().GetItemLookOutData(ItemUID).Get_LookOutMaterialPath(character);
@@ -699,42 +699,42 @@ public class ShopInvenChar : BaseCharModel
 		else if (iShopProductFrameIdx != 0)
 			iFrameID = iShopProductFrameIdx;
 		else
-			iFrameID = ExtensionMethod.Get_BasicBikeUID(ITEM_TYPE.EQUIP_BIKE_FRAME, curDBPack.bodyID);
+			iFrameID = -ExtensionMethod.Get_BasicBikeUID(ITEM_TYPE.EQUIP_BIKE_FRAME, curDBPack.bodyID);
 		
 		if (iSetForkID != 0)
 			iForkID = iSetForkID;
 		else if (iShopProductForkIdx != 0)
 			iForkID = iShopProductForkIdx;
 		else
-			iForkID = ExtensionMethod.Get_BasicBikeUID(ITEM_TYPE.EQUIP_BIKE_SUSPENSION, curDBPack.bodyID);
+			iForkID = -ExtensionMethod.Get_BasicBikeUID(ITEM_TYPE.EQUIP_BIKE_SUSPENSION, curDBPack.bodyID);
 		
 		if (iSetGearID != 0)
 			iGearID = iSetGearID;
 		else if (iShopProductCrankIdx != 0)
 			iGearID = iShopProductCrankIdx;
 		else
-			iGearID = ExtensionMethod.Get_BasicBikeUID(ITEM_TYPE.EQUIP_BIKE_GEAR, curDBPack.bodyID);
+			iGearID = -ExtensionMethod.Get_BasicBikeUID(ITEM_TYPE.EQUIP_BIKE_GEAR, curDBPack.bodyID);
 		
 		if (iSetRearTireID != 0)
 			irearTireID = iSetRearTireID;
 		else if (iShopProductRearIdx != 0)
 			irearTireID = iShopProductRearIdx;
 		else
-			irearTireID = ExtensionMethod.Get_BasicBikeUID(ITEM_TYPE.EQUIP_BIKE_REARTIRE, curDBPack.bodyID);
+			irearTireID = -ExtensionMethod.Get_BasicBikeUID(ITEM_TYPE.EQUIP_BIKE_REARTIRE, curDBPack.bodyID);
 		
 		if (iSetFrontTireID != 0)
 			ifrontTireID = iSetFrontTireID;
 		else if (iShopProductFrontIdx != 0)
 			ifrontTireID = iShopProductFrontIdx;
 		else
-			ifrontTireID = ExtensionMethod.Get_BasicBikeUID(ITEM_TYPE.EQUIP_BIKE_FRONTTIRE, curDBPack.bodyID);
+			ifrontTireID = -ExtensionMethod.Get_BasicBikeUID(ITEM_TYPE.EQUIP_BIKE_FRONTTIRE, curDBPack.bodyID);
 		
 		if (iSetSeatID != 0)
 			iSeatID = iSetSeatID;
 		else if (iShopProductSeatIdx != 0)
 			iSeatID = iShopProductSeatIdx;
 		else
-			iSeatID = ExtensionMethod.Get_BasicBikeUID(ITEM_TYPE.EQUIP_BIKE_SADDLE, curDBPack.bodyID);
+			iSeatID = -ExtensionMethod.Get_BasicBikeUID(ITEM_TYPE.EQUIP_BIKE_SADDLE, curDBPack.bodyID);
 		
 		ItemData framedata = TableManager.GetInstance().Get_DBItem(iFrameID);
 		ItemData forkdata = TableManager.GetInstance().Get_DBItem(iForkID);
@@ -940,7 +940,7 @@ public class ShopInvenChar : BaseCharModel
 		}
 		else
 		{
-			int ItemUID = ExtensionMethod.Get_BasicWearUID(ITEM_TYPE.EQUIP_WEAR_HELMET, (int)character);
+			int ItemUID = -ExtensionMethod.Get_BasicWearUID(ITEM_TYPE.EQUIP_WEAR_HELMET, (int)character);
 			
 			modelPath = TableManager.GetInstance().GetItemLookOutData(ItemUID).Get_LookOutModelPath(character);
 			matPath = TableManager.GetInstance().GetItemLookOutData(ItemUID).Get_LookOutMaterialPath(character);
@@ -963,7 +963,7 @@ public class ShopInvenChar : BaseCharModel
 		}
 		else
 		{
-			int ItemUID = ExtensionMethod.Get_BasicWearUID(ITEM_TYPE.EQUIP_WEAR_JERSEY, (int)character);
+			int ItemUID = -ExtensionMethod.Get_BasicWearUID(ITEM_TYPE.EQUIP_WEAR_JERSEY, (int)character);
 			
 			modelPath = TableManager.GetInstance().GetItemLookOutData(ItemUID).Get_LookOutModelPath(character);
 			matPath = TableManager.GetInstance().GetItemLookOutData(ItemUID).Get_LookOutMaterialPath(character);
@@ -985,7 +985,7 @@ public class ShopInvenChar : BaseCharModel
 		}
 		else
 		{
-			int ItemUID = ExtensionMethod.Get_BasicWearUID(ITEM_TYPE.EQUIP_WEAR_PANTS, (int)character);
+			int ItemUID = -ExtensionMethod.Get_BasicWearUID(ITEM_TYPE.EQUIP_WEAR_PANTS, (int)character);
 			
 			modelPath = TableManager.GetInstance().GetItemLookOutData(ItemUID).Get_LookOutModelPath(character);
 			matPath = TableManager.GetInstance().GetItemLookOutData(ItemUID).Get_LookOutMaterialPath(character);
@@ -1000,7 +1000,7 @@ public class ShopInvenChar : BaseCharModel
 		}
 		else
 		{
-			int ItemUID = ExtensionMethod.Get_BasicWearUID(ITEM_TYPE.EQUIP_WEAR_GLOVES, (int)character);
+			int ItemUID = -ExtensionMethod.Get_BasicWearUID(ITEM_TYPE.EQUIP_WEAR_GLOVES, (int)character);
 			
 			modelPath = TableManager.GetInstance().GetItemLookOutData(ItemUID).Get_LookOutModelPath(character);
 			matPath = TableManager.GetInstance().GetItemLookOutData(ItemUID).Get_LookOutMaterialPath(character);
@@ -1015,7 +1015,7 @@ public class ShopInvenChar : BaseCharModel
 		}
 		else
 		{
-			int ItemUID = ExtensionMethod.Get_BasicWearUID(ITEM_TYPE.EQUIP_WEAR_SHOES, (int)character);
+			int ItemUID = -ExtensionMethod.Get_BasicWearUID(ITEM_TYPE.EQUIP_WEAR_SHOES, (int)character);
 			
 			modelPath = TableManager.GetInstance().GetItemLookOutData(ItemUID).Get_LookOutModelPath(character);
 			matPath = TableManager.GetInstance().GetItemLookOutData(ItemUID).Get_LookOutMaterialPath(character);
@@ -1102,42 +1102,42 @@ public class ShopInvenChar : BaseCharModel
 		else if (iShopProductFrameIdx != 0)
 			iFrameID = iShopProductFrameIdx;
 		else
-			iFrameID = ExtensionMethod.Get_BasicBikeUID(ITEM_TYPE.EQUIP_BIKE_FRAME, curDBPack.bodyID);
+			iFrameID = -ExtensionMethod.Get_BasicBikeUID(ITEM_TYPE.EQUIP_BIKE_FRAME, curDBPack.bodyID);
 		
 		if (iSetForkID != 0)
 			iForkID = iSetForkID;
 		else if (iShopProductForkIdx != 0)
 			iForkID = iShopProductForkIdx;
 		else
-			iForkID = ExtensionMethod.Get_BasicBikeUID(ITEM_TYPE.EQUIP_BIKE_SUSPENSION, curDBPack.bodyID);
+			iForkID = -ExtensionMethod.Get_BasicBikeUID(ITEM_TYPE.EQUIP_BIKE_SUSPENSION, curDBPack.bodyID);
 		
 		if (iSetGearID != 0)
 			iGearID = iSetGearID;
 		else if (iShopProductCrankIdx != 0)
 			iGearID = iShopProductCrankIdx;
 		else
-			iGearID = ExtensionMethod.Get_BasicBikeUID(ITEM_TYPE.EQUIP_BIKE_GEAR, curDBPack.bodyID);
+			iGearID = -ExtensionMethod.Get_BasicBikeUID(ITEM_TYPE.EQUIP_BIKE_GEAR, curDBPack.bodyID);
 		
 		if (iSetRearTireID != 0)
 			irearTireID = iSetRearTireID;
 		else if (iShopProductRearIdx != 0)
 			irearTireID = iShopProductRearIdx;
 		else
-			irearTireID = ExtensionMethod.Get_BasicBikeUID(ITEM_TYPE.EQUIP_BIKE_REARTIRE, curDBPack.bodyID);
+			irearTireID = -ExtensionMethod.Get_BasicBikeUID(ITEM_TYPE.EQUIP_BIKE_REARTIRE, curDBPack.bodyID);
 		
 		if (iSetFrontTireID != 0)
 			ifrontTireID = iSetFrontTireID;
 		else if (iShopProductFrontIdx != 0)
 			ifrontTireID = iShopProductFrontIdx;
 		else
-			ifrontTireID = ExtensionMethod.Get_BasicBikeUID(ITEM_TYPE.EQUIP_BIKE_FRONTTIRE, curDBPack.bodyID);
+			ifrontTireID = -ExtensionMethod.Get_BasicBikeUID(ITEM_TYPE.EQUIP_BIKE_FRONTTIRE, curDBPack.bodyID);
 		
 		if (iSetSeatID != 0)
 			iSeatID = iSetSeatID;
 		else if (iShopProductSeatIdx != 0)
 			iSeatID = iShopProductSeatIdx;
 		else
-			iSeatID = ExtensionMethod.Get_BasicBikeUID(ITEM_TYPE.EQUIP_BIKE_SADDLE, curDBPack.bodyID);
+			iSeatID = -ExtensionMethod.Get_BasicBikeUID(ITEM_TYPE.EQUIP_BIKE_SADDLE, curDBPack.bodyID);
 
 		
 		ItemData framedata = TableManager.GetInstance().Get_DBItem(iFrameID);

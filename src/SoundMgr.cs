@@ -23,6 +23,35 @@ public class SoundMgr : MonoBehaviour
     public AudioClip restComplete;
     public AudioClip office_Task_Finish;
 
+    [Header("Home Task (AnimationStateManager)")]
+    public AudioClip steminaSound;
+    public AudioClip cyclesSound;
+    public AudioClip trampolineSoundST;
+    public AudioClip trampolineSoundMA;
+    public AudioClip trampolineSoundDE;
+    public AudioClip rcCarST;
+    public AudioClip dronST;
+    public AudioClip dailyWorkST;
+    public AudioClip steve_Office_Phone;
+    public AudioClip ideaWorkST;
+    public AudioClip videoMeetingST;
+    public AudioClip photographicMA;
+    public AudioClip clothCutMA;
+    public AudioClip ironingMA;
+    public AudioClip sewingMA;
+    public AudioClip sleepMA;
+    public AudioClip catPlayMA;
+    public AudioClip knifeRepairDE;
+    public AudioClip slicingVegetablesDE;
+    public AudioClip cookingSoupDE;
+    public AudioClip cookingPastaDE;
+    public AudioClip juicingDE;
+    public AudioClip sleepDE;
+    public AudioClip eatDeliveryCoolDE;
+    public AudioClip ukuleleDE;
+    public AudioClip flowerManageDE;
+    public AudioClip basketBallDE;
+
     [Header("Race")]
     public AudioClip countDownConting;
     public AudioClip countDownGo;

@@ -158,6 +158,7 @@ public class TableManager : MonoBehaviour
         Init_LoadLvPerStat();
         Init_LoadLvPerInGameStat();
         Init_LoadWorldGrandPrixBossData();
+        Init_LoadBossLookOutData();
 
 
         Init_LoadMultyModeRacingCloth();

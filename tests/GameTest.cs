@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -17,6 +18,13 @@ public abstract class GameTest : IDisposable
         SceneTable.Register();
         Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "downhill-tests", Guid.NewGuid().ToString("N"));
         GlobalDataManager.GetInstance().Set_CharacterEnum = KEY_CHARACTER_LIST.KEY_CHARACTER_STEVE;
+        Restart();
+    }
+
+    /// <summary>The saved data read again as a new run of the game reads it (ItemDB reads once per run).</summary>
+    protected static void Restart()
+    {
+        typeof(ItemDB).GetField("isLoaded", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
         ItemDB.Set_Load();
     }
 

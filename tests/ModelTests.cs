@@ -27,7 +27,7 @@ public class ModelTests : GameTest
         int uID = ItemDB.Set_ObtainItem(42020403);
         ItemDB.Progress_Save();
 
-        ItemDB.Set_Load();
+        Restart();
         CharacterDB loaded = ItemDB.Get_CharacterDB();
         Assert.NotSame(db, loaded);
         Assert.Equal(gold + 500, loaded.Get_FinalGold());

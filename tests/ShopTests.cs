@@ -46,7 +46,7 @@ public class ShopTests : GameTest
         int price2 = TableManager.GetInstance().GetShopItemData(90000002).iItemPrice;
         Assert.Equal((3500 - price1 - price2).ToString(), Field<UILabel>(shop, "goldLabel").text);
 
-        ItemDB.Set_Load();
+        Restart();
         CharacterDB loaded = ItemDB.Get_CharacterDB();
         Assert.Equal(3500 - price1 - price2, loaded.Get_FinalGold());
         Assert.True(loaded.dicShopPurchaseId.ContainsKey(90000001));

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// The game's own addition to NGUI's label: text by a localisation key of the text table, in the
 /// player's language and its font, optionally formatted, and refreshed when the language changes.
+/// A label that is given a key follows the language from then on.
 /// </summary>
 public partial class UILabel
 {
@@ -21,6 +22,7 @@ public partial class UILabel
             textKey = value;
             textFormat = null;
             formatArgs = null;
+            Progress_AddEvent();
             Refresh_LocalText(GlobalDataManager.GetInstance().Get_Language());
         }
     }
@@ -36,6 +38,7 @@ public partial class UILabel
         textKey = key;
         textFormat = format;
         formatArgs = all.ToArray();
+        Progress_AddEvent();
         Refresh_LocalText(GlobalDataManager.GetInstance().Get_Language());
     }
 
@@ -47,6 +50,7 @@ public partial class UILabel
         textKey = key;
         textFormat = null;
         formatArgs = args;
+        Progress_AddEvent();
         Refresh_LocalText(GlobalDataManager.GetInstance().Get_Language());
     }
 
@@ -61,6 +65,11 @@ public partial class UILabel
     {
         DelegateEvent.e_NotifyInfoLocalization -= Refresh_LocalText;
         DelegateEvent.e_NotifyInfoLocalization += Refresh_LocalText;
+    }
+
+    void OnDestroy()
+    {
+        DelegateEvent.e_NotifyInfoLocalization -= Refresh_LocalText;
     }
 
     public void Refresh_LocalText(ELANGUAGE language)

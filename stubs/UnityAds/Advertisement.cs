@@ -1,6 +1,6 @@
 // Stand-in for Unity Ads (UnityEngine.Advertisements), written for this project from how the game calls it; not Unity Ads' code.
-// No ad service is rebuilt and no ad is shown: once the game has initialised the service every
-// placement is ready, and Show reports at once that the ad ran to its end (ShowResult.Finished).
+// No ad service is rebuilt and no ad is shown: every placement is ready, and Show reports at once
+// that the ad ran to its end (ShowResult.Finished).
 using System;
 
 namespace UnityEngine.Advertisements
@@ -15,23 +15,16 @@ namespace UnityEngine.Advertisements
 
     public static class Advertisement
     {
-        static string gameId;
+        public static void Initialize(string gameId) { }
 
-        public static void Initialize(string gameId)
-        {
-            if (!string.IsNullOrEmpty(gameId)) Advertisement.gameId = gameId;
-        }
-
-        /// <summary>True for every placement once the service is initialised.</summary>
-        public static bool IsReady(string placementId) { return gameId != null; }
+        public static bool IsReady(string placementId) { return true; }
 
         public static void Show(string placementId) { Show(placementId, null); }
 
-        /// <summary>Shows nothing: reports Finished, or Failed if the service was never initialised.</summary>
+        /// <summary>Shows nothing and reports that the ad ran to its end.</summary>
         public static void Show(string placementId, ShowOptions showOptions)
         {
-            ShowResult result = IsReady(placementId) ? ShowResult.Finished : ShowResult.Failed;
-            showOptions?.resultCallback?.Invoke(result);
+            showOptions?.resultCallback?.Invoke(ShowResult.Finished);
         }
     }
 }

@@ -51,6 +51,7 @@ namespace UnityEngine
         public Texture GetTexture(string name) { return Get<Texture>(name, null); }
         public void SetTextureOffset(string name, Vector2 value) { properties[name + "/offset"] = value; }
         public Vector2 GetTextureOffset(string name) { return Get(name + "/offset", Vector2.zero); }
+        public void SetTextureScale(string name, Vector2 value) { properties[name + "/scale"] = value; }
     }
     #endregion
 
@@ -252,12 +253,11 @@ namespace UnityEngine
 
     public struct LayerMask
     {
-        static readonly string[] layers = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
         public int value;
         public static implicit operator int(LayerMask mask) { return mask.value; }
         public static implicit operator LayerMask(int value) { return new LayerMask { value = value }; }
-        public static int NameToLayer(string layerName) { return Array.IndexOf(layers, layerName); }
-        public static string LayerToName(int layer) { return layer >= 0 && layer < layers.Length ? layers[layer] : ""; }
+        public static int NameToLayer(string layerName) { return EngineLoop.Layers.IndexOf(layerName); }
+        public static string LayerToName(int layer) { return layer >= 0 && layer < EngineLoop.Layers.Count ? EngineLoop.Layers[layer] : ""; }
         public static int GetMask(params string[] layerNames) { return layerNames.Select(NameToLayer).Where(l => l >= 0).Aggregate(0, (m, l) => m | (1 << l)); }
     }
 
@@ -319,6 +319,7 @@ namespace UnityEngine
         public bool isPlaying { get; private set; }
         public bool playOnAwake = true;
         public bool loop;
+        public float startDelay;
         public void Play() { isPlaying = true; }
         public void Play(bool withChildren) { isPlaying = true; }
         public void Stop() { isPlaying = false; }

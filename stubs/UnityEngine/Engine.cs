@@ -31,6 +31,21 @@ namespace UnityEngine
         /// would: run on its root objects once their empty references have objects, before any Awake.
         /// </summary>
         public static readonly Dictionary<string, Action<GameObject[]>> Setups = new Dictionary<string, Action<GameObject[]>>();
+        /// <summary>The project's layers by number: Unity's built-in ones, then those the host adds (from 8).</summary>
+        public static readonly List<string> Layers = new List<string> { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "" };
+        /// <summary>
+        /// Gives each empty serialized reference of a script an object, as a scene or prefab file sets
+        /// it: a script of the right type above it or on a root object of its scene, else one of its own.
+        /// </summary>
+        public static void FillReferences(Component c)
+        {
+            var chain = new List<Component>();
+            for (Transform t = c.transform; t != null; t = t.parent) chain.InsertRange(0, t.gameObject.components);
+            SceneData scene = c.gameObject.RootScene;
+            var roots = objects.Where(g => !g.destroyed && g.transform.parent == null && g.sceneData == scene && scene != null)
+                .SelectMany(g => g.components).ToList();
+            SceneFill.Fill(c, chain, roots);
+        }
         /// <summary>Which of the objects that a scene load gives to empty references start inactive.</summary>
         public static Func<Type, bool> StartsInactive = t => false;
         /// <summary>How deep a scene load follows the references of the objects that it creates.</summary>
@@ -506,7 +521,12 @@ namespace UnityEngine
 
         internal static void Fill(Component root, List<Component> sceneRoots)
         {
-            FillObject(root, root.transform, new List<Component> { root }, sceneRoots, 0);
+            Fill(root, new List<Component> { root }, sceneRoots);
+        }
+
+        internal static void Fill(Component c, List<Component> chain, List<Component> sceneRoots)
+        {
+            FillObject(c, c.transform, chain, sceneRoots, 0);
         }
 
         /// <summary>As Unity's serializer leaves a new script: no null string, array, list or serializable class.</summary>

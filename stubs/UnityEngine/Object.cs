@@ -397,7 +397,18 @@ namespace UnityEngine
 
     public class RectTransform : Transform
     {
-        public Vector2 anchoredPosition, sizeDelta, anchorMin, anchorMax, pivot, offsetMin, offsetMax;
+        public Vector2 anchoredPosition, sizeDelta, anchorMin, anchorMax, offsetMin, offsetMax;
+        public Vector2 pivot = new Vector2(0.5f, 0.5f);
+        public Rect rect { get { return new Rect(-pivot.x * sizeDelta.x, -pivot.y * sizeDelta.y, sizeDelta.x, sizeDelta.y); } }
+        /// <summary>The rectangle's corners in world space, clockwise from the bottom left.</summary>
+        public void GetWorldCorners(Vector3[] fourCornersArray)
+        {
+            Rect r = rect;
+            fourCornersArray[0] = TransformPoint(new Vector3(r.xMin, r.yMin, 0));
+            fourCornersArray[1] = TransformPoint(new Vector3(r.xMin, r.yMax, 0));
+            fourCornersArray[2] = TransformPoint(new Vector3(r.xMax, r.yMax, 0));
+            fourCornersArray[3] = TransformPoint(new Vector3(r.xMax, r.yMin, 0));
+        }
     }
 
     public enum Space { World = 0, Self = 1 }
