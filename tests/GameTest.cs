@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 // The engine stand-in is one static loop, so the tests take turns.
@@ -33,6 +34,36 @@ public abstract class GameTest : IDisposable
     {
         ItemDB.Init_CharBasicDataInsert();
         return ItemDB.Get_CharacterDB();
+    }
+
+    /// <summary>Loads a scene by name and runs its first frames (Awake, Start); its script of type T.</summary>
+    protected static T Open<T>(string scene) where T : UnityEngine.Object
+    {
+        SceneManager.LoadScene(scene);
+        EngineLoop.Step();
+        EngineLoop.Step();
+        return UnityEngine.Object.FindObjectOfType<T>();
+    }
+
+    /// <summary>A script's field by name (private or inherited), as its scene file sets it.</summary>
+    protected static T Field<T>(object owner, string name)
+    {
+        return (T)Find(owner, name).GetValue(owner);
+    }
+
+    protected static void Set(object owner, string name, object value)
+    {
+        Find(owner, name).SetValue(owner, value);
+    }
+
+    static FieldInfo Find(object owner, string name)
+    {
+        for (Type t = owner.GetType(); t != null; t = t.BaseType)
+        {
+            FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+            if (f != null) return f;
+        }
+        throw new ArgumentException(owner.GetType().Name + " has no field " + name);
     }
 
     public virtual void Dispose()

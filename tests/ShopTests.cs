@@ -1,23 +1,9 @@
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
 public class ShopTests : GameTest
 {
-    static T Field<T>(object owner, string name)
-    {
-        return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-    }
-
-    NewShopScene OpenShop()
-    {
-        SceneManager.LoadScene("ShopScene");
-        EngineLoop.Step();
-        EngineLoop.Step();
-        return Object.FindObjectOfType<NewShopScene>();
-    }
-
     static void Select(NewShopScene shop, string scroll, int tile)
     {
         Field<UIScrollView>(shop, scroll).GetComponent<ProductList>().Get_ItemProduct(tile).SelectItemProduct();
@@ -33,7 +19,7 @@ public class ShopTests : GameTest
     [Fact]
     public void BuyingTwoItemsSpendsBothPricesAndKeepsThemAfterAReload()
     {
-        NewShopScene shop = OpenShop();
+        NewShopScene shop = Open<NewShopScene>("ShopScene");
         CharacterDB db = ItemDB.Get_CharacterDB();
         ItemDB.Progress_ObtainMoneyType(TYPE_KEY.RESOURCE_GOLD, 3500 - db.Get_FinalGold(), true);
 
@@ -57,7 +43,7 @@ public class ShopTests : GameTest
     [Fact]
     public void AnItemThatCostsMoreThanIsHeldIsRefused()
     {
-        NewShopScene shop = OpenShop();
+        NewShopScene shop = Open<NewShopScene>("ShopScene");
         CharacterDB db = ItemDB.Get_CharacterDB();
         int gold = db.Get_FinalGold();
         int owned = db.ownedItemsContainer.Count;
@@ -75,7 +61,7 @@ public class ShopTests : GameTest
     [Fact]
     public void ThePreviewWearsTheChosenItemAndBackLeadsHome()
     {
-        NewShopScene shop = OpenShop();
+        NewShopScene shop = Open<NewShopScene>("ShopScene");
         ShopInvenChar model = Object.FindObjectOfType<ShopInvenChar>();
         shop.TouchBikeTab();
         shop.TouchMiddleTab1();

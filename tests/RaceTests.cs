@@ -1,0 +1,187 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+/// <summary>
+/// The race scene as a new player meets it after the race tutorial: the countdown and the start, the
+/// boost gauge, a trick on a jump, and a finish whose rank pays its rewards into the save.
+/// The course's colliders (ground, finish line, rank markers) are sent as the trigger messages
+/// physics would send, and the animator's state scripts are entered as its controller would.
+/// </summary>
+public class RaceTests : GameTest
+{
+    static Collider CourseCollider(string tag)
+    {
+        var go = new GameObject(tag);
+        go.tag = tag;
+        var collider = go.AddComponent<BoxCollider>();
+        collider.isTrigger = true;
+        return collider;
+    }
+
+    static void Enter(StateMachineBehaviour state, Animator animator) { state.OnStateEnter(animator, animator.GetCurrentAnimatorStateInfo(0), 0); }
+    static void Update(StateMachineBehaviour state, Animator animator) { state.OnStateUpdate(animator, animator.GetCurrentAnimatorStateInfo(0), 0); }
+
+    /// <summary>A 4-player race of chapter 1 stage 1, loaded and counted down to GO!.</summary>
+    static DownHillRider StartRace()
+    {
+        GameStruct race = GameStruct.Instance;
+        race.mode = RIDING_GAME_MODE.PVE_4PLAYER;
+        race.chapterIndex = 0;
+        race.stageIndex = 0;
+        race.wantedPlayerCount = 1;
+        race.startPlayerInfo.Add(PlayerNum.Player_Num1, 0);
+
+        SceneManager.LoadScene("PlaySantorini");
+        EngineLoop.RunUntil(() => DownHillRider.Instance != null && DownHillRider.Instance.Check_RacingState(RacingState.Raicng_Riding), 5f);
+        return DownHillRider.Instance;
+    }
+
+    [Fact]
+    public void Countdown_StartsTheRaceWithThePlayerAndTheAIRidersOfTheStage()
+    {
+        NewPlayer();
+        ItemDB.Set_TutorialVersion(1);
+
+        GameStruct race = GameStruct.Instance;
+        race.mode = RIDING_GAME_MODE.PVE_4PLAYER;
+        race.startPlayerInfo.Add(PlayerNum.Player_Num1, 0);
+        DownHillRider hub = Open<DownHillRider>("PlaySantorini");
+        Assert.False(hub.Check_RacingState(RacingState.Raicng_Riding));
+        Assert.Equal(21010001, hub.GetPlayerData(PlayerNum.Player_Num1).characterID);
+        Assert.Equal(3, hub.dicOpponetControl.Count);
+        foreach (RGSK.OpponentControl ai in hub.dicOpponetControl.Values)
+        {
+            AIData row = ai.Get_AIData();
+            Assert.Equal(1, row.iVsPlayerLv);
+            Assert.Equal(TableManager.GetInstance().GetLvInGameStatData(row.iSpeedIdx).bikeTopSpeed, ai.Get_InGameStat().bikeTopSpeed);
+        }
+
+        UILabel countdown = Field<UILabel>(Field<object>(PlayUIManager.Instance, "trafficCountMgr"), "countdownLabel");
+        Assert.Equal("3", countdown.text);
+        EngineLoop.Run(1.6f);
+        Assert.Equal("1", countdown.text);
+        EngineLoop.Run(0.9f);
+        Assert.Equal("GO!", countdown.text);
+        Assert.True(hub.Check_RacingState(RacingState.Raicng_Riding));
+
+        EngineLoop.Run(1f);
+        Assert.True(hub.GetPlayerData(PlayerNum.Player_Num1).GetRider.Get_Speed() > 0f);
+        Assert.All(hub.dicOpponetControl.Values, ai => Assert.True(ai.Get_Speed() > 0f));
+    }
+
+    [Fact]
+    public void Boost_SpendsAFullEnoughGauge_AndDoesNothingWithTooLittle()
+    {
+        NewPlayer();
+        ItemDB.Set_FinishedTutorial();
+        DownHillRider hub = StartRace();
+        PlayerUI hud = PlayUIManager.Instance.Get_PlayerUI(0);
+        RiderControll rider = hub.GetPlayerData(PlayerNum.Player_Num1).GetRider;
+
+        float gauge = rider.Get_BoosterEnergy();
+        Assert.True(gauge >= 40f);
+        hud.BoostBtnPress();
+        Assert.True(rider.Check_IsBoost());
+        EngineLoop.Run(1f);
+        Assert.True(rider.Get_BoosterEnergy() < gauge - 15f);
+
+        EngineLoop.RunUntil(() => !rider.Check_IsBoost(), 5f);
+        rider.Set_BoosterEnergy(5f);
+        hud.BoostBtnPress();
+        Assert.False(rider.Check_IsBoost());
+        Assert.True(rider.Get_BoosterEnergy() >= 5f);
+    }
+
+    [Fact]
+    public void Trick_OnAJump_IsScoredAsSuccessOrFailure()
+    {
+        CharacterDB character = NewPlayer();
+        ItemDB.Set_FinishedTutorial();
+        character.skillManager.Init_AllSkillObtain();
+        DownHillRider hub = StartRace();
+        PlayerUI hud = PlayUIManager.Instance.Get_PlayerUI(0);
+        PlayerRaceData player = hub.GetPlayerData(PlayerNum.Player_Num1);
+        RiderControll rider = player.GetRider;
+        Animator animator = rider.Get_Animator;
+        Collider ground = CourseCollider("Ground");
+
+        // 왼쪽, 오른쪽, 왼쪽: SKILL_01, 착지 전에 끝남 → 성공
+        float gauge = rider.Get_BoosterEnergy();
+        hud.JumpBtnPress(); hud.JumpBtnRelease();
+        Enter(new JumpStartState(), animator);
+        hud.LeftBtnPress(); hud.RightBtnPress(); hud.LeftBtnPress();
+        Assert.Equal(SteveSkill.SKILL_01, rider.skill);
+        Assert.True(animator.IsTriggerSet("SteveSkill01Trigger"));
+        var trick = new SteveSkill01State();
+        Enter(trick, animator);
+        Update(trick, animator);
+        Enter(new SkillEndState(), animator);
+        Enter(new SkillSuccess(), animator);
+        rider.gameObject.SendMessage("OnTriggerEnter", ground);
+        Assert.True(rider.Check_SkillSuccess());
+        Assert.True(rider.Get_BoosterEnergy() >= gauge + 10f);
+        Assert.Equal(1f, player.Get_HPGauge());
+
+        // 왼쪽, 왼쪽: SKILL_02, 트릭 중 착지 → 실패, 크래시
+        hud.JumpBtnPress(); hud.JumpBtnRelease();
+        Enter(new JumpStartState(), animator);
+        hud.LeftBtnPress(); hud.LeftBtnPress();
+        Assert.Equal(SteveSkill.SKILL_02, rider.skill);
+        var trick02 = new SteveSkill02State();
+        Enter(trick02, animator);
+        rider.gameObject.SendMessage("OnTriggerEnter", ground);
+        Update(trick02, animator);
+        Assert.False(rider.Check_SkillSuccess());
+        Assert.True(animator.IsTriggerSet("FailSkillTrigger"));
+        Assert.Equal(0f, rider.Get_Speed());
+        Assert.True(player.Get_HPGauge() < 1f);
+    }
+
+    [Fact]
+    public void Finish_ShowsTheRankOrder_AndPaysThatRanksRewardsIntoTheSave()
+    {
+        CharacterDB character = NewPlayer();
+        ItemDB.Set_FinishedTutorial();
+        int gold = character.Get_FinalGold();
+        int exp = character.Get_TotalExp();
+        DownHillRider hub = StartRace();
+        PlayerUI hud = PlayUIManager.Instance.Get_PlayerUI(0);
+        RiderControll rider = hub.GetPlayerData(PlayerNum.Player_Num1).GetRider;
+        var ais = hub.dicOpponetControl.Values.ToList();
+        Collider goal = CourseCollider("Goal");
+
+        ais[0].gameObject.SendMessage("OnTriggerEnter", goal);
+        EngineLoop.Run(0.5f);
+        rider.gameObject.SendMessage("OnTriggerEnter", goal);
+        EngineLoop.Run(0.5f);
+        ais[1].gameObject.SendMessage("OnTriggerEnter", goal);
+
+        Assert.Equal(ResultRank.Rank_2ST, hub.GetPlayerData(PlayerNum.Player_Num1).Get_ResultRank());
+        Assert.Equal("ui_multiplay_result_2nd", Field<UISprite>(hud.Get_ResultUI, "popUpRank").spriteName);
+
+        // 1위가 들어오고 10초 뒤 남은 AI 는 리타이어, 결과
+        EngineLoop.RunUntil(() => hub.Check_RacingState(RacingState.Racing_Ending), 15f);
+        EngineLoop.Step();
+        var banners = Field<MatchResultsBanner[]>(hud.Get_ResultUI.Get_ResultPanel(), "matchResultsBanners");
+        string[] names = banners.Select(b => Field<UILabel>(b, "playerName").text).ToArray();
+        Assert.Equal(ais[0].Get_AIData().aiName, names[0]);
+        Assert.Equal(21010001, Field<UILabel>(banners[1], "playerName").TextKey);
+        Assert.Equal(ais[1].Get_AIData().aiName, names[2]);
+        Assert.Equal("--:--:--", Field<UILabel>(banners[3], "matchRecord").text);
+        Assert.Equal(new[] { 3, 2, 1, 0 }, banners.Select(b => Field<UISprite[]>(b, "raceStarts").Count(s => s.spriteName == "Icon_Racing_Star_1")).ToArray());
+
+        EngineLoop.Run(4.5f);
+        Assert.True(Field<NoBoxResultUI>(hud.Get_ResultUI, "noBoxResultUI").gameObject.activeSelf);
+        hud.Button_GoHome();
+        EngineLoop.Run(0.5f);
+
+        // Data/Reward, level 1, 2nd: 220 gold, 42 exp; no box below 1st
+        Restart();
+        CharacterDB saved = ItemDB.Get_CharacterDB();
+        Assert.Equal(gold + 220, saved.Get_FinalGold());
+        Assert.Equal(exp + 42, saved.Get_TotalExp());
+        Assert.Equal(0, saved.Get_RandomBoxAmount());
+    }
+}
