@@ -11,17 +11,11 @@ public partial class ItemDB
     }
 
     /// <summary>
-    /// Gives one of the item (as Set_ObtainItem(itemID)); with isSave the whole data is saved at
-    /// once. Returns the uID of the new owned copy, or 0 when none is made.
+    /// Gives one of the item, as Set_ObtainItem(itemID); the flag is the callers' and nothing here
+    /// reads it (the item is saved either way). Returns the uID of the new owned copy, or 0.
     /// </summary>
-    public static int Set_ObtainItem(int itemID, bool isSave)
+    public static int Set_ObtainItem(int itemID, bool bFlag)
     {
-        int uID = Set_ObtainItem(itemID, 1);
-
-        if (isSave)
-        {
-            Progress_Save();
-        }
-        return uID;
+        return Set_ObtainItem(itemID, 1);
     }
 }

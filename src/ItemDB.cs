@@ -225,9 +225,9 @@ public partial class ItemDB
     }
 
     /// <summary>
-    /// Gives count of the item by its table id: money and exp items go to the character's money and
-    /// exp, equipment becomes owned copies, anything else is counted. Returns the uID of the last
-    /// new owned copy, or 0 when none is made.
+    /// Gives count of the item by its table id and saves: money and exp items go to the character's
+    /// money and exp, equipment becomes owned copies, anything else is counted. Returns the uID of
+    /// the last new owned copy, or 0 when none is made.
     /// </summary>
     public static int Set_ObtainItem(int itemID, int count)
     {
@@ -238,16 +238,19 @@ public partial class ItemDB
             return 0;
         }
 
-        return characterDB.Progress_ObtainItem(itemID, count);
+        int uID = characterDB.Progress_ObtainItem(itemID, count);
+        Progress_Save();
+        return uID;
     }
 
-    // 보유 아이템 삭제 (분해)
+    // 보유 아이템 삭제 (분해) 후 저장
     public static void Set_DeleteItem(int uID)
     {
         CharacterDB characterDB = Get_CharacterDB();
         if (characterDB == null) return;
 
         characterDB.Progress_DeleteItem(uID);
+        Progress_Save();
     }
 
     public static bool Check_EnoughMaterial(ENCHANT_KEY material, int amount)
@@ -261,7 +264,7 @@ public partial class ItemDB
     }
 
     /// <summary>
-    /// Takes the materials; when fewer are held nothing is taken.
+    /// Takes the materials and saves; when fewer are held nothing is taken.
     /// </summary>
     public static void Progress_SpendMaterial(int itemID, int amount)
     {
@@ -271,7 +274,9 @@ public partial class ItemDB
         if (!characterDB.Process_SpendStackItem(itemID, amount))
         {
             Debug.LogWarning("ItemDB Progress_SpendMaterial not enough : " + itemID + " x" + amount);
+            return;
         }
+        Progress_Save();
     }
 
     #endregion
