@@ -77,10 +77,18 @@ public partial class CharacterDB
     #region Race
 
     /// <summary>
-    /// A race run to its result: the character's data, with the race's rewards, is saved.
+    /// A race run to its result: a single race records the stage's result (ChapterManager), and the
+    /// character's data, with the race's rewards, is saved.
     /// </summary>
     public void Progress_RaceFinish()
     {
+        // 싱글 레이스는 스테이지 결과 (별, 기록, 다음 스테이지 열기)
+        if (GameStruct.Instance.Check_GameMode(RIDING_GAME_MODE.PVE_4PLAYER))
+        {
+            DownHillRider rider = DownHillRider.Instance;
+            Progress_StageClear(GameStruct.Instance.chapterIndex, GameStruct.Instance.stageIndex,
+                rider.GetPlayerData(PlayerNum.Player_Num1).Get_ResultRank(), rider.CallGetResultTime());
+        }
         ItemDB.Progress_Save();
     }
 

@@ -183,5 +183,9 @@ public class RaceTests : GameTest
         Assert.Equal(gold + 220, saved.Get_FinalGold());
         Assert.Equal(exp + 42, saved.Get_TotalExp());
         Assert.Equal(0, saved.Get_RandomBoxAmount());
+        // 싱글 레이스의 2 등: 스테이지 1 에 별 2 개, 스테이지 2 열림
+        ChapterData chapter = saved.Get_ChapterDataFromIndex(0);
+        Assert.Equal(2, chapter.stageDataList[0].unlockData.Get_ClearRank());
+        Assert.True(chapter.Check_StageUnlock(1));
     }
 }
