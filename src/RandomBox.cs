@@ -130,21 +130,10 @@ public class RandomBox
         return (int)System.Math.Ceiling(leftMinutes / GEM_COST_MINUTES);
     }
 
-    // 지금 시각 (Ticks): 실행을 시작할 때의 기기 시계에 게임의 실제 흐른 시간을 더함.
-    // 게임이 도는 동안은 프레임 루프를 따라, 꺼져 있던 동안은 기기 시계로 기다림이 줄어든다.
-    private static long clockStartTicks = 0;
-    private static float lastRealtime = -1.0f;
-
+    // 지금 시각 (UserData 의 시계: 게임이 도는 동안은 프레임 루프를, 꺼져 있던 동안은 기기 시계를 따름)
     private static long Get_NowTicks()
     {
-        float realtime = Time.realtimeSinceStartup;
-        if (clockStartTicks == 0 || realtime < lastRealtime)
-        {
-            clockStartTicks = System.DateTime.Now.Ticks - (long)(realtime * (double)System.TimeSpan.TicksPerSecond);
-        }
-        lastRealtime = realtime;
-
-        return clockStartTicks + (long)(realtime * (double)System.TimeSpan.TicksPerSecond);
+        return UserData.Get_NowTicks();
     }
 
     #endregion
