@@ -19,9 +19,10 @@ public static class SceneTable
         EngineLoop.StartsInactive = t => t.Name.EndsWith("Popup") || t.Name.EndsWith("Poup");
 
         EngineLoop.Scenes["IntroScene"] = new Type[] { typeof(IntroScene) };
+        EngineLoop.Scenes["TitleScene"] = new Type[] { typeof(TitleScene) };
 
-        // The character select: the three cards (Steve, Syneza, Marie) and the chosen one's description.
-        EngineLoop.Scenes["SelectScene"] = new Type[] { typeof(DownHillMasters.CharacterInfo), typeof(DownHillMasters.CharacterInfo),
+        // The character select: its controller, the three cards (Steve, Syneza, Marie) and the chosen one's description.
+        EngineLoop.Scenes["SelectScene"] = new Type[] { typeof(SelectScene), typeof(DownHillMasters.CharacterInfo), typeof(DownHillMasters.CharacterInfo),
             typeof(DownHillMasters.CharacterInfo), typeof(DownHillMasters.CharacterDescription), typeof(SoundMgr) };
         EngineLoop.Setups["SelectScene"] = SetUp_Select;
 
@@ -89,22 +90,43 @@ public static class SceneTable
     }
 
     #region 선택 씬
-    // 캐릭터 카드: 카드마다 캐릭터, 누르는 콜라이더, 한 그룹의 토글, 버튼, 잠기면 회색이 되는 초상화; 남은 시간과 화살표는 꺼져 있다
+    // 캐릭터 카드: 카드마다 캐릭터, 누르는 콜라이더, 한 그룹의 토글, 컨트롤러를 부르는 버튼, 잠기면 회색이 되는 초상화;
+    // 남은 시간과 화살표는 꺼져 있다. 카드마다 직업 설명, 새 캐릭터 안내와 선택 인트로 (꺼져 있음)
     static void SetUp_Select(GameObject[] roots)
     {
+        var scene = roots[0].GetComponent<SelectScene>();
         KEY_CHARACTER_LIST[] characters = { KEY_CHARACTER_LIST.KEY_CHARACTER_STEVE, KEY_CHARACTER_LIST.KEY_CHARACTER_SYNEZA, KEY_CHARACTER_LIST.KEY_CHARACTER_MARIE };
+        var cards = new DownHillMasters.CharacterInfo[characters.Length];
         for (int i = 0; i < characters.Length; i++)
         {
-            var card = roots[i].GetComponent<DownHillMasters.CharacterInfo>();
-            roots[i].name = "Card" + Downhill.KeyEnum.GetKeyValue(characters[i]);
+            var card = cards[i] = roots[i + 1].GetComponent<DownHillMasters.CharacterInfo>();
+            roots[i + 1].name = "Card" + Downhill.KeyEnum.GetKeyValue(characters[i]);
             Set(card, "character", characters[i]);
-            roots[i].AddComponent<BoxCollider>();
-            roots[i].AddComponent<UIToggle>().group = 1;
-            roots[i].AddComponent<UIButton>();
+            roots[i + 1].AddComponent<BoxCollider>();
+            roots[i + 1].AddComponent<UIToggle>().group = 1;
+            roots[i + 1].AddComponent<UIButton>().onClick.Add(new EventDelegate(scene.Button_SelectCharacter));
             Set(card, "disableColorSprite", new[] { New<UISprite>(card, "portrait") });
             ((UILabel)Field(card, "countDownLabel")).gameObject.SetActive(false);
             ((GameObject)Field(card, "selectArrow")).SetActive(false);
         }
+        Set(scene, "characterInfos", cards);
+        Set(scene, "characters", characters);
+        Set(scene, "characterDescriptions", new[] { 60002380, 60002381, 60002382 }.Select(job => new DownHillMasters.CharacterDescriptionString { jobKey = job }).ToArray());
+        var other = (SelectOtherCharacter)Field(scene, "selectOtherCharacter");
+        other.gameObject.SetActive(false);
+        Set(other, "characterInfos", cards);
+
+        var intro = (GameObject)Field(scene, "selectIntro");
+        intro.SetActive(false);
+        var mrLee = Fill(intro.AddComponent<SelectSceneMrLee>());
+        mrLee.timer = 3f;
+        Set(mrLee, "strDrLeeSpeech", "Welcome, rider! Pick the one you will race with.");
+        ((UILabel)Field(mrLee, "mrSpeedLabel")).gameObject.AddComponent<TweenAlpha>();
+        var select00 = New<Tutorial.TutoCharacterSelect00>(scene, "TutoCharacterSelect00");
+        select00.gameObject.SetActive(false);
+        Fill(select00.gameObject.AddComponent<SelectSceneTutorial>()).timer = 2f;
+        Set(select00, "activeArrows", cards.Select(card => (GameObject)Field(card, "selectArrow")).ToArray());
+        Set(mrLee, "nextTutorialElement", select00.gameObject);
     }
     #endregion
 

@@ -14,8 +14,15 @@ public partial class UserData
     // 고를 수 있는 캐릭터 수 (스티브, 시네자, 마리)
     private const int CHARACTER_COUNT = 3;
 
-    // 마지막 캐릭터를 받은 시각 (Ticks, 0 이면 없음; 캐릭터를 주는 쪽이 정함)
+    // 마지막 캐릭터를 받은 시각 (Ticks, 0 이면 없음)
     [SerializeField] internal long lastCharacterTicks = 0;
+
+    // 캐릭터를 받는다: 다음 캐릭터까지의 기다림은 지금부터 센다
+    public void Progress_GetCharacter(KEY_CHARACTER_LIST character)
+    {
+        ownedCharacterList.Add((int)character);
+        lastCharacterTicks = Get_NowTicks();
+    }
 
     public bool Check_HaveCharacter(KEY_CHARACTER_LIST character)
     {
