@@ -87,7 +87,7 @@ public partial class CharacterDB
         {
             DownHillRider rider = DownHillRider.Instance;
             Progress_StageClear(GameStruct.Instance.chapterIndex, GameStruct.Instance.stageIndex,
-                rider.GetPlayerData(PlayerNum.Player_Num1).Get_ResultRank(), rider.CallGetResultTime());
+                rider.GetPlayerData(PlayerNum.Player_Num1).Get_ResultRank(), rider.GetPlayerData(PlayerNum.Player_Num1).Get_ResultTime());
         }
         ItemDB.Progress_Save();
     }

@@ -178,9 +178,9 @@ public class DownHillRider : MonoBehaviour
         //주기적으로 레이스 타이머를 갱신한다.
         PlayUIManager.UpdateRaceTimer(GetRiderCount(), sw.ElapsedMilliseconds);
 
-        // The retire countdown starts only after the first rider finishes and runs once; after it
-        // reaches zero this block is skipped, so unfinished riders are retired in a single pass.
-        if (winnerGoalIn && CheckTimeOver() == false)
+        // The retire countdown starts only after the first rider finishes and runs once; once the
+        // race has ended this block is skipped, so unfinished riders are retired in a single pass.
+        if (winnerGoalIn && Check_RacingState(RacingState.Racing_Ending) == false)
         {
 
             // Countdown length comes from Init_CreateCourse: 10 seconds for world grand prix and

@@ -5,9 +5,10 @@ using Xunit;
 
 /// <summary>
 /// The race scene as a new player meets it after the race tutorial: the countdown and the start, the
-/// boost gauge, a trick on a jump, and a finish whose rank pays its rewards into the save.
-/// The course's colliders (ground, finish line, rank markers) are sent as the trigger messages
-/// physics would send, and the animator's state scripts are entered as its controller would.
+/// boost gauge, a trick on a jump and a crash, a finish whose rank pays its rewards into the save,
+/// and a free race's best time. The course's colliders (ground, finish line, rank markers, save
+/// points) are sent as the trigger messages physics would send, and the animator's state scripts
+/// are entered as its controller would.
 /// </summary>
 public class RaceTests : GameTest
 {
@@ -23,11 +24,11 @@ public class RaceTests : GameTest
     static void Enter(StateMachineBehaviour state, Animator animator) { state.OnStateEnter(animator, animator.GetCurrentAnimatorStateInfo(0), 0); }
     static void Update(StateMachineBehaviour state, Animator animator) { state.OnStateUpdate(animator, animator.GetCurrentAnimatorStateInfo(0), 0); }
 
-    /// <summary>A 4-player race of chapter 1 stage 1, loaded and counted down to GO!.</summary>
-    static DownHillRider StartRace()
+    /// <summary>A 4-player race (or another mode's) of chapter 1 stage 1, loaded and counted down to GO!.</summary>
+    static DownHillRider StartRace(RIDING_GAME_MODE mode = RIDING_GAME_MODE.PVE_4PLAYER)
     {
         GameStruct race = GameStruct.Instance;
-        race.mode = RIDING_GAME_MODE.PVE_4PLAYER;
+        race.mode = mode;
         race.chapterIndex = 0;
         race.stageIndex = 0;
         race.wantedPlayerCount = 1;
@@ -38,15 +39,21 @@ public class RaceTests : GameTest
         return DownHillRider.Instance;
     }
 
+    // 마지막 챕터의 마지막 스테이지 (10-5, 스테이지 레벨 50)
     [Fact]
     public void Countdown_StartsTheRaceWithThePlayerAndTheAIRidersOfTheStage()
     {
+        const int chapter = 9, stage = 4, level = 50;
         NewPlayer();
         ItemDB.Set_TutorialVersion(1);
 
         GameStruct race = GameStruct.Instance;
         race.mode = RIDING_GAME_MODE.PVE_4PLAYER;
+        race.chapterIndex = chapter;
+        race.stageIndex = stage;
         race.startPlayerInfo.Add(PlayerNum.Player_Num1, 0);
+        // 레벨에 AI 가 셋 없으면 코스 짜기가 끝나지 않음
+        Assert.True(TableManager.GetInstance().dicPveAiPerLvData[level].Count >= 3);
         DownHillRider hub = Open<DownHillRider>("PlaySantorini");
         Assert.False(hub.Check_RacingState(RacingState.Raicng_Riding));
         Assert.Equal(21010001, hub.GetPlayerData(PlayerNum.Player_Num1).characterID);
@@ -54,7 +61,7 @@ public class RaceTests : GameTest
         foreach (RGSK.OpponentControl ai in hub.dicOpponetControl.Values)
         {
             AIData row = ai.Get_AIData();
-            Assert.Equal(1, row.iVsPlayerLv);
+            Assert.Equal(level, row.iVsPlayerLv);
             Assert.Equal(TableManager.GetInstance().GetLvInGameStatData(row.iSpeedIdx).bikeTopSpeed, ai.Get_InGameStat().bikeTopSpeed);
         }
 
@@ -124,7 +131,15 @@ public class RaceTests : GameTest
         Assert.True(rider.Get_BoosterEnergy() >= gauge + 10f);
         Assert.Equal(1f, player.Get_HPGauge());
 
-        // 왼쪽, 왼쪽: SKILL_02, 트릭 중 착지 → 실패, 크래시
+        // 세이브 포인트, 다음에 랭크마커를 지남: 센서가 레이어로 가림
+        var savePoint = new GameObject("SavePoint");
+        savePoint.layer = LayerMask.NameToLayer("SavePoint");
+        savePoint.transform.position = new Vector3(0f, 0f, 50f);
+        foreach (Collider passed in new[] { savePoint.AddComponent<BoxCollider>(), GameObject.Find("RankMarker1").GetComponent<Collider>() })
+            foreach (string sensor in new[] { "RankSensor", "RespawnSensor" })
+                rider.transform.Find(sensor).gameObject.SendMessage("OnTriggerEnter", passed);
+
+        // 왼쪽, 왼쪽: SKILL_02, 트릭 중 착지 → 실패, 크래시, 지난 세이브 포인트에서 다시
         hud.JumpBtnPress(); hud.JumpBtnRelease();
         Enter(new JumpStartState(), animator);
         hud.LeftBtnPress(); hud.LeftBtnPress();
@@ -137,6 +152,10 @@ public class RaceTests : GameTest
         Assert.True(animator.IsTriggerSet("FailSkillTrigger"));
         Assert.Equal(0f, rider.Get_Speed());
         Assert.True(player.Get_HPGauge() < 1f);
+        var crash = new CrashNormalState();
+        Enter(crash, animator);
+        crash.OnStateExit(animator, animator.GetCurrentAnimatorStateInfo(0), 0);
+        Assert.Equal(savePoint.transform.position, rider.transform.position);
     }
 
     [Fact]
@@ -155,6 +174,7 @@ public class RaceTests : GameTest
         ais[0].gameObject.SendMessage("OnTriggerEnter", goal);
         EngineLoop.Run(0.5f);
         rider.gameObject.SendMessage("OnTriggerEnter", goal);
+        long time = hub.GetPlayerData(PlayerNum.Player_Num1).Get_ResultTime();
         EngineLoop.Run(0.5f);
         ais[1].gameObject.SendMessage("OnTriggerEnter", goal);
 
@@ -186,6 +206,29 @@ public class RaceTests : GameTest
         // 싱글 레이스의 2 등: 스테이지 1 에 별 2 개, 스테이지 2 열림
         ChapterData chapter = saved.Get_ChapterDataFromIndex(0);
         Assert.Equal(2, chapter.stageDataList[0].unlockData.Get_ClearRank());
+        Assert.Equal(time, chapter.stageDataList[0].Get_BestTime());
         Assert.True(chapter.Check_StageUnlock(1));
+    }
+
+    [Fact]
+    public void FreeRace_EndsAtTheGoalWithItsResult_AndKeepsThePlayersTimeAsTheBest()
+    {
+        NewPlayer();
+        ItemDB.Set_FinishedTutorial();
+        DownHillRider hub = StartRace(RIDING_GAME_MODE.FREE_MODE);
+        PlayerUI hud = PlayUIManager.Instance.Get_PlayerUI(0);
+        PlayerRaceData player = hub.GetPlayerData(PlayerNum.Player_Num1);
+        EngineLoop.Run(1f);
+
+        player.GetRider.gameObject.SendMessage("OnTriggerEnter", CourseCollider("Goal"));
+        Assert.True(EngineLoop.RunUntil(() => hub.Check_RacingState(RacingState.Racing_Ending), 1f));
+        EngineLoop.Step();
+        string time = PlayUIManager.Get_TimeString(player.Get_ResultTime());
+        ResultPanel panel = hud.Get_ResultUI.Get_ResultPanel();
+        Assert.True(panel.gameObject.activeSelf);
+        Assert.Equal(time, Field<UILabel>(Field<MatchResultsBanner[]>(panel, "matchResultsBanners")[0], "matchRecord").text);
+
+        Restart();
+        Assert.Equal(time, ItemDB.Get_CharacterDB().Get_FreeModeRecord());
     }
 }

@@ -31,8 +31,8 @@ namespace UnityEngine
         /// would: run on its root objects once their empty references have objects, before any Awake.
         /// </summary>
         public static readonly Dictionary<string, Action<GameObject[]>> Setups = new Dictionary<string, Action<GameObject[]>>();
-        /// <summary>The project's layers by number: Unity's built-in ones, then those the host adds (from 8).</summary>
-        public static readonly List<string> Layers = new List<string> { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "" };
+        /// <summary>The project's layers by number, as its settings list them: Unity's built-in ones, then the game's own (from 8).</summary>
+        public static readonly List<string> Layers = new List<string> { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "", "RankMarker", "SavePoint" };
         /// <summary>
         /// Gives each empty serialized reference of a script an object, as a scene or prefab file sets
         /// it: a script of the right type above it or on a root object of its scene, else one of its own.
