@@ -17,6 +17,8 @@ public static class SceneTable
     {
         // The scenes keep their popups closed until a button opens them.
         EngineLoop.StartsInactive = t => t.Name.EndsWith("Popup") || t.Name.EndsWith("Poup");
+        // A widget reference points at a child of its own (a sprite, label or texture), not at one above it.
+        EngineLoop.OwnObject = t => typeof(UIWidget).IsAssignableFrom(t);
 
         EngineLoop.Scenes["IntroScene"] = new Type[] { typeof(IntroScene) };
         EngineLoop.Scenes["TitleScene"] = new Type[] { typeof(TitleScene) };
@@ -58,15 +60,16 @@ public static class SceneTable
         EngineLoop.Prefabs["Prefabs/GameStruct"] = new Type[] { typeof(GameStruct) };
         EngineLoop.Prefabs["Prefabs/WorldGrandPrix/BossCharacter"] = new Type[] { typeof(BossCharacterAssembly), typeof(BoxCollider) };
 
-        // The race: "PlaySantorini" (the loading scene's race and ghost race), "PlaySantoriniSolo" (the
-        // solo race), "Santorini" (the world grand prix's restart); "Tutorial" is the race on the
-        // tutorial course.
-        foreach (string race in new[] { "PlaySantorini", "PlaySantoriniSolo", "Santorini", "Tutorial" })
+        // The race: "PlaySantorini" (the loading scene's race and ghost race, whose course holds the
+        // race tutorial's triggers), "PlaySantoriniSolo" (the solo race), "Santorini" (the world
+        // grand prix's restart).
+        foreach (string race in new[] { "PlaySantorini", "PlaySantoriniSolo", "Santorini" })
+        {
             EngineLoop.Scenes[race] = new Type[] { typeof(DownHillRider), typeof(PlayUIManager), typeof(PlayerUI), typeof(CameraMgr),
                 typeof(CourseMapInfo), typeof(RankMarkerList), typeof(SoundMgr) };
-        foreach (string race in new[] { "PlaySantorini", "PlaySantoriniSolo", "Santorini" })
             EngineLoop.Setups[race] = SetUp_Race;
-        EngineLoop.Setups["Tutorial"] = roots => { SetUp_Race(roots); SetUp_TutorialCourse(roots); };
+        }
+        EngineLoop.Setups["PlaySantorini"] = roots => { SetUp_Race(roots); SetUp_TutorialCourse(roots); };
         EngineLoop.Prefabs["Prefabs/Tutorial/TutorialPlayScene"] = new Type[] { typeof(TutorialMgrPlay) };
         EngineLoop.Setups["Prefabs/Tutorial/TutorialPlayScene"] = roots => SetUp_TutorialSteps(roots[0].GetComponent<TutorialMgrPlay>());
         EngineLoop.Prefabs["Prefabs/Prefab_SkillInputUI"] = new Type[] { typeof(UISprite), typeof(TweenScale) };
@@ -312,13 +315,15 @@ public static class SceneTable
     static MapSelectButton New_StageButton(MapSelectPopup map, int order)
     {
         GameObject go = Child(map, order.ToString());
-        go.AddComponent<UISprite>();
+        UISprite buttonSprite = go.AddComponent<UISprite>();
         go.AddComponent<BoxCollider>();
         UIToggle toggle = go.AddComponent<UIToggle>();
         toggle.group = 1;
         toggle.activeSprite = New<UISprite>(toggle, "check");
         go.AddComponent<UIButton>().onClick.Add(new EventDelegate(() => map.Button_SelectStage(go)));
-        MapSelectButton stage = Fill(go.AddComponent<MapSelectButton>());
+        MapSelectButton stage = go.AddComponent<MapSelectButton>();
+        Set(stage, "buttonSprite", buttonSprite);
+        Fill(stage);
         Set(stage, "stars", News<UISprite>(stage, "star", 3));
         return stage;
     }
@@ -337,6 +342,10 @@ public static class SceneTable
         var profilePopup = (ProfilePopup)Field(home, "profilePopup");
         var profileInfo = (Component)Field(profilePopup, "profileInfo");
         Set(profileInfo, "trophySprites", News<UISprite>(profileInfo, "trophySprite", 10));
+        // 트릭 10 개 (SKILL_01 ~ SKILL_10)
+        ProfileSkill[] skills = News<ProfileSkill>(profileInfo, "profileSkill", 10);
+        for (int i = 0; i < skills.Length; i++) skills[i].skillKey = (int)SteveSkill.SKILL_01 + i;
+        Set(profileInfo, "profileSkills", skills);
         foreach (string room in new[] { "gymTaskSprites", "officeTaskSprites", "homeTaskSprites" })
             Set(profileInfo, room, News<UISprite>(profileInfo, room, 1));
 
@@ -383,6 +392,7 @@ public static class SceneTable
         }
         ((GameObject)Field(Field(home, "homeMenuBTPrefab"), "tutorialArrow")).SetActive(false);
         Set(((GameObject)Field(manager, "randomBoxStep")).GetComponent<HomeSceneStreet09>(), "randomBoxes", Field(home, "randomBoxObjs"));
+        Set(((GameObject)Field(manager, "homeGuideStep")).GetComponent<HomeSceneStreet08>(), "nextTutorialElement", Field(manager, "randomBoxStep"));
 
         var raceReady = (RaceReadyPopup)Field(home, "raceReadyPopup");
         var freeTuto = (GameObject)Field(Field(raceReady, "freeModePopup"), "fistTuto");
@@ -426,6 +436,10 @@ public static class SceneTable
         UIToggle[] tabs = News<UIToggle>(inven, "tab", 3);
         foreach (UIToggle tab in tabs) tab.gameObject.AddComponent<BoxCollider>();
         Set(inven, "tutoToggles", tabs);
+        var street10 = ((GameObject)Field(inven, "inventoryTutorial")).AddComponent<HomeSceneStreet10>();
+        street10.gameObject.SetActive(false);
+        Set(street10, "inventoryUIManager", inven);
+        Fill(street10);
         ((UIGrid)Field(inven, "wearGrid")).gameObject.AddComponent<UICenterOnChild>();
         ((UIGrid)Field(inven, "bikeGrid")).gameObject.AddComponent<UICenterOnChild>();
 

@@ -52,11 +52,12 @@ public partial class CharacterDB
     }
 
     /// <summary>
-    /// Wears the owned copy in its slot, in place of the one there, and saves. A set empties every
-    /// part slot of its kind; a part takes off the set of its kind, and the other parts of that kind
-    /// go back to the body's basic parts. The copy already worn changes nothing.
+    /// Wears the owned copy in its slot, in place of the one there, and saves unless isSave is
+    /// false. A set empties every part slot of its kind; a part takes off the set of its kind, and
+    /// the other parts of that kind go back to the body's basic parts. The copy already worn
+    /// changes nothing.
     /// </summary>
-    public void Progress_EquipItem(int uID)
+    public void Progress_EquipItem(int uID, bool isSave = true)
     {
         ItemData item = Get_OwnedItem(uID);
         if (item == null || (!item.Check_TypeIsWear() && !item.Check_TypeIsBike()))
@@ -88,7 +89,21 @@ public partial class CharacterDB
 
         dicEquipItem[item.itemType] = uID;
 
-        ItemDB.Progress_Save();
+        if (isSave) ItemDB.Progress_Save();
+    }
+
+    /// <summary>
+    /// The wear stat sum (the bike's, for a bike item) that equipping the owned copy gives, for the
+    /// inventory's preview; what is worn stays as it is.
+    /// </summary>
+    public int Get_EquipStat(CHAR_STAT stat, ItemData item)
+    {
+        Dictionary<ITEM_TYPE, int> equiped = dicEquipItem;
+        dicEquipItem = new Dictionary<ITEM_TYPE, int>(equiped);
+        Progress_EquipItem(item.uID, false);
+        int total = item.Check_TypeIsWear() ? Get_WearStat(stat) : Get_BikeStat(stat);
+        dicEquipItem = equiped;
+        return total;
     }
 
     // 세트를 벗으면 빈 파츠 자리에 기본 파츠를 다시 입힘 (새 캐릭터처럼 모든 자리를 입고 있게)

@@ -174,11 +174,12 @@ public partial class CharacterDB
     }
 
     /// <summary>
-    /// An item sent to the mailbox with its title (a text key), to be taken from there.
+    /// An item sent to the mailbox with its title (a text key), to be taken from there; saved at once.
     /// </summary>
     public void Progress_ObtainMail(int itemID, int titleTextKey)
     {
         mailItemList.Add(new SaveIntPair { key = itemID, value = titleTextKey });
+        ItemDB.Progress_Save();
     }
 
     #endregion

@@ -71,14 +71,14 @@ public class GageStatInfo : MonoBehaviour
     }
 
     /// <summary>
-    /// Previews wearing an item by replacing the wear part; the bike gauge is redrawn because it
-    /// sits on top.
+    /// Previews wearing an item: the wear part becomes the sum of every wear part once it is
+    /// equipped; the bike gauge is redrawn because it sits on top.
     /// </summary>
     public void Refresh_WearItem(ItemData item)
     {
         int oldWerarStat = wearStat;
         wearStat = 0;
-        wearStat += item.Get_Stat(statKey);
+        wearStat += charDB.Get_EquipStat(statKey, item);
         
         wearGage.value = (float)(characterStat + wearStat) / 400;
         // Shows the change from the old wear part, e.g. 12 to 20 shows "+8"; zero shows nothing.
@@ -94,7 +94,7 @@ public class GageStatInfo : MonoBehaviour
 
         int oldBikeStat = bikeStat;
         bikeStat = 0;
-        bikeStat += item.Get_Stat(statKey);
+        bikeStat += charDB.Get_EquipStat(statKey, item);
 
         Init_ModifierLabel(bikeStat - oldBikeStat);
         bikeGage.value = (float)(characterStat + wearStat + bikeStat) / 400;

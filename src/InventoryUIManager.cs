@@ -478,56 +478,19 @@ public class InventoryUIManager : BaseScene
     
     private void Refresh_StatGage(ItemData itemData)
     {
-        // When a bike set is equipped, every gage first shows the fixed table item 41020103 as the
-        // baseline. For wear, it uses 42020101 when a costume is equipped. The selected item's
-        // stats then overwrite the gages they match.
-        if (itemData.Check_TypeIsBike())
+        // Every gage is first drawn from what is worn, so each modifier shows the change from it.
+        // Each gage then shows the sum that equipping the item gives, its own stats or not (a set,
+        // or a part that takes a set off, changes the others too).
+        Refresh_StatGage();
+        for (int j = 0; j < gages.Length; j++)
         {
-            if (characterDB.equipedBikeSetItemUID != 0)
+            if (itemData.Check_TypeIsWear())
             {
-                TableManager tableManager = TableManager.GetInstance();
-                for (int i = 0; i < gages.Length; i++)
-                {
-                    gages[i].Refresh_BikeItem(tableManager.Get_DBItem(41020103));
-                }
+                gages[j].Refresh_WearItem(itemData);
             }
-        }
-        else
-        {
-            if (characterDB.equipedCostumUID != 0)
+            else
             {
-                TableManager tableManager = TableManager.GetInstance();
-                for (int i = 0; i < gages.Length; i++)
-                {
-                    gages[i].Refresh_WearItem(tableManager.Get_DBItem(42020101));
-                }
-            }
-        }
-
-        List<ItemAttributeInfo> stats = itemData.Get_StatList();
-        for (int i = 0; i < stats.Count; i++)
-        {
-            // j starts at i, so gages before the current stat's position are never checked against
-            // later stats. A gage that doesn't match a stat is reset with Refresh_All, so one gage
-            // can be reset by one stat and then filled by another in the same pass.
-            for (int j = i; j < gages.Length; j++)
-            {
-                if (gages[j].Check_StatKey((CHAR_STAT)stats[i].statKey))
-                {
-                    if (itemData.Check_TypeIsWear())
-                    {
-                        gages[j].Refresh_WearItem(itemData);
-                    }
-                    else
-                    {
-                        gages[j].Refresh_BikeItem(itemData);
-                    }
-                }
-                else
-                {
-                    gages[j].Refresh_All();
-                }
-
+                gages[j].Refresh_BikeItem(itemData);
             }
         }
     }

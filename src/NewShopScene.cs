@@ -921,7 +921,8 @@ public class NewShopScene : BaseScene
 
         targetItemProduct.SetSelectedProduct(true);
 
-        curShopInvenChar.Progress_ClearItemData();
+        curShopInvenChar.ReleaseAllWearItem();
+        curShopInvenChar.ReleaseAllBikeItem();
         curShopInvenChar.Progress_PreEquipItem(targetItemProduct.Get_SellItemDataID());
 
         // The selected index must be stored before UpdateShopBuyBtn, which reads

@@ -124,17 +124,18 @@ public partial class SkillManager
 
     /// <summary>
     /// The command of each trick in INPUT_KEY digits (1 left, 2 right), as the skill screen's
-    /// preview shows it (PreviewCommand). No command is the start of another, so the first command
-    /// completed is the only one it can be. 02 is the tutorial's left, left.
+    /// preview shows it (PreviewCommand): 2 or 4 keys, the popup's two arrow rows. No command is
+    /// the start of another, so the first command completed is the only one it can be. 02 is the
+    /// tutorial's left, left.
     /// </summary>
     public static SkillCommand Get_SkillCommand(SteveSkill skill)
     {
         switch (skill)
         {
-            case SteveSkill.SKILL_01: return Create_Command(121);
+            case SteveSkill.SKILL_01: return Create_Command(12);
             case SteveSkill.SKILL_02: return Create_Command(11);
-            case SteveSkill.SKILL_03: return Create_Command(122);
-            case SteveSkill.SKILL_04: return Create_Command(211);
+            case SteveSkill.SKILL_03: return Create_Command(2111);
+            case SteveSkill.SKILL_04: return Create_Command(2112);
             case SteveSkill.SKILL_05: return Create_Command(2121);
             case SteveSkill.SKILL_06: return Create_Command(2122);
             case SteveSkill.SKILL_07: return Create_Command(2211);
@@ -219,14 +220,21 @@ public partial class SkillManager
             playerUI.CreatSkillInputUI(key);
         }
 
-        int command = Get_InputCommand();
-        foreach (KeyValuePair<int, SkillDataInfo> pair in dicSkillDataInfo)
+        // 튜토리얼 레이스에서는 튜토리얼이 가르치는 트릭 (02) 도, 배우지 않았어도 쓸 수 있다
+        List<SkillDataInfo> skills = new List<SkillDataInfo>(dicSkillDataInfo.Values);
+        if (DownHillRider.Instance.Check_GameMode(RIDING_GAME_MODE.TUTORIAL))
         {
-            SkillCommand skillCommand = Get_SkillCommand(pair.Value.skill);
+            skills.Add(Create_SkillDataInfo((int)SteveSkill.SKILL_02, 1));
+        }
+
+        int command = Get_InputCommand();
+        foreach (SkillDataInfo skill in skills)
+        {
+            SkillCommand skillCommand = Get_SkillCommand(skill.skill);
             if (skillCommand.length == inputKeyList.Count && skillCommand.key == command)
             {
                 Close_Input();
-                rider.Progress_StartSkill(pair.Value);
+                rider.Progress_StartSkill(skill);
                 return;
             }
         }

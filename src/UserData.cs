@@ -42,20 +42,39 @@ public partial class UserData
     }
 
     /// <summary>
-    /// Steps through the languages 1 to the last, wrapping past the end; NONE is skipped.
+    /// Steps through the languages 1 to the last, wrapping past the end; NONE is skipped, and so is
+    /// a language that the localisation table holds no text for in a row (its labels would blank).
     /// </summary>
     public void Progress_NextLanguage()
     {
-        int next = (int)language + 1;
-        if (next > Get_LastLanguage()) next = 1;
+        int next = (int)language;
+        do
+        {
+            if (++next > Get_LastLanguage()) next = 1;
+        }
+        while (!Check_TextLanguage((ELANGUAGE)next));
         Set_Language((ELANGUAGE)next);
     }
 
     public void Progress_PrevLanguage()
     {
-        int prev = (int)language - 1;
-        if (prev < 1) prev = Get_LastLanguage();
+        int prev = (int)language;
+        do
+        {
+            if (--prev < 1) prev = Get_LastLanguage();
+        }
+        while (!Check_TextLanguage((ELANGUAGE)prev));
         Set_Language((ELANGUAGE)prev);
+    }
+
+    // 현지화 표의 모든 줄에 그 언어의 글이 있음
+    private static bool Check_TextLanguage(ELANGUAGE checkLanguage)
+    {
+        foreach (LocalizationData data in TableManager.GetInstance().dicLocalizationData.Values)
+        {
+            if (data.Get_LocalizationText(checkLanguage) == string.Empty) return false;
+        }
+        return true;
     }
 
     private static int Get_LastLanguage()

@@ -30,5 +30,12 @@ public class CashShopTests : GameTest
 
         Restart();
         Assert.Equal(120, ItemDB.Get_CharacterDB().Get_FinalCash());
+
+        // A box bought for 25 gems is mailed, and the mail is kept over a restart.
+        shop.Button_Box();
+        shop.Button_RequestBoxPurch(Field<GameObject>(shop, "boxPanel").transform.Find("1").gameObject);
+        Restart();
+        Assert.Equal(95, ItemDB.Get_CharacterDB().Get_FinalCash());
+        Assert.Contains(ItemDB.Get_CharacterDB().Get_MailList(), mail => mail.Get_ItemKey() == CashPurchPopup.boxProducts[1].boxID);
     }
 }

@@ -19,12 +19,24 @@ public class InventoryTests : GameTest
     // an obtained copy, not the basic part (negative uID)
     static ItemInfoUI Card(InventoryUIManager inven, int itemID)
     {
-        return Field<List<ItemInfoUI>>(inven, "wearInfoUIs").First(c => c.Get_ItemData() != null && c.Get_ItemData().itemID == itemID && c.Get_ItemData().uID > 0);
+        return Field<List<ItemInfoUI>>(inven, "wearInfoUIs").Concat(Field<List<ItemInfoUI>>(inven, "bikeInfoUIs")).First(c => c.Get_ItemData() != null && c.Get_ItemData().itemID == itemID && c.Get_ItemData().uID > 0);
     }
 
     static float WearGage(InventoryUIManager inven, CHAR_STAT stat)
     {
         return Field<UISlider>(Field<GageStatInfo[]>(inven, "gages").First(g => g.Check_StatKey(stat)), "wearGage").value;
+    }
+
+    /// <summary>Taps the card (the preview), then equips it: the preview's gauges are those equipping gives; the stat's modifier the preview showed.</summary>
+    static string PreviewThenEquip(InventoryUIManager inven, ItemInfoUI card, CHAR_STAT stat)
+    {
+        GageStatInfo[] gages = Field<GageStatInfo[]>(inven, "gages");
+        card.Button_ItemClick();
+        int[] preview = gages.Select(g => g.Get_StatTotal()).ToArray();
+        string modifier = Field<UILabel>(gages.First(g => g.Check_StatKey(stat)), "modifierLabel").text;
+        card.Button_Click();
+        Assert.Equal(preview, gages.Select(g => g.Get_StatTotal()));
+        return modifier;
     }
 
     static void PressMainButton(InventoryLeftPopup left)
@@ -35,16 +47,20 @@ public class InventoryTests : GameTest
     [Fact]
     public void EquippingTwoItemsRaisesTheGaugesAndBothAreStillEquippedInTheNextRun()
     {
-        InventoryUIManager inven = OpenInventory(42020403, 42030403);
+        InventoryUIManager inven = OpenInventory(42020403, 42030403, 41020201);
         CharacterDB db = ItemDB.Get_CharacterDB();
         int basicHelmetJump = db.Get_OwnedItem(ITEM_TYPE.EQUIP_WEAR_HELMET.Get_BasicWearUID(db.bodyID)).Get_Stat(CHAR_STAT.JUMP);
+        int basicFrameSpeed = db.Get_OwnedItem(ITEM_TYPE.EQUIP_BIKE_FRAME.Get_BasicBikeUID(db.bodyID)).Get_Stat(CHAR_STAT.SPEED);
         float jump = WearGage(inven, CHAR_STAT.JUMP);
 
         ItemInfoUI helmet = Card(inven, 42020403), jersey = Card(inven, 42030403);
-        helmet.Button_Click();
+        Assert.Equal("+" + (helmet.Get_ItemData().Get_Stat(CHAR_STAT.JUMP) - basicHelmetJump), PreviewThenEquip(inven, helmet, CHAR_STAT.JUMP));
         jersey.Button_Click();
         Assert.Equal(jump + (helmet.Get_ItemData().Get_Stat(CHAR_STAT.JUMP) - basicHelmetJump) / 400f, WearGage(inven, CHAR_STAT.JUMP), 4);
         Assert.True(helmet.Check_Equip() && jersey.Check_Equip());
+        inven.Button_Bike();
+        ItemInfoUI frame = Card(inven, 41020201);
+        Assert.Equal("+" + (frame.Get_ItemData().Get_Stat(CHAR_STAT.SPEED) - basicFrameSpeed), PreviewThenEquip(inven, frame, CHAR_STAT.SPEED));
 
         inven.Button_GoHomeScene();
         Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().name == "HomeScene", 1f));

@@ -51,5 +51,14 @@ public class ModelTests : GameTest
         ItemDB.Get_UserData().Set_Language(ELANGUAGE.ENText);
         DelegateEvent.Refresh_LocalText(ELANGUAGE.ENText);
         Assert.Equal("English", label.text);
+
+        // each language the options' buttons step to, a full turn of the 17, shows a text (gold)
+        label.TextKey = 10111111;
+        for (int i = 0; i < 17; i++)
+        {
+            ItemDB.Get_UserData().Progress_NextLanguage();
+            DelegateEvent.Refresh_LocalText(ItemDB.Get_UserData().Get_Language());
+            Assert.NotEqual("", label.text);
+        }
     }
 }

@@ -9,8 +9,13 @@ public class ProfileTests : GameTest
     {
         HomeScene home = Open<HomeScene>("HomeScene");
         CharacterDB db = ItemDB.Get_CharacterDB();
+        db.skillManager.Progress_ObtainSkill((int)SteveSkill.SKILL_02);
         home.Progress_ShowProfilePopup();
         ProfilePopup popup = Field<ProfilePopup>(home, "profilePopup");
+
+        // 배운 트릭만 보임
+        ProfileSkill[] skills = Field<ProfileSkill[]>(Field<ProfileInfo>(popup, "profileInfo"), "profileSkills");
+        Assert.Equal(new[] { 0f, 1f, 0f }, Array.ConvertAll(skills[..3], skill => Field<UISprite>(skill, "skillSprite").alpha));
 
         // The first boss beaten (the result screen's count) meets the first goal of its achievement.
         db.Add_StatisticsValue(E_STATISTICS_KEY.KEY_WGP_BOSS_CLEAR_COUNT, 1);

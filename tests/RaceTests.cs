@@ -114,11 +114,11 @@ public class RaceTests : GameTest
         Animator animator = rider.Get_Animator;
         Collider ground = CourseCollider("Ground");
 
-        // 왼쪽, 오른쪽, 왼쪽: SKILL_01, 착지 전에 끝남 → 성공
+        // 왼쪽, 오른쪽: SKILL_01, 착지 전에 끝남 → 성공
         float gauge = rider.Get_BoosterEnergy();
         hud.JumpBtnPress(); hud.JumpBtnRelease();
         Enter(new JumpStartState(), animator);
-        hud.LeftBtnPress(); hud.RightBtnPress(); hud.LeftBtnPress();
+        hud.LeftBtnPress(); hud.RightBtnPress();
         Assert.Equal(SteveSkill.SKILL_01, rider.skill);
         Assert.True(animator.IsTriggerSet("SteveSkill01Trigger"));
         var trick = new SteveSkill01State();

@@ -24,6 +24,14 @@ public class ShopTests : GameTest
         ItemDB.Progress_ObtainMoneyType(TYPE_KEY.RESOURCE_GOLD, 3500 - db.Get_FinalGold(), true);
 
         shop.TouchMiddleTab1();
+        // 열린 탭의 타일은 모두 보이고, 가격의 종류 표시가 켜짐
+        foreach (ItemProduct tile in Field<UIScrollView>(shop, "productHelmatScroll").GetComponentsInChildren<ItemProduct>())
+        {
+            Assert.True(tile.gameObject.activeInHierarchy);
+            bool gold = TableManager.GetInstance().GetShopItemData(Field<int>(tile, "sellItemId")).priceType == PRICE_TYPE.GOLD;
+            Assert.Equal(gold, Field<UISprite>(tile, "priceTypeGoldImg").gameObject.activeSelf);
+            Assert.Equal(!gold, Field<UISprite>(tile, "priceTypeCashImg").gameObject.activeSelf);
+        }
         Buy(shop, "productHelmatScroll", 0);
         shop.TouchMiddleTab2();
         Buy(shop, "productJerseyScroll", 0);
@@ -64,6 +72,7 @@ public class ShopTests : GameTest
         NewShopScene shop = Open<NewShopScene>("ShopScene");
         ShopInvenChar model = Object.FindObjectOfType<ShopInvenChar>();
         shop.TouchBikeTab();
+        shop.TouchMiddleTab7();                 // a bike set previewed first
         shop.TouchMiddleTab1();
         Select(shop, "productFrameScroll", 0);
         string frame = TableManager.GetInstance().GetItemLookOutData(TableManager.GetInstance().GetShopItemData(90000006).iItemID).Get_LookOutModelPath(KEY_CHARACTER_LIST.KEY_CHARACTER_STEVE);

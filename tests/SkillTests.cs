@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -35,6 +36,14 @@ public class SkillTests : GameTest
         popup.BuySkillBtn();
         Assert.True(Field<ErrorPopup>(HomeScene.Instance, "errorPopup").gameObject.activeSelf);
         Assert.True(Field<SkillLevelBlockCap[]>(popup, "levelCapBlock")[3].gameObject.activeSelf);  // level 7 row covered
+
+        // each trick's preview: the arrows of the race's command (left as is, right mirrored), no more
+        foreach (SkillBtn button in buttons)
+        {
+            button.TouchSkillBtn();
+            UISprite[] arrows = Field<UISprite[]>(Field<PreviewCommand[]>(popup, "previewCommands").Single(p => p.gameObject.activeSelf), "commands");
+            Assert.Equal(SkillManager.Get_SkillCommand((SteveSkill)Field<int>(button, "skillItemIDX")).key.ToString(), string.Concat(arrows.Select(a => a.flip == UIBasicSprite.Flip.Nothing ? 1 : 2)));
+        }
 
         Restart();
         popup = OpenSkillPopup();

@@ -21,6 +21,8 @@ public class TutorialTests : GameTest
         EngineLoop.Step();
     }
 
+    static void Enter(StateMachineBehaviour state, Animator animator) { state.OnStateEnter(animator, animator.GetCurrentAnimatorStateInfo(0), 0); }
+
     // 건너뛰기 버튼이 켜질 때까지 (실제 시간) 기다렸다가 누름
     static void Skip(GameObject step)
     {
@@ -33,8 +35,11 @@ public class TutorialTests : GameTest
     [Fact]
     public void TheRaceTutorialsTriggersPlayTheirStepsInOrderAndTheLastSavesTheTutorialFlag()
     {
-        NewPlayer();
-        Assert.True(Open<DownHillRider>("Tutorial").Check_GameMode(RIDING_GAME_MODE.TUTORIAL));
+        // 새 플레이어의 싱글 플레이: 로딩 씬을 거쳐 튜토리얼 코스의 레이스
+        Open<ModeSelectScene>("ModeSelectScene").PressOButtonEvent();
+        Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().name == "PlaySantorini", 5f));
+        EngineLoop.Step();
+        Assert.True(DownHillRider.Instance.Check_GameMode(RIDING_GAME_MODE.TUTORIAL));
         Collider rider = Rider().transform.Find("RiderGoalInCollider").GetComponent<Collider>();
 
         // 출발: 멈추고 조종 버튼만, 다음 단계에서 다시 멈췄다가 출발
@@ -66,17 +71,28 @@ public class TutorialTests : GameTest
         Assert.True(Rider().Get_Animator.IsTriggerSet("SteveSkill02Trigger"));
         Assert.Equal(1f, Time.timeScale);
 
-        // 스킬 연습: 세 번 실패하고 다음 착지에서 끝남
+        // 스킬 연습: 착지 전에 트릭이 끝나지 않으면 실패로 되돌리고, 튜토리얼의 커맨드 (왼쪽, 왼쪽) 는 배우지 않아도 성공
         Pass("TutoTrigger20", rider);
         Assert.Equal(0f, Time.timeScale);
         Skip(Step(20));
         Assert.True(Step(21).activeSelf);
         GameObject landing = Step(21).transform.Find("TutoTriggerSkill").gameObject;
-        for (int i = 0; i < 3; i++)
-        {
-            landing.SendMessage("OnTriggerEnter", rider);
-            Assert.True(Step(21).activeSelf);
-        }
+        landing.SendMessage("OnTriggerEnter", rider);
+        Assert.True(Step(21).activeSelf);
+        PlayerUI hud = PlayUIManager.Instance.Get_PlayerUI(0);
+        Animator animator = Rider().Get_Animator;
+        hud.JumpBtnPress(); hud.JumpBtnRelease();
+        Enter(new JumpStartState(), animator);
+        hud.LeftBtnPress(); hud.LeftBtnPress();
+        Assert.Equal(SteveSkill.SKILL_02, Rider().skill);
+        var trick = new SteveSkill02State();
+        Enter(trick, animator);
+        trick.OnStateUpdate(animator, animator.GetCurrentAnimatorStateInfo(0), 0);
+        Enter(new SkillEndState(), animator);
+        Enter(new SkillSuccess(), animator);
+        var ground = new GameObject("Ground") { tag = "Ground" };
+        Rider().gameObject.SendMessage("OnTriggerEnter", ground.AddComponent<BoxCollider>());
+        EngineLoop.Step();
         landing.SendMessage("OnTriggerEnter", rider);
         Assert.False(Step(21).activeSelf);
 
@@ -91,5 +107,42 @@ public class TutorialTests : GameTest
         Restart();
         Assert.True(ItemDB.Check_TutorialFinished_Race());
         Assert.False(ItemDB.Check_TutorialFinished_All());
+    }
+
+    [Fact]
+    public void TheHomeStreetStepsShowInTurnWithTheInventorysAndTheLastSavesTheHomeTutorialFinished()
+    {
+        // 레이스 튜토리얼을 마치고 보상 박스를 가진 플레이어
+        NewPlayer();
+        ItemDB.Process_ObtainRandomBox(10800001);
+        ItemDB.Set_TutorialVersion(8);
+        HomeScene home = Open<HomeScene>("HomeScene");
+        var manager = UnityEngine.Object.FindObjectOfType<Tutorial.TutorialHomeManager>();
+        GameObject guide = Field<GameObject>(manager, "homeGuideStep");
+        Assert.True(guide.activeSelf);
+        Skip(guide);
+        Assert.True(Field<GameObject>(manager, "randomBoxStep").activeSelf);
+
+        // 인벤토리의 10 단계, 넘기면 착용 안내; 첫 착용이 기록됨
+        home.Progress_LoadInventoryScene();
+        EngineLoop.Step();
+        EngineLoop.Step();
+        InventoryUIManager inven = UnityEngine.Object.FindObjectOfType<InventoryUIManager>();
+        GameObject street10 = Field<GameObject>(inven, "inventoryTutorial");
+        Assert.True(street10.activeSelf);
+        Skip(street10);
+        Assert.False(street10.activeSelf);
+        Assert.True(Field<GameObject>(inven, "tutoItemArrowObj").activeSelf);
+        inven.Progress_InfoUIHandle(Field<System.Collections.Generic.List<ItemInfoUI>>(inven, "wearInfoUIs")[0]);
+
+        // 홈으로: 마지막 단계, 넘기면 홈 튜토리얼 완료가 저장됨
+        Restart();
+        Open<HomeScene>("HomeScene");
+        manager = UnityEngine.Object.FindObjectOfType<Tutorial.TutorialHomeManager>();
+        GameObject last = Field<GameObject>(manager, "homeEndStep");
+        Assert.True(last.activeSelf);
+        Skip(last);
+        Restart();
+        Assert.True(ItemDB.Check_TutorialFinished_All());
     }
 }

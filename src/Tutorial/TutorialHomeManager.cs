@@ -10,15 +10,15 @@ namespace Tutorial
     /// popups' tutorial arrows); this manager turns on the step the player has reached (ItemDB's
     /// tutorial version) when the home opens and when the random box popup closes, and at the last
     /// step (HomeSceneStreet11) records every tutorial finished.
-    /// The steps by version: before the first level-up, the guide of the home (its tasks); after it,
-    /// the street's skill button; after the tutorial skill, the race button; with the race's reward
-    /// box held, the box step; once it is opened, the inventory button; after the first equip, the
-    /// last step.
+    /// The steps by version: before the first level-up, the guide of the home; after it, the street's
+    /// skill button; after the tutorial skill, the race button; with the race's reward box held, the
+    /// guide, which hands over to the box step; once it is opened, the inventory button; after the
+    /// first equip, the last step.
     /// </summary>
     public class TutorialHomeManager : MonoBehaviour
     {
         [Header("거리 튜토리얼 단계")]
-        // 집 안내 (HomeSceneStreet08, 태스크로 첫 레벨업까지)
+        // 집 안내 (HomeSceneStreet08, 다음은 박스 단계)
         [SerializeField] private GameObject homeGuideStep;
         // 레이스 보상 박스 열기 (HomeSceneStreet09)
         [SerializeField] private GameObject randomBoxStep;
@@ -59,10 +59,10 @@ namespace Tutorial
             }
             else if (ItemDB.Check_TutorialVersion(UserInformation.E_TUTORIAL_CHECK.RACE_REWARD_BOX))
             {
-                // 보상 박스를 열었으면 인벤토리 (거리의 창고 버튼)
+                // 보상 박스가 있으면 집 안내부터 (다음이 박스 단계), 열었으면 인벤토리 (거리의 창고 버튼)
                 if (ItemDB.Get_CharacterDB().Get_RandomBoxAmount() > 0)
                 {
-                    randomBoxStep.SetActive(true);
+                    homeGuideStep.SetActive(true);
                 }
                 else
                 {

@@ -48,6 +48,8 @@ namespace UnityEngine
         }
         /// <summary>Which of the objects that a scene load gives to empty references start inactive.</summary>
         public static Func<Type, bool> StartsInactive = t => false;
+        /// <summary>Which references always get an object of their own, never a script above or on a root.</summary>
+        public static Func<Type, bool> OwnObject = t => false;
         /// <summary>How deep a scene load follows the references of the objects that it creates.</summary>
         public static int FillDepth = 6;
         public static float FrameStep = 1f / 30f;
@@ -67,10 +69,14 @@ namespace UnityEngine
 
         static EngineLoop() { Reset(); }
 
-        /// <summary>Destroys every object and starts again with one empty scene and time at zero.</summary>
+        /// <summary>
+        /// Destroys every object, those made by the destroyed ones' OnDestroy too, and starts again
+        /// with one empty scene and time at zero.
+        /// </summary>
         public static void Reset()
         {
-            foreach (GameObject go in objects.ToArray()) if (go.transform.parent == null) DestroyNow(go);
+            for (int pass = 0; pass < 3; pass++)
+                foreach (GameObject go in objects.ToArray()) if (go.transform.parent == null) DestroyNow(go);
             objects.Clear(); behaviours.Clear(); pendingAwake.Clear(); coroutines.Clear(); invokes.Clear();
             destroyQueue.Clear(); loads.Clear(); loadedScenes.Clear();
             suspend = 0; sceneBeingBuilt = null;
@@ -552,7 +558,7 @@ namespace UnityEngine
                 else if (typeof(Component).IsAssignableFrom(ft))
                 {
                     if (value as Object != null || ft.IsAbstract || ft == typeof(Component) || ft == typeof(Behaviour) || ft == typeof(MonoBehaviour)) continue;
-                    Component existing = chain.AsEnumerable().Reverse().Concat(sceneRoots).FirstOrDefault(c => ft.IsInstanceOfType(c));
+                    Component existing = EngineLoop.OwnObject(ft) ? null : chain.AsEnumerable().Reverse().Concat(sceneRoots).FirstOrDefault(c => ft.IsInstanceOfType(c));
                     if (existing != null) { f.SetValue(target, existing); continue; }
                     if (depth >= EngineLoop.FillDepth) continue;
                     var go = new GameObject(f.Name);
