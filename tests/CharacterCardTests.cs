@@ -33,7 +33,7 @@ public class CharacterCardTests : GameTest
         Assert.False(steve.GetComponent<UIToggle>().value);
         CharacterDescription description = UnityEngine.Object.FindObjectOfType<CharacterDescription>();
         Assert.Equal("Syneza", Field<LocalizeLabel>(description, "nameLabel").text);
-        Assert.Equal(60002381, Field<LocalizeLabel>(description, "jobLabel").TextKey);
+        Assert.Equal("Cook", Field<LocalizeLabel>(description, "jobLabel").text);
 
         // The confirmation gives her, plays her and opens her home.
         select.Button_Confirm();
