@@ -31,6 +31,14 @@ public static class SceneTable
         // The home: its hub, its sound and its tutorial (a root, so the box popup and the last step find it).
         EngineLoop.Scenes["HomeScene"] = new Type[] { typeof(HomeScene), typeof(SoundMgr), typeof(Tutorial.TutorialHomeManager) };
         EngineLoop.Setups["HomeScene"] = SetUp_Home;
+        // The home model of each character: the character, its props and the named spots of its tasks.
+        EngineLoop.Setups["Prefabs/Home/Home_Steve_Setup"] = roots => SetUp_HomeModel<SteveCharacter>(roots[0], "st_home_chair_001_setup",
+            "st_home_ground/st_home_car", "st_home_ground/st_home_drone", "st_home_ground/st_home_headphone", "st_home_ground/st_home_pscontroler",
+            "st_home_ground/st_home_remocon", "st_home_ground/st_home_snackpack", "st_home_ground/st_home_vr", "st_office_ground/st_office_chair");
+        EngineLoop.Setups["Prefabs/Home/Home_Syneza_Setup"] = roots => SetUp_HomeModel<SynezaCharacter>(roots[0], "de_kitchen_blender_001_setup",
+            "de_kitchen_soup_001_setup", "de_home_ground/de_home_ukulele", "de_home_basketballstand_001_setup", "de_home_ground/de_home_basketball");
+        EngineLoop.Setups["Prefabs/Home/Home_Marie_Setup"] = roots => SetUp_HomeModel<MarieCharacter>(roots[0], "ma_home_chair_001_setup",
+            "ma_office_chair_001_setup", "CatMapObj", "ma_office_camera_001_setup", "ma_office_mannequin_001_setup", "FX_ma_home_catsleep_01");
 
         // The shop: NewShopScene is the mobile version that the game's platform uses.
         EngineLoop.Scenes["ShopScene"] = new Type[] { typeof(NewShopScene), typeof(SoundMgr) };
@@ -145,6 +153,24 @@ public static class SceneTable
         SetUp_RaceReadyPopup((RaceReadyPopup)Field(home, "raceReadyPopup"));
         SetUp_HomeProfile(home);
         SetUp_HomeTutorial(home, roots[2].GetComponent<Tutorial.TutorialHomeManager>());
+    }
+
+    // 집 모델: 애니메이터를 가진 캐릭터, 이름으로 찾는 소품 (방의 바닥 아래 것도; 모두 애니메이터), 체육관 기구, 태스크 위치 (KEY_POSITION_LIST)
+    static void SetUp_HomeModel<T>(GameObject home, params string[] props) where T : CharacterBase
+    {
+        GameObject body = Child(home.transform, typeof(T).Name);
+        body.AddComponent<Animator>();
+        Fill(body.AddComponent<T>());
+        foreach (string prop in props.Concat(new[] { "st_gym_cycle", "st_gym_legpress", "st_gym_trampolin", "st_gym_benchpress" }.Select(gym => "st_gym_ground/" + gym)))
+        {
+            Transform parent = home.transform;
+            foreach (string name in prop.Split('/'))
+                parent = parent.Find(name) ?? Child(parent, name).transform;
+            parent.gameObject.AddComponent<Animator>();
+        }
+        int i = 0;
+        foreach (My.ValueConst.KEY_POSITION_LIST spot in Enum.GetValues(typeof(My.ValueConst.KEY_POSITION_LIST)))
+            Child(home.transform, Downhill.KeyEnum.GetKeyValue(spot)).transform.localPosition = new Vector3(0.1f * i++, 0f, 0f);
     }
 
     // 태스크 버튼 원본, 충전 팝업의 앞뒤 태스크 버튼 (태스크 칸 안; 고른 태스크는 실행 중에 정해짐)

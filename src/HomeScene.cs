@@ -122,6 +122,7 @@ public partial class HomeScene : BaseScene
 
         Init_Home();
         Init_Buttons();
+        Show_RoomButtons(eCurRoom);
 
         homePortrait.Init_Portrait(curDBPack);
         Progress_ButtonByLevel();
@@ -161,7 +162,7 @@ public partial class HomeScene : BaseScene
         GameObject prefab = Resources.Load<GameObject>(KeyEnum.GetKeyValue(homeKey));
         if (prefab != null)
         {
-            homeObj = Instantiate(prefab);
+            homeObj = Instantiate(prefab, Vector3.zero, Quaternion.Euler(0.0f, Get_RoomAngle(eCurRoom), 0.0f));
             homeObj.name = prefab.name;
             character = homeObj.GetComponentInChildren<CharacterBase>(true);
         }
@@ -295,6 +296,7 @@ public partial class HomeScene : BaseScene
         }
 
         eCurRoom = room;
+        Show_RoomButtons(room);
         if (character != null)
         {
             character.RoomTypeCharacterPart(room);
@@ -308,11 +310,20 @@ public partial class HomeScene : BaseScene
     {
         switch (room)
         {
-            case HOME_ROOM.HOME_ROOM: return 90.0f;
-            case HOME_ROOM.OFFICE_ROOM: return 180.0f;
-            case HOME_ROOM.GYM_ROOM: return 270.0f;
+            case HOME_ROOM.HOME_ROOM: return HomeDefine.HomeRotation;
+            case HOME_ROOM.OFFICE_ROOM: return HomeDefine.WorkRotation;
+            case HOME_ROOM.GYM_ROOM: return HomeDefine.GymRotation;
         }
-        return 0.0f;
+        return HomeDefine.StreetRotation;
+    }
+
+    // 그 방의 버튼만 보임
+    private void Show_RoomButtons(HOME_ROOM room)
+    {
+        streetButtonRoot.gameObject.SetActive(room == HOME_ROOM.STREET_ROOM);
+        homeButtonRoot.gameObject.SetActive(room == HOME_ROOM.HOME_ROOM);
+        officeButtonRoot.gameObject.SetActive(room == HOME_ROOM.OFFICE_ROOM);
+        gymButtonRoot.gameObject.SetActive(room == HOME_ROOM.GYM_ROOM);
     }
 
     // 다음 방 (거리 → 집 → 오피스 → 체육관 → 거리)
@@ -377,6 +388,12 @@ public partial class HomeScene : BaseScene
     /// </summary>
     private void Progress_PlayCharacterAnimation(GameObject obj, KEY_ANIM_LIST eAnim)
     {
+        // 태스크가 도는 동안 (화면 잠금) 은 집을 떠나지 않음
+        if (Check_ScreenLock())
+        {
+            return;
+        }
+
         if (character != null)
         {
             character.AnimationController(eAnim);
@@ -785,6 +802,7 @@ public partial class HomeScene : BaseScene
         HOME_ROOM room = task.Get_TaskData().Get_Room();
         curDBPack.Progress_TaskStatistics(room);
         ItemDB.Progress_Save();
+        questPanel.Progress_SyncDailyQuest();
 
         if (character != null)
         {
