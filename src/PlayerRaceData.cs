@@ -23,7 +23,6 @@ public class PlayerRaceData
     // 이 플레이어의 스킬 (멀티 플레이, 디버그 입력)
     public SkillManager skillManager = new SkillManager();
 
-    private InGameStatData ingameStat;
     private RideMode rideMode = RideMode.RideBike;
 
     // 자전거 체력
@@ -72,8 +71,6 @@ public class PlayerRaceData
     /// </summary>
     public void Init_InGameStat(InGameStatData stat)
     {
-        ingameStat = stat;
-
         if (riderPlayer != null)
         {
             riderPlayer.Init_InGameStat(stat);
@@ -82,11 +79,6 @@ public class PlayerRaceData
         {
             runnerPlayer.Init_InGameStat(stat);
         }
-    }
-
-    public InGameStatData Get_InGameStat()
-    {
-        return ingameStat;
     }
 
     /// <summary>

@@ -28,7 +28,6 @@ public class RunnerControll : MonoBehaviour, IRespawn
 
     private DownHillRider downHillRider;
     private PlayerNum playerNum = PlayerNum.Player_Num_None;
-    private int characterID;
     private InGameStatData ingameStat = new InGameStatData();
 
     private Rigidbody rigid;
@@ -94,7 +93,6 @@ public class RunnerControll : MonoBehaviour, IRespawn
     {
         downHillRider = rider;
         playerNum = num;
-        characterID = charID;
 
         gameObject.SetActive(false);
     }
@@ -105,11 +103,6 @@ public class RunnerControll : MonoBehaviour, IRespawn
         {
             ingameStat = stat;
         }
-    }
-
-    public int Get_CharacterID()
-    {
-        return characterID;
     }
 
     /// <summary>

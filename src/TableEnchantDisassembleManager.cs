@@ -109,8 +109,6 @@ public class TableEnchantDisassembleManager
 /// </summary>
 public class TableItemEnchantDisassemleData
 {
-    public const int MAX_ENCHANT_LEVEL = 5;
-
     public int iReinforcePrice;
     public int iDismantlePrice;
     public int iEnchantMaterialKey;

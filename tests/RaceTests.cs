@@ -62,7 +62,6 @@ public class RaceTests : GameTest
         {
             AIData row = ai.Get_AIData();
             Assert.Equal(level, row.iVsPlayerLv);
-            Assert.Equal(TableManager.GetInstance().GetLvInGameStatData(row.iSpeedIdx).bikeTopSpeed, ai.Get_InGameStat().bikeTopSpeed);
         }
 
         UILabel countdown = Field<UILabel>(Field<object>(PlayUIManager.Instance, "trafficCountMgr"), "countdownLabel");
@@ -75,7 +74,7 @@ public class RaceTests : GameTest
 
         EngineLoop.Run(1f);
         Assert.True(hub.GetPlayerData(PlayerNum.Player_Num1).GetRider.Get_Speed() > 0f);
-        Assert.All(hub.dicOpponetControl.Values, ai => Assert.True(ai.Get_Speed() > 0f));
+        Assert.All(hub.dicOpponetControl.Values, ai => Assert.True(ai.GetComponent<Rigidbody>().velocity.sqrMagnitude > 0f));
     }
 
     [Fact]

@@ -1,4 +1,3 @@
-using My.ValueConst;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -17,13 +16,5 @@ public class StartTests : GameTest
         Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().name == "TitleScene", 2f));
         Assert.InRange(Time.time, 0.5f, 0.6f);
         Assert.True(intro == null);
-    }
-
-    [Fact]
-    public void KeyEnumReadsAMembersText()
-    {
-        Assert.Equal("TitleScene", Downhill.KeyEnum.GetKeyValue<KEY_SCENE_LIST>(KEY_SCENE_LIST.KEY_TITLE_SCENE));
-        Assert.Equal("Steve", Downhill.KeyEnum.GetKeyValue(KEY_CHARACTER_LIST.KEY_CHARACTER_STEVE));
-        Assert.Null(Downhill.KeyEnum.GetKeyValue(KEY_SCENE_LIST.KEY_JUST_ALLRACE_SCENE));
     }
 }

@@ -185,21 +185,6 @@ namespace RGSK
             return aiData;
         }
 
-        public InGameStatData Get_InGameStat()
-        {
-            return ingameStat;
-        }
-
-        public float Get_Speed()
-        {
-            return curSpeed;
-        }
-
-        public float Get_BoosterEnergy()
-        {
-            return boostManager.Get_BoosterEnergy();
-        }
-
         #endregion
 
         #region 주행

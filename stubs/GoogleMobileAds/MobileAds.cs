@@ -21,7 +21,6 @@ namespace GoogleMobileAds
             if (instance == null)
             {
                 var go = new GameObject("[GoogleMobileAds]");
-                go.hideFlags = HideFlags.HideInHierarchy;
                 DontDestroyOnLoad(go);
                 instance = go.AddComponent<AdLoadReporter>();
             }

@@ -1,6 +1,6 @@
 // Stand-in for NGUI (the Unity UI kit), written for this project from how the game's scripts call it; not NGUI's code.
 // Buttons, toggles, progress bars and sliders. A click arrives as the OnClick message (SendMessage), as
-// NGUI's event system sends it; hover and press as OnHover(bool) and OnPress(bool).
+// NGUI's event system sends it.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -24,20 +24,6 @@ public class UIButtonColor : MonoBehaviour
     /// <summary>Set once the target's widget has been found and its colour kept as the default.</summary>
     protected bool mInitDone;
     bool mTargetChosen;
-
-    public State state { get { return mState; } set { SetState(value, false); } }
-
-    /// <summary>The colour of the Normal state: the widget's colour when the button first saw it.</summary>
-    public Color defaultColor
-    {
-        get { Init(); return mDefaultColor; }
-        set
-        {
-            Init();
-            mDefaultColor = value;
-            if (mState == State.Normal) ApplyColor();
-        }
-    }
 
     public virtual bool isEnabled { get { return enabled; } set { enabled = value; } }
 
@@ -68,16 +54,6 @@ public class UIButtonColor : MonoBehaviour
         Init();
         if (!isEnabled) SetState(State.Disabled, true);
         else if (tweenTarget != null) SetState(State.Normal, true);
-    }
-
-    protected virtual void OnHover(bool isOver)
-    {
-        if (isEnabled && tweenTarget != null) SetState(isOver ? State.Hover : State.Normal, false);
-    }
-
-    protected virtual void OnPress(bool isPressed)
-    {
-        if (isEnabled && tweenTarget != null) SetState(isPressed ? State.Pressed : State.Normal, false);
     }
 
     /// <summary>Enters the state and colours the target's widget for it.</summary>

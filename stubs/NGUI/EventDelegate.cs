@@ -23,27 +23,6 @@ public class EventDelegate
 
     public EventDelegate() { }
     public EventDelegate(Callback call) { Set(call); }
-    public EventDelegate(MonoBehaviour target, string methodName) { Set(target, methodName); }
-
-    public MonoBehaviour target { get { return mTarget; } set { mTarget = value; mCallback = null; } }
-    public string methodName { get { return mMethodName; } set { mMethodName = value; mCallback = null; } }
-
-    /// <summary>Whether there is something to call: a delegate, or a live script and a method name.</summary>
-    public bool isValid
-    {
-        get { return mCallback != null || (mTarget != null && !string.IsNullOrEmpty(mMethodName)); }
-    }
-
-    /// <summary>Valid and, when it calls a script, that script is active and enabled.</summary>
-    public bool isEnabled
-    {
-        get
-        {
-            if (!isValid) return false;
-            if (mTarget != null) return mTarget.isActiveAndEnabled;
-            return true;
-        }
-    }
 
     public void Set(Callback call)
     {
@@ -51,13 +30,6 @@ public class EventDelegate
         if (call == null) { mTarget = null; mMethodName = null; return; }
         mTarget = call.Target as MonoBehaviour;
         mMethodName = call.Method.Name;
-    }
-
-    public void Set(MonoBehaviour target, string methodName)
-    {
-        mCallback = null;
-        mTarget = target;
-        mMethodName = methodName;
     }
 
     /// <summary>Calls the method; tells whether there was one to call.</summary>
@@ -98,8 +70,6 @@ public class EventDelegate
         }
         return null;
     }
-
-    public void Clear() { mCallback = null; mTarget = null; mMethodName = null; }
 
     public override string ToString()
     {
@@ -146,67 +116,5 @@ public class EventDelegate
         }
     }
 
-    /// <summary>Whether the list holds at least one delegate that can be called.</summary>
-    public static bool IsValid(List<EventDelegate> list)
-    {
-        if (list == null) return false;
-        foreach (EventDelegate del in list) if (del != null && del.isValid) return true;
-        return false;
-    }
-
-    /// <summary>Makes the list hold only this callback.</summary>
-    public static EventDelegate Set(List<EventDelegate> list, Callback callback)
-    {
-        if (list == null) return null;
-        var del = new EventDelegate(callback);
-        list.Clear();
-        list.Add(del);
-        return del;
-    }
-
-    public static void Set(List<EventDelegate> list, EventDelegate del)
-    {
-        if (list == null) return;
-        list.Clear();
-        list.Add(del);
-    }
-
-    /// <summary>Adds the callback unless the list already calls it; returns its delegate.</summary>
-    public static EventDelegate Add(List<EventDelegate> list, Callback callback) { return Add(list, callback, false); }
-    public static EventDelegate Add(List<EventDelegate> list, Callback callback, bool oneShot)
-    {
-        if (list == null) return null;
-        foreach (EventDelegate existing in list)
-            if (existing != null && existing.Equals(callback)) return existing;
-        var del = new EventDelegate(callback) { oneShot = oneShot };
-        list.Add(del);
-        return del;
-    }
-
-    public static void Add(List<EventDelegate> list, EventDelegate ev) { Add(list, ev, ev != null && ev.oneShot); }
-    public static void Add(List<EventDelegate> list, EventDelegate ev, bool oneShot)
-    {
-        if (list == null || ev == null) return;
-        foreach (EventDelegate existing in list)
-            if (existing != null && existing.Equals(ev)) return;
-        var copy = new EventDelegate { mTarget = ev.mTarget, mMethodName = ev.mMethodName, mCallback = ev.mCallback, oneShot = oneShot };
-        list.Add(copy);
-    }
-
-    public static bool Remove(List<EventDelegate> list, Callback callback)
-    {
-        if (list == null) return false;
-        for (int i = 0; i < list.Count; i++)
-            if (list[i] != null && list[i].Equals(callback)) { list.RemoveAt(i); return true; }
-        return false;
-    }
-
-    public static bool Remove(List<EventDelegate> list, EventDelegate ev)
-    {
-        if (list == null) return false;
-        for (int i = 0; i < list.Count; i++)
-            if (list[i] != null && list[i].Equals(ev)) { list.RemoveAt(i); return true; }
-        return false;
-    }
     #endregion
 }

@@ -12,7 +12,7 @@ using UnityEngine;
 /// </summary>
 public class UIScrollView : MonoBehaviour
 {
-    public enum Movement { Horizontal, Vertical, Unrestricted, Custom }
+    public enum Movement { Horizontal, Vertical, Custom }
 
     public Movement movement = Movement.Horizontal;
     /// <summary>The axes a Custom scroll view moves along (1 = free, 0 = fixed).</summary>
@@ -29,7 +29,6 @@ public class UIScrollView : MonoBehaviour
     Vector3 mLastPointer;
 
     public UIPanel panel { get { return GetComponent<UIPanel>(); } }
-    public bool isDragging { get { return mPressed; } }
 
     void Awake() { KeepStart(); }
 
@@ -69,15 +68,6 @@ public class UIScrollView : MonoBehaviour
         }
     }
 
-    /// <summary>Moves the content by this much in world space.</summary>
-    public void MoveAbsolute(Vector3 absolute)
-    {
-        Transform parent = transform.parent;
-        Vector3 a = parent != null ? parent.InverseTransformPoint(absolute) : absolute;
-        Vector3 b = parent != null ? parent.InverseTransformPoint(Vector3.zero) : Vector3.zero;
-        MoveRelative(a - b);
-    }
-
     /// <summary>Puts the content back where it was when the scroll view woke up.</summary>
     public void ResetPosition()
     {
@@ -115,13 +105,13 @@ public class UIScrollView : MonoBehaviour
 }
 
 /// <summary>
-/// Lays its active children out in cells of cellWidth by cellHeight, in rows (Horizontal) or columns
-/// (Vertical) of maxPerLine (0: no limit), from the top left, then shifted for the pivot. It does so
+/// Lays its active children out in cells of cellWidth by cellHeight, in rows of maxPerLine
+/// (0: no limit), from the top left, then shifted for the pivot. It does so
 /// in Start, when Reposition() is called, and in the Update after repositionNow is set.
 /// </summary>
 public class UIGrid : MonoBehaviour
 {
-    public enum Arrangement { Horizontal, Vertical, CellSnap }
+    public enum Arrangement { Horizontal, CellSnap }
     public enum Sorting { None, Alphabetic, Horizontal, Vertical }
 
     public Arrangement arrangement = Arrangement.Horizontal;
@@ -211,11 +201,6 @@ public class UIGrid : MonoBehaviour
 /// <summary>Centres a child of this object in the clipped area of the scroll view above it.</summary>
 public partial class UICenterOnChild : MonoBehaviour
 {
-    GameObject mCenteredObject;
-
-    /// <summary>The child centred last.</summary>
-    public GameObject centeredObject { get { return mCenteredObject; } }
-
     UIScrollView ScrollView { get { return GetComponentInParent<UIScrollView>(); } }
 
     static Vector3 ClipCenter(UIScrollView view)
@@ -223,30 +208,6 @@ public partial class UICenterOnChild : MonoBehaviour
         UIPanel p = view.panel;
         Vector2 co = p != null ? p.clipOffset : Vector2.zero;
         return view.transform.TransformPoint(new Vector3(co.x, co.y, 0f));
-    }
-
-    /// <summary>Centres the active child nearest to the centre of the clipped area.</summary>
-    public void Recenter()
-    {
-        UIScrollView view = ScrollView;
-        if (view == null) return;
-        Vector3 center = ClipCenter(view);
-        Transform nearest = null;
-        float best = float.MaxValue;
-        foreach (Transform child in transform)
-        {
-            if (!child.gameObject.activeInHierarchy) continue;
-            float d = (child.position - center).sqrMagnitude;
-            if (d < best) { best = d; nearest = child; }
-        }
-        if (nearest != null) CenterOn(nearest);
-    }
-
-    /// <summary>Moves the scroll view's content so that the target sits at the centre of the clipped area.</summary>
-    public void CenterOn(Transform target)
-    {
-        if (target == null) return;
-        if (MoveToCenter(target.position)) mCenteredObject = target.gameObject;
     }
 
     /// <summary>Moves the scroll view's content so that a world position sits at the centre of the clipped area.</summary>
@@ -271,18 +232,8 @@ public partial class UICenterOnChild : MonoBehaviour
     }
 }
 
-/// <summary>Places its object at a side or corner of the screen; the stand-in keeps the settings and places nothing.</summary>
-public class UIAnchor : MonoBehaviour
-{
-    public enum Side { BottomLeft, Left, TopLeft, Top, TopRight, Right, BottomRight, Bottom, Center }
-
-    public Camera uiCamera;
-    public GameObject container;
-    public Side side = Side.Center;
-    public bool runOnlyOnce = true;
-    public Vector2 relativeOffset = Vector2.zero;
-    public Vector2 pixelOffset = Vector2.zero;
-}
+/// <summary>Places its object at a side or corner of the screen; the stand-in places nothing.</summary>
+public class UIAnchor : MonoBehaviour { }
 
 /// <summary>
 /// Keeps its UI object over a target of the 3D world: each frame the target's place in gameCamera's

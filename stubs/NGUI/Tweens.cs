@@ -41,12 +41,6 @@ public abstract class UITweener : MonoBehaviour
 
     static AnimationCurve LinearCurve() { return new AnimationCurve(new Keyframe(0f, 0f, 0f, 1f), new Keyframe(1f, 1f, 1f, 0f)); }
 
-    /// <summary>Where the tween is, 0 (from) to 1 (to).</summary>
-    public float tweenFactor { get { return mFactor; } set { mFactor = Mathf.Clamp01(value); } }
-
-    /// <summary>How much the factor moves in a second: 1/duration, negative when playing in reverse.</summary>
-    public float amountPerDelta { get { return duration > 0f ? mDirection / duration : mDirection * 1000f; } }
-
     void OnDisable() { mStarted = false; }
 
     protected virtual void Update()
@@ -169,10 +163,6 @@ public abstract class UITweener : MonoBehaviour
         Sample(mFactor, false);
     }
 
-    /// <summary>Makes onFinished hold only this callback.</summary>
-    public void SetOnFinished(EventDelegate.Callback del) { EventDelegate.Set(onFinished, del); }
-    public void SetOnFinished(EventDelegate del) { EventDelegate.Set(onFinished, del); }
-
     /// <summary>The tween of this type (group 0) on the object, added if missing, reset to play once
     /// forward over this duration with a linear curve and no onFinished, and enabled.</summary>
     public static T Begin<T>(GameObject go, float duration) where T : UITweener
@@ -234,15 +224,6 @@ public class TweenScale : UITweener
     public Vector3 value { get { return transform.localScale; } set { transform.localScale = value; } }
 
     protected override void OnUpdate(float factor, bool isFinished) { value = Lerp(from, to, factor); }
-
-    public static TweenScale Begin(GameObject go, float duration, Vector3 scale)
-    {
-        TweenScale comp = Begin<TweenScale>(go, duration);
-        comp.from = comp.value;
-        comp.to = scale;
-        if (duration <= 0f) comp.Sample(1f, true);
-        return comp;
-    }
 }
 
 /// <summary>Tweens the object's local position, or its world position with worldSpace.</summary>
@@ -259,17 +240,6 @@ public class TweenPosition : UITweener
     }
 
     protected override void OnUpdate(float factor, bool isFinished) { value = Lerp(from, to, factor); }
-
-    public static TweenPosition Begin(GameObject go, float duration, Vector3 pos) { return Begin(go, duration, pos, false); }
-    public static TweenPosition Begin(GameObject go, float duration, Vector3 pos, bool worldSpace)
-    {
-        TweenPosition comp = Begin<TweenPosition>(go, duration);
-        comp.worldSpace = worldSpace;
-        comp.from = comp.value;
-        comp.to = pos;
-        if (duration <= 0f) comp.Sample(1f, true);
-        return comp;
-    }
 }
 
 /// <summary>Tweens the object's local rotation between two sets of Euler angles (degrees).</summary>
@@ -281,13 +251,4 @@ public class TweenRotation : UITweener
     public Quaternion value { get { return transform.localRotation; } set { transform.localRotation = value; } }
 
     protected override void OnUpdate(float factor, bool isFinished) { value = Quaternion.Euler(Lerp(from, to, factor)); }
-
-    public static TweenRotation Begin(GameObject go, float duration, Quaternion rot)
-    {
-        TweenRotation comp = Begin<TweenRotation>(go, duration);
-        comp.from = comp.value.eulerAngles;
-        comp.to = rot.eulerAngles;
-        if (duration <= 0f) comp.Sample(1f, true);
-        return comp;
-    }
 }

@@ -22,7 +22,6 @@ public class UIWidget : UIRect
 
     public Color color { get { return mColor; } set { mColor = value; } }
     public override float alpha { get { return mColor.a; } set { mColor.a = value; } }
-    public Pivot pivot { get { return mPivot; } set { mPivot = value; } }
     public int width { get { return mWidth; } set { mWidth = value < 0 ? 0 : value; } }
     public int height { get { return mHeight; } set { mHeight = value < 0 ? 0 : value; } }
     public int depth { get { return mDepth; } set { mDepth = value; } }
@@ -68,8 +67,8 @@ public class UIWidget : UIRect
 /// <summary>A widget drawn from an image: how it is filled and flipped.</summary>
 public abstract class UIBasicSprite : UIWidget
 {
-    public enum Type { Simple, Sliced, Tiled, Filled, Advanced }
-    public enum Flip { Nothing, Horizontally, Vertically, Both }
+    public enum Type { Simple, Filled }
+    public enum Flip { Nothing, Horizontally }
 
     [SerializeField] protected Type mType = Type.Simple;
     [SerializeField] protected Flip mFlip = Flip.Nothing;
@@ -111,17 +110,13 @@ public class UITexture : UIBasicSprite
 /// <summary>A text widget.</summary>
 public partial class UILabel : UIWidget
 {
-    public enum Effect { None, Shadow, Outline, Outline8 }
-
     [SerializeField] string mText = "";
     [SerializeField] Font mTrueTypeFont;
-    [SerializeField] Effect mEffectStyle = Effect.None;
     [SerializeField] Color mEffectColor = Color.black;
 
     public string text { get { return mText; } set { mText = value ?? ""; } }
     /// <summary>The dynamic (TrueType) font the label is written with.</summary>
     public Font trueTypeFont { get { return mTrueTypeFont; } set { mTrueTypeFont = value; } }
-    public Effect effectStyle { get { return mEffectStyle; } set { mEffectStyle = value; } }
     /// <summary>The colour of the shadow or outline.</summary>
     public Color effectColor { get { return mEffectColor; } set { mEffectColor = value; } }
 }
@@ -135,11 +130,9 @@ public class UIAtlas : MonoBehaviour
 public class UIPanel : UIRect
 {
     [SerializeField] float mAlpha = 1f;
-    [SerializeField] int mDepth;
     [SerializeField] Vector2 mClipOffset = Vector2.zero;
 
     public override float alpha { get { return mAlpha; } set { mAlpha = Mathf.Clamp01(value); } }
-    public int depth { get { return mDepth; } set { mDepth = value; } }
     /// <summary>How far the clipped area is moved from the panel's position (a scroll view moves it opposite to its content).</summary>
     public Vector2 clipOffset { get { return mClipOffset; } set { mClipOffset = value; } }
 }

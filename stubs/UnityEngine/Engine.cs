@@ -12,11 +12,10 @@ namespace UnityEngine
 {
     internal sealed class SceneData
     {
-        internal static SceneData DontDestroy = new SceneData("DontDestroyOnLoad", -1);
+        internal static SceneData DontDestroy = new SceneData("DontDestroyOnLoad");
         internal readonly string name;
-        internal readonly int buildIndex;
         internal bool isLoaded = true;
-        internal SceneData(string name, int buildIndex) { this.name = name; this.buildIndex = buildIndex; }
+        internal SceneData(string name) { this.name = name; }
     }
 
     /// <summary>The host's side of the engine: the scene table, the frame step and the loop itself.</summary>
@@ -80,8 +79,8 @@ namespace UnityEngine
             objects.Clear(); behaviours.Clear(); pendingAwake.Clear(); coroutines.Clear(); invokes.Clear();
             destroyQueue.Clear(); loads.Clear(); loadedScenes.Clear();
             suspend = 0; sceneBeingBuilt = null;
-            SceneData.DontDestroy = new SceneData("DontDestroyOnLoad", -1);
-            activeScene = new SceneData("Untitled", -1);
+            SceneData.DontDestroy = new SceneData("DontDestroyOnLoad");
+            activeScene = new SceneData("Untitled");
             loadedScenes.Add(activeScene);
             Time.ResetClock();
         }
@@ -100,7 +99,7 @@ namespace UnityEngine
             {
                 if (mb.started || !Runs(mb)) continue;
                 mb.started = true;
-                if (CallMessage(mb, "Start", null, out object result) && result is IEnumerator routine) StartCoroutine(mb, routine, "Start");
+                if (CallMessage(mb, "Start", null, out object result) && result is IEnumerator routine) StartCoroutine(mb, routine);
             }
             foreach (MonoBehaviour mb in Live()) if (mb.started && Runs(mb)) CallMessage(mb, "FixedUpdate", null);
             foreach (MonoBehaviour mb in Live()) if (mb.started && Runs(mb)) CallMessage(mb, "Update", null);
@@ -308,7 +307,7 @@ namespace UnityEngine
             return true;
         }
 
-        /// <summary>Calls a method by name for Invoke and StartCoroutine(string); logs when there is none.</summary>
+        /// <summary>Calls a method by name for Invoke; logs when there is none.</summary>
         internal static object CallMethod(MonoBehaviour mb, string name, object arg)
         {
             if (FindMethod(mb.GetType(), name, arg) == null)
@@ -326,14 +325,6 @@ namespace UnityEngine
         {
             invokes.Add(new InvokeEntry { owner = mb, method = method, at = Time.timeAsDouble + Math.Max(0f, time), repeat = repeat });
         }
-        internal static void CancelInvoke(MonoBehaviour mb, string method)
-        {
-            invokes.RemoveAll(i => i.owner == mb && (method == null || i.method == method));
-        }
-        internal static bool IsInvoking(MonoBehaviour mb, string method)
-        {
-            return invokes.Any(i => i.owner == mb && (method == null || i.method == method));
-        }
         static void RunInvokes()
         {
             foreach (InvokeEntry e in invokes.OrderBy(i => i.at).ToArray())
@@ -347,7 +338,7 @@ namespace UnityEngine
         #endregion
 
         #region coroutines
-        internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine, string methodName)
+        internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine)
         {
             if (routine == null) return null;
             if (!mb.go.activeInHierarchy)
@@ -355,7 +346,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + mb.name + "' is inactive!");
                 return null;
             }
-            var c = new Coroutine(mb, routine, methodName);
+            var c = new Coroutine(mb, routine);
             coroutines.Add(c);
             Advance(c);
             return c;
@@ -477,7 +468,7 @@ namespace UnityEngine
                 }
                 foreach (var d in destroyQueue.ToArray()) if (d.Value.destroyed) destroyQueue.Remove(d);
             }
-            var scene = new SceneData(name, SceneManagement.SceneManager.BuildIndexOf(name));
+            var scene = new SceneData(name);
             loadedScenes.Add(scene);
             if (mode == SceneManagement.LoadSceneMode.Single) activeScene = scene;
             sceneBeingBuilt = scene;
@@ -491,7 +482,6 @@ namespace UnityEngine
             finally
             {
                 sceneBeingBuilt = null;
-                Time.LevelLoaded();
                 Resume();
             }
             SceneManagement.SceneManager.RaiseLoaded(scene, mode);
@@ -698,23 +688,17 @@ namespace UnityEngine
     /// <summary>Game time, moved by the host's step and never by the wall clock.</summary>
     public static class Time
     {
-        static double scaled, unscaled, levelLoad, delta, unscaledDelta;
+        static double scaled, unscaled, delta, unscaledDelta;
         public static float timeScale = 1f;
-        public static float fixedDeltaTime = 0.02f;
-        public static float maximumDeltaTime = 1f / 3f;
         public static int frameCount { get; private set; }
         public static float time { get { return (float)scaled; } }
         public static double timeAsDouble { get { return scaled; } }
         internal static double realtimeAsDouble { get { return unscaled; } }
         public static float deltaTime { get { return (float)delta; } }
-        public static float smoothDeltaTime { get { return (float)delta; } }
-        public static float fixedTime { get { return (float)scaled; } }
-        public static float unscaledTime { get { return (float)unscaled; } }
         public static float unscaledDeltaTime { get { return (float)unscaledDelta; } }
         public static float realtimeSinceStartup { get { return (float)unscaled; } }
-        public static float timeSinceLevelLoad { get { return (float)(scaled - levelLoad); } }
 
-        internal static void ResetClock() { scaled = unscaled = levelLoad = delta = unscaledDelta = 0; frameCount = 0; timeScale = 1f; }
+        internal static void ResetClock() { scaled = unscaled = delta = unscaledDelta = 0; frameCount = 0; timeScale = 1f; }
         internal static void Advance(float dt)
         {
             frameCount++;
@@ -723,7 +707,6 @@ namespace UnityEngine
             delta = (double)dt * timeScale;
             scaled += delta;
         }
-        internal static void LevelLoaded() { levelLoad = scaled; }
     }
 
     public class YieldInstruction { }
@@ -732,13 +715,12 @@ namespace UnityEngine
     {
         internal readonly MonoBehaviour owner;
         internal readonly IEnumerator Root;
-        internal readonly string MethodName;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal Func<bool> ready = () => true;
         internal bool done, endOfFrame;
-        internal Coroutine(MonoBehaviour owner, IEnumerator root, string methodName)
+        internal Coroutine(MonoBehaviour owner, IEnumerator root)
         {
-            this.owner = owner; Root = root; MethodName = methodName;
+            this.owner = owner; Root = root;
             stack.Push(root);
         }
     }
@@ -749,7 +731,6 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
 
     public abstract class CustomYieldInstruction : IEnumerator
     {
@@ -771,19 +752,12 @@ namespace UnityEngine
         public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
         public override bool keepWaiting { get { return !predicate(); } }
     }
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting { get { return predicate(); } }
-    }
 
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; }
         public float progress { get; internal set; }
         public bool allowSceneActivation = true;
-        public int priority;
         public event Action<AsyncOperation> completed;
         internal void Finish()
         {
