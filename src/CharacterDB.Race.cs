@@ -85,9 +85,9 @@ public partial class CharacterDB
         // 싱글 레이스는 스테이지 결과 (별, 기록, 다음 스테이지 열기)
         if (GameStruct.Instance.Check_GameMode(RIDING_GAME_MODE.PVE_4PLAYER))
         {
-            DownHillRider rider = DownHillRider.Instance;
+            PlayerRaceData player = DownHillRider.Instance.GetPlayerData(PlayerNum.Player_Num1);
             Progress_StageClear(GameStruct.Instance.chapterIndex, GameStruct.Instance.stageIndex,
-                rider.GetPlayerData(PlayerNum.Player_Num1).Get_ResultRank(), rider.GetPlayerData(PlayerNum.Player_Num1).Get_ResultTime());
+                player.Get_ResultRank(), player.Get_ResultTime());
         }
         ItemDB.Progress_Save();
     }
