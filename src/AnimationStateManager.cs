@@ -34,11 +34,10 @@ public class AnimationStateManager : StateMachineBehaviour
     public override void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
         // 로비에서만 마리 신발 벗기가 되야함
-        if(animator.GetCurrentAnimatorStateInfo(0).IsName("ma_home_pedicure_001") &&
+        if(stateInfo.IsName("ma_home_pedicure_001") &&
              GlobalDataManager.GetInstance().Check_Character(KEY_CHARACTER_LIST.KEY_CHARACTER_MARIE) == true)
         {
-            // The pedicure check reads layer 0 by name rather than stateInfo, so it only fires
-            // when this state is the current one on the base layer.
+            // The pedicure check reads the entered state by name from stateInfo.
             marieCharacter = animator.GetComponent<MarieCharacter>();
 
             if(marieCharacter != null)
@@ -86,7 +85,7 @@ public class AnimationStateManager : StateMachineBehaviour
         }
         else if (synezaCharacter != null)
         {
-            Progress_SynezaEffect(animator);
+            Progress_SynezaEffect(stateInfo);
         }
     }
 
@@ -277,14 +276,8 @@ public class AnimationStateManager : StateMachineBehaviour
             soundMgr.myAudio.PlayOneShot(soundMgr.catPlayMA);
         }
     }
-    /// <summary>
-    /// Unlike the other two, this reads layer 0's current state from the animator rather than the
-    /// stateInfo passed in, so it can differ if this behaviour sits on another layer.
-    /// </summary>
-    void Progress_SynezaEffect(Animator animator)
+    void Progress_SynezaEffect(AnimatorStateInfo stateInfo)
     {
-        AnimatorStateInfo stateInfo = animator.GetCurrentAnimatorStateInfo(0);
-
         // 비토 러닝
         if (stateInfo.IsName("de_gym_running_001"))
         {
