@@ -80,9 +80,9 @@ public class FreeModePopup : MonoBehaviour {
         }
         else
         {
-            // canPlay is read right after this call. The race starts here only if the ad callback
-            // has already run by then.
+            // The ad callback starts the race once the ad has finished.
             UnityAdsHelper.Instance.Progress_ShowRewardedAd(new ShowOptions() { resultCallback = Progress_ShowResult });
+            return;
         }
 
         if (canPlay)
@@ -109,6 +109,9 @@ public class FreeModePopup : MonoBehaviour {
             case ShowResult.Finished:
                 Debug.Log("광고 성공.");
                 canPlay = true;
+                SoundMgr.Instance.PlayOneShot(SoundMgr.Instance.clickSound);
+                HomeScene.Instance.Progress_StartJustRace();
+                HomeScene.Instance.SetNexRaceMap = "World_10";
                 break;
             case ShowResult.Skipped:
                 Debug.Log("광고 스킵.");
