@@ -569,7 +569,8 @@ public class HomeMenuBT : MonoBehaviour
 		if(Get_TaskInfo().Get_TaskData() == null) return;
 
 		// Clears the back-reference so the task info no longer points at a destroyed button.
-		buttonTaskInfo.myBt = null;
+		if(buttonTaskInfo.myBt == this)
+			buttonTaskInfo.myBt = null;
 
 		CharacterDB characterDB = ItemDB.Get_CharacterDB();
 		int UID = buttonTaskInfo.taskInfo.iCurTaskID;
