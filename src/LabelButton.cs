@@ -12,10 +12,10 @@ public class LabelButton : UIButton
 	UISprite[] disableSprite;
 
 	[SerializeField]
-	Color NormalColor = new Color(255, 255, 255);
+	Color NormalColor = new Color(1f, 1f, 1f);
 
 	[SerializeField]
-	Color disableColor = new Color(64, 64, 64);
+	Color disableColor = new Color(64f / 255f, 64f / 255f, 64f / 255f);
 
 	/// <summary>
 	/// Hover and Pressed look the same as Normal; only Disabled greys the sprites and labels and
