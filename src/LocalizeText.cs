@@ -19,7 +19,10 @@ public class LocalizeText : MonoBehaviour
 
         // Table entries hold a literal backslash followed by n, and this replaces it with a real
         // newline.
-        unityText.text = TableManager.GetInstance().Get_LocalizationText(textKey).Replace("\\n", "\n");
+        if (textKey != 0)
+        {
+            unityText.text = TableManager.GetInstance().Get_LocalizationText(textKey).Replace("\\n", "\n");
+        }
         unityText.font = TableManager.GetInstance().Get_FontData();
     }
     public void Progress_ChangeText(ELANGUAGE language)
