@@ -47,6 +47,7 @@ public class MailPrefab : MonoBehaviour {
         else
         {
             Init_EquipItem();
+            mailTitleLabel.TextKey = mailData.Get_MailTitleKey();
             mailContentsLabel.TextKey = 10900100;
             buttonDisable.SetActive(false);
         }
