@@ -60,6 +60,7 @@ public class MainCharacterPortrait : MonoBehaviour
     {
 		Progress_NewAchievement();
 		Progress_NewMail();
+		Progress_RefreshExp(ItemDB.Get_CharacterLv());
     }
 
 	void Progress_NewMail()
