@@ -92,7 +92,7 @@ public class PlaySceneTuto03 : MonoBehaviour
     IEnumerator DrLeeSpeech() 
     {
         // The wait is timer multiplied by 0.00001; a timer of 100000 gives one second.
-        yield return new WaitForSeconds(timer * 1e-05f);
+        yield return new WaitForSecondsRealtime(timer * 1e-05f);
          
         end = true;
 
