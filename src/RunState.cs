@@ -39,6 +39,9 @@ public class RunState : StateMachineBehaviour
 			runEffectObj.DeadSelf();
 			runEffectObj = null;
 		}
-		runnerControl.runnerSound.Stop();
+		if (null != runnerControl && null != runnerControl.runnerSound)
+		{
+			runnerControl.runnerSound.Stop();
+		}
 	}
 }
