@@ -73,6 +73,8 @@ public class ShopInvenChar : BaseCharModel
 		iShopProductFrontIdx = (itemData.Check_ItemType(ITEM_TYPE.EQUIP_BIKE_FRONTTIRE))		? itemData.itemID			: curPack.Get_EquipedItemID(ITEM_TYPE.EQUIP_BIKE_FRONTTIRE);
 		iShopProductSeatIdx = (itemData.Check_ItemType(ITEM_TYPE.EQUIP_BIKE_SADDLE))			? itemData.itemID			: curPack.Get_EquipedItemID(ITEM_TYPE.EQUIP_BIKE_SADDLE);
 		
+		iBikeSetItemIdx = 0;
+		
 		// When a set is found, all bike slots are zeroed first. Without this step, parts filled
 		// from the equipped gear above would mix with the set.
 		if( itemData.Check_ItemType(ITEM_TYPE.EQUIP_BIKE_SET) ) 
@@ -118,6 +120,8 @@ public class ShopInvenChar : BaseCharModel
 		iShopProductGloveID = (itemData.Check_ItemType(ITEM_TYPE.EQUIP_WEAR_GLOVES))		? itemData.itemID			: curPack.Get_EquipedItemID(ITEM_TYPE.EQUIP_WEAR_GLOVES);
 		iShopProductShoseIdx = (itemData.Check_ItemType(ITEM_TYPE.EQUIP_WEAR_SHOES))		? itemData.itemID			: curPack.Get_EquipedItemID(ITEM_TYPE.EQUIP_WEAR_SHOES);
 		iShopProductSafePadIdx = (itemData.Check_ItemType(ITEM_TYPE.EQUIP_WEAR_PADS))			? itemData.itemID			: curPack.Get_EquipedItemID(ITEM_TYPE.EQUIP_WEAR_PADS);
+		
+		iCostumeItemIdx = 0;
 		
 		// The release also zeroes the safety pad. Only set 42010099 puts it back, so the other
 		// listed sets preview with no pad.
@@ -580,8 +584,9 @@ public class ShopInvenChar : BaseCharModel
 			modelPath = pantsLookData.Get_LookOutModelPath(character);
 			matPath = pantsLookData.Get_LookOutMaterialPath(character);
 			
-			// subModelPath is not cleared between the jersey and pants steps. A jersey's off path
-			// can still be set here if the pants have none.
+			// subModelPath is cleared between the jersey and pants steps, so only the pants' own
+			// off path is used here.
+			subModelPath = string.Empty;
 			if (pantsLookData.steveLookOutOffModlePath != string.Empty)
 				subModelPath = pantsLookData.Get_LookOutOffModelPath(character);
 			
@@ -975,6 +980,7 @@ public class ShopInvenChar : BaseCharModel
 			modelPath = pantsLookData.Get_LookOutModelPath(character);
 			matPath = pantsLookData.Get_LookOutMaterialPath(character);
 			
+			subModelPath = string.Empty;
 			if (pantsLookData.steveLookOutOffModlePath != string.Empty)
 				subModelPath = pantsLookData.Get_LookOutOffModelPath(character);
 			
