@@ -253,9 +253,13 @@ public class SkillBtn : MonoBehaviour
 		SkillDataInfo info = db.skillManager.Get_SkillDataInfo(GetSkillIdx());
 		SkillBuyPointData skillData = TableManager.GetInstance().GetSkillBuyPointData(GetSkillIdx());
 		int usePoint = 0;
-		// Tiers outside 1 to 4 leave the cost at 0, so the check passes whenever the point total
-		// is not negative.
-		if (info.iSkillTier == 1)
+		// A skill not yet learned costs the buy points. Learned tiers outside 1 to 4 leave the
+		// cost at 0, so the check passes whenever the point total is not negative.
+		if (!db.skillManager.dicSkillDataInfo.ContainsKey(GetSkillIdx()))
+		{
+			usePoint = skillData.iBuyTrickPoint;
+		}
+		else if (info.iSkillTier == 1)
 		{
 			usePoint = skillData.iReinforce2TrickPoint;
 		}
