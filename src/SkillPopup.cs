@@ -309,8 +309,7 @@ public class SkillPopup : MonoBehaviour
             if (seletBtn.upDirection != null)
             {
                 seletBtn.SetNonSelectBtn();
-                seletBtn = seletBtn.upDirection;
-                seletBtn.SetSelectSkillBtn();
+                Progress_SelectSkillBtn(seletBtn.upDirection);
             }
         }
         else if (eKey == PSKEY_LIST.PSKEY_DOWN)
@@ -318,8 +317,7 @@ public class SkillPopup : MonoBehaviour
             if (seletBtn.downDirection != null)
             {
                 seletBtn.SetNonSelectBtn();
-                seletBtn = seletBtn.downDirection;
-                seletBtn.SetSelectSkillBtn();
+                Progress_SelectSkillBtn(seletBtn.downDirection);
             }
         }
         else if (eKey == PSKEY_LIST.PSKEY_RIGHT)
@@ -327,8 +325,7 @@ public class SkillPopup : MonoBehaviour
             if (seletBtn.rightDirection != null)
             {
                 seletBtn.SetNonSelectBtn();
-                seletBtn = seletBtn.rightDirection;
-                seletBtn.SetSelectSkillBtn();
+                Progress_SelectSkillBtn(seletBtn.rightDirection);
             }
         }
         else if (eKey == PSKEY_LIST.PSKEY_LEFT)
@@ -336,8 +333,7 @@ public class SkillPopup : MonoBehaviour
             if (seletBtn.leftDirection != null)
             {
                 seletBtn.SetNonSelectBtn();
-                seletBtn = seletBtn.leftDirection;
-                seletBtn.SetSelectSkillBtn();
+                Progress_SelectSkillBtn(seletBtn.leftDirection);
             }
         }
         else if (eKey == PSKEY_LIST.PSKEY_O)
@@ -372,17 +368,16 @@ public class SkillPopup : MonoBehaviour
             return;
         }
 
+        // A skill without its preceding skill is not granted, so nothing is deducted in that case.
+        if (seletBtn.Check_HavePrecedingSkill() == false)
+            return;
+
         // 구매 처리
         charData.iSkillPoint -= _skillBuyPoint.iBuyTrickPoint;
 
         Progress_SpendLabel(_skillBuyPoint.iBuyTrickPoint);
 
         leftSkillPoint.text = charData.iSkillPoint.ToString();
-
-        // Points are deducted and shown as spent before this check, so a skill without its
-        // preceding skill costs points yet is not granted and the save below is skipped.
-        if (seletBtn.Check_HavePrecedingSkill() == false)
-            return;
 
         ItemDB.Set_ObtainItem(seletBtn.GetSkillIdx());
 
