@@ -17,11 +17,11 @@ public class TaskInfoPopup : MonoBehaviour
 
     private void Start()
     {
-        frameBackMobile.SetActive(true);
-        actionBtnObj.SetActive(true);
-        cancelBtnObj.SetActive(true);
+        frameBackMobile.SetActive(false);
+        actionBtnObj.SetActive(false);
+        cancelBtnObj.SetActive(false);
 
-        // The mobile elements are already enabled above, so this call changes nothing further.
+        // The mobile elements are hidden above and enabled here only on the mobile platform.
         if (TableManager.Check_Platform(PLATFORM.MOBILE))
             InitMobile();
     }
