@@ -66,6 +66,8 @@ public class TutorialMgrPlay : MonoBehaviour
 
     int iMrLeeCount = 1;
 
+    GameObject tutorialTrigger = null;
+
     Dictionary<int, GameObject> dicTutorial = new Dictionary<int, GameObject>();
 
     void Awake()
@@ -88,9 +90,22 @@ public class TutorialMgrPlay : MonoBehaviour
 
     private void Update()
     {
-        // Find returns only active objects, so this throws when no active object has that name.
-        GameObject _obj = GameObject.Find("Collider_TutorialTrigger");
-        _obj.SetActive( true );
+        // The search includes inactive scene objects and does nothing when no object has that name.
+        if ( tutorialTrigger == null )
+            tutorialTrigger = FindSceneObject("Collider_TutorialTrigger");
+        GameObject _obj = tutorialTrigger;
+        if ( _obj != null )
+            _obj.SetActive( true );
+    }
+
+    private static GameObject FindSceneObject(string objName)
+    {
+        foreach ( GameObject go in Resources.FindObjectsOfTypeAll<GameObject>() )
+        {
+            if ( go.name == objName && go.scene.IsValid() )
+                return go;
+        }
+        return null;
     }
 
     public void PlayTutorial(PLAYSCENE_TUTO tuto)

@@ -142,6 +142,7 @@ namespace UnityEngine
         {
             return objects.ToArray().Where(g => !g.destroyed && g.RootScene != null && g.RootScene.isLoaded);
         }
+        internal static IEnumerable<GameObject> AllObjects() { return objects.ToArray().Where(g => !g.destroyed); }
         internal static void Register(GameObject go) { objects.Add(go); }
 
         #region lifecycle

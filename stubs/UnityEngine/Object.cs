@@ -94,6 +94,8 @@ namespace UnityEngine
         public GameObject gameObject { get { return this; } }
         internal SceneData RootScene { get { return transform.root.gameObject.sceneData; } }
         internal bool IsAsset { get { return RootScene == null; } }
+        /// <summary>The scene that holds the object; not valid for a prefab.</summary>
+        public SceneManagement.Scene scene { get { return new SceneManagement.Scene(RootScene); } }
 
         public bool activeSelf { get { return active; } }
         public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }

@@ -204,6 +204,12 @@ namespace UnityEngine
             return loaded;
         }
 
+        /// <summary>Every object of type T, the inactive ones and the prefabs too.</summary>
+        public static T[] FindObjectsOfTypeAll<T>() where T : Object
+        {
+            return EngineLoop.AllObjects().SelectMany(g => g.components.Cast<Object>().Prepend(g)).Where(o => !o.destroyed).OfType<T>().ToArray();
+        }
+
         /// <summary>
     /// A prefab: an object outside every scene that Instantiate copies, holding what the host's
     /// EngineLoop.Prefabs says (a blank placeholder otherwise).
