@@ -40,6 +40,7 @@ public class UnityAdsHelper : MonoBehaviour
 		// Kept across scene loads so the ad state survives scene changes.
 		DontDestroyOnLoad(gameObject);
 		Init_UnityAD();
+		Init_GoogleAD();
 	}
 
 	void Init_UnityAD()
