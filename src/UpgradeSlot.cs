@@ -153,6 +153,7 @@ public class UpgradeSlot : MonoBehaviour
 
     private void Init_Null()
     {
+        infoUI = null;
         Init_StartFalse();
         itemGrade.enabled = false;
         itemSprite.enabled = false;
