@@ -99,7 +99,7 @@ public class PlaySceneTuto06 : MonoBehaviour
     {
         
         // Wait is timer times 0.00001; a timer of 100000 gives one second.
-        yield return new WaitForSeconds(timer * 1e-05f);
+        yield return new WaitForSecondsRealtime(timer * 1e-05f);
 
         end = true;
 

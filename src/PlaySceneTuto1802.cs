@@ -73,7 +73,7 @@ public class PlaySceneTuto1802 : MonoBehaviour
     IEnumerator DrLeeSpeech()
     {
         // With timer at 0 the wait is zero, and the step ends on the next frame.
-        yield return new WaitForSeconds(timer * 0.00001f);
+        yield return new WaitForSecondsRealtime(timer * 0.00001f);
         this.gameObject.SetActive(false);
         PlayUIManager.Instance.GamePause(false);
         nextTutotialElement.SetActive( true );
