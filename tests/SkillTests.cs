@@ -25,12 +25,19 @@ public class SkillTests : GameTest
         List<SkillBtn> buttons = Field<List<SkillBtn>>(popup, "skillBtnList");
         Assert.Equal("9", Field<UILabel>(popup, "leftSkillPoint").text);
 
+        buttons[2].TouchSkillBtn();                 // trick 3 before trick 1: not learned, nothing spent
+        popup.BuySkillBtn();
+        Assert.Equal("9", Field<UILabel>(popup, "leftSkillPoint").text);
+
         buttons[0].TouchSkillBtn();                 // trick 1: learn (1)
         popup.BuySkillBtn();
         buttons[1].TouchSkillBtn();                 // trick 2: learn (2), then tier 1 -> 2 (3)
         popup.BuySkillBtn();
         popup.BuySkillBtn();
         Assert.Equal("3", Field<UILabel>(popup, "leftSkillPoint").text);
+        // of the tricks now open, trick 3 (3 points) blinks, trick 4 (4 points) does not
+        Assert.True(Field<UISprite>(buttons[2], "selectedBackImg").gameObject.activeSelf);
+        Assert.False(Field<UISprite>(buttons[3], "selectedBackImg").gameObject.activeSelf);
 
         buttons[7].TouchSkillBtn();                 // trick 8 costs 8: refused, nothing changes
         popup.BuySkillBtn();
