@@ -39,7 +39,7 @@ public class CharacterBase : MonoBehaviour
     /// True while a walk is in progress: set by AnimationSettingToMove, cleared by the subclass's
     /// Update when the spot is reached.
     /// </summary>
-    public bool Check_MoveFinish { get; set; }
+    public bool IsMoving { get; set; }
 
     protected virtual void Awake()
     {
@@ -100,7 +100,7 @@ public class CharacterBase : MonoBehaviour
     public virtual void AnimationSettingToEnd()
     {
         IsCharcterAnimation = false;
-        Check_MoveFinish = false;
+        IsMoving = false;
         m_PosSubMove = null;
         CharcterAnimationStart(KeyEnum.GetKeyValue(KEY_ANIM_LIST.KEY_HOME_FINISH_IDLE));
     }
@@ -239,8 +239,8 @@ public class CharacterBase : MonoBehaviour
 
     /// <summary>
     /// Puts on one outfit part: the skinned mesh of the part's model (FBXModels/AllModel/..._setup)
-    /// on the character's bones (AssemblyCharacter). The costume type NONE keeps the model's own
-    /// material.
+    /// on the character's bones (AssemblyCharacter), with the model's own material; eCostume is not
+    /// used.
     /// </summary>
     protected void CharacterEquipmentParts(string partPath, CHARACTER_COUSTUME_LIST eCostume)
     {

@@ -11,7 +11,7 @@ using UnityEngine.SceneManagement;
 /// booked tasks one after another: Progress_TaskStart spends a task's cost, and when its processing
 /// time has passed on the game clock Progress_TaskFinish pays its rewards, exp and stat items,
 /// saves, and opens the level-up popup when a level is reached.
-/// Partial: the later parts add the members their own files call in files of their own; the
+/// Partial: the other files (Box, Cash, Mode, Profile, Skill) hold the members of their parts; the
 /// popups of those parts open through the partial hooks declared at the end of this file.
 /// </summary>
 public partial class HomeScene : BaseScene
@@ -373,13 +373,13 @@ public partial class HomeScene : BaseScene
             return true;
         }
 
-        return character != null && (character.Check_MoveFinish || character.IsCharcterAnimation);
+        return character != null && (character.IsMoving || character.IsCharcterAnimation);
     }
 
     // 캐릭터가 태스크 위치로 걷는 중인지
-    public bool Check_CharacterTaskMovingFinish()
+    public bool Check_CharacterTaskMoving()
     {
-        return character != null && character.Check_MoveFinish;
+        return character != null && character.IsMoving;
     }
 
     /// <summary>
@@ -773,7 +773,7 @@ public partial class HomeScene : BaseScene
     // 시작하지 못한 태스크 버튼을 원래대로 (예약 진행이 원을 켠 뒤)
     private IEnumerator Progress_TaskButtonRestore(HomeMenuBT bt)
     {
-        yield return new WaitUntil(() => !Check_CharacterTaskMovingFinish());
+        yield return new WaitUntil(() => !Check_CharacterTaskMoving());
         yield return null;
         bt.UnreservationTask();
     }

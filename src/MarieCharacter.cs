@@ -57,7 +57,7 @@ public class MarieCharacter : CharacterBase
     {
         // Nothing moves until AnimationSettingToMove sets this flag, so Update costs almost
         // nothing while the character is idle or playing an activity.
-        if (false == Check_MoveFinish)
+        if (false == IsMoving)
             return;
 
         // The detour point is walked first. The final spot in m_PosMove is only approached once
@@ -79,7 +79,7 @@ public class MarieCharacter : CharacterBase
             {
                 // The flag is cleared before the activity starts, so this branch runs exactly once
                 // per walk even though Update keeps being called.
-                Check_MoveFinish = false;
+                IsMoving = false;
                 // m_IsAnim was already set by AnimationController when the walk began, so this
                 // starts the activity that was requested.
                 AnimationSettingToStart(m_IsAnim);
@@ -428,7 +428,7 @@ public class MarieCharacter : CharacterBase
         CharcterAnimationStart(KeyEnum.GetKeyValue(KEY_ANIM_LIST.KEY_HOME_MOVE));
 
         // This must come last: it releases Update to start moving toward m_PosMove.
-        Check_MoveFinish = true;
+        IsMoving = true;
     }
 
     /// <summary>

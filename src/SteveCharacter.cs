@@ -46,9 +46,9 @@ public class SteveCharacter : CharacterBase
 
     public override void Update()
     {
-        // Check_MoveFinish is true only while a walk is in progress; it is set by
-        // AnimationSettingToMove and cleared here when the final target is reached.
-        if (!Check_MoveFinish)
+        // IsMoving is set by AnimationSettingToMove and cleared here when the final target is
+        // reached.
+        if (!IsMoving)
             return;
 
         // The sub waypoint, when present, is walked first. CharacterMove returning false means
@@ -65,7 +65,7 @@ public class SteveCharacter : CharacterBase
             // the new activity here.
             if (!CharacterMove(m_PosMove))
             {
-                Check_MoveFinish = false;
+                IsMoving = false;
                 AnimationSettingToStart(m_IsAnim);
                 return;
             }
@@ -289,8 +289,8 @@ public class SteveCharacter : CharacterBase
     }
 
     /// <summary>
-    /// Starts a walk toward the spot for eAnim. bSub only records whether a waypoint was set; the
-    /// waypoint itself is already stored in m_PosSubMove by the caller.
+    /// Starts a walk toward the spot for eAnim. bSub is not used here; the waypoint itself is
+    /// already stored in m_PosSubMove by the caller.
     /// </summary>
     public override void AnimationSettingToMove(KEY_ANIM_LIST eAnim, bool bSub)
     {
@@ -375,7 +375,7 @@ public class SteveCharacter : CharacterBase
         CharcterAnimationStart(KeyEnum.GetKeyValue<KEY_ANIM_LIST>(KEY_ANIM_LIST.KEY_HOME_MOVE));
         // Setting this flag hands control to Update, which moves the character each frame until
         // the target is reached.
-        Check_MoveFinish = true;
+        IsMoving = true;
     }
 
     /// <summary>

@@ -55,7 +55,7 @@ public class SynezaCharacter : CharacterBase
     /// </summary>
     public override void Update()
     {
-        if(Check_MoveFinish == false)
+        if(IsMoving == false)
             return;
 
         if (m_PosSubMove != null)
@@ -70,7 +70,7 @@ public class SynezaCharacter : CharacterBase
         {
             if (CharacterMove(m_PosMove) == false)
             {
-                Check_MoveFinish = false;
+                IsMoving = false;
                 // m_IsAnim already holds the requested activity here, since AnimationController
                 // sets it right after starting the move.
                 AnimationSettingToStart(m_IsAnim);
@@ -272,7 +272,7 @@ public class SynezaCharacter : CharacterBase
         CharcterAnimationStart(KeyEnum.GetKeyValue(KEY_ANIM_LIST.KEY_HOME_MOVE));
 
         // Setting this flag lets Update drive the walk each frame until the target is reached.
-        Check_MoveFinish = true;
+        IsMoving = true;
     }
 
     /// <summary>

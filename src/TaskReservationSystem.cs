@@ -59,9 +59,9 @@ public class TaskReservationSystem
             HomeScene.Instance.Progress_TaskStart(task);
             HomeScene.Instance.Progress_ReservationDone();
 
-            // Waits for Check_CharacterTaskMovingFinish to turn false before the button's progress
+            // Waits for the character to reach the task's spot before the button's progress
             // circle starts.
-            yield return new WaitUntil(() => !HomeScene.Instance.Check_CharacterTaskMovingFinish());
+            yield return new WaitUntil(() => !HomeScene.Instance.Check_CharacterTaskMoving());
 
             task.myBt.Progress_StartTaskProgressCircle();
             task.Refresh_Button();

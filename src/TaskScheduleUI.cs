@@ -63,8 +63,8 @@ public class TaskScheduleUI : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Fills the buttons in the dictionary's key order. The loop stops before the last key, so the
-	/// final task of each room gets no button.
+	/// Fills the buttons in the dictionary's key order. The loop stops before the last key, the
+	/// room's reinforce button (CharacterButtonInfo adds it last), which is no task to schedule.
 	/// </summary>
 	public void Init_TaskData(List<ScheduledButton> buttonList, HOME_ROOM room)
 	{

@@ -35,8 +35,8 @@ public class HomeTests : GameTest
         Assert.True(EngineLoop.RunUntil(() => db.Get_FinalAP() != ap, 3f));
         float started = Time.time;
         Assert.Equal(ap - task.iUseResourceVal, db.Get_FinalAP());
-        Assert.True(character.Check_MoveFinish);
-        Assert.True(EngineLoop.RunUntil(() => !character.Check_MoveFinish, 10f));
+        Assert.True(character.IsMoving);
+        Assert.True(EngineLoop.RunUntil(() => !character.IsMoving, 10f));
         Assert.NotEqual(idle, character.transform.position);
         Assert.True(character.GetComponent<Animator>().IsTriggerSet(Downhill.KeyEnum.GetKeyValue(office.Get_TaskInfo().Get_CharacterAni())));
         Assert.True(character.IsCharcterAnimation);
