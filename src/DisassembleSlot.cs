@@ -75,8 +75,7 @@ public class DisassembleSlot : MonoBehaviour
 
         SoundMgr.Instance.PlayOneShot(SoundMgr.Instance.clickSound);
 
-        ItemInfoUI removeUI = infoUI;
-        removeUI.Refresh_InitUI();
-        leftPopup.Remove_DisassemleItem(removeUI);
+        infoUI.Refresh_InitUI();
+        leftPopup.Remove_DisassemleItem(infoUI);
     }
 }

@@ -175,7 +175,7 @@ public class InventoryLeftPopup : MonoBehaviour {
         Refresh_InitItemUI();
         state = LeftPopUp.Upgrade;
 
-        Progress_PanelChange(0);
+        Progress_PanelChange((int)LeftPopUp.Upgrade);
 
         panelLabel.TextKey = 60002303;
         mainbuttonLabel.TextKey = 60002303;
@@ -197,7 +197,7 @@ public class InventoryLeftPopup : MonoBehaviour {
         state = LeftPopUp.Disassemble;
         disassembleItems.Clear();
 
-        Progress_PanelChange(1);
+        Progress_PanelChange((int)LeftPopUp.Disassemble);
         Refresh_DisassembleSetting();
 
         panelLabel.TextKey = 60002304;
@@ -236,23 +236,22 @@ public class InventoryLeftPopup : MonoBehaviour {
             goldprice = TableManager.GetInstance().Get_UpgradeCost(upgradeItemData.Get_ItemData());
         totalprice = goldprice * upgradeAssinAmount;
 
-        // Despite its name, this flag is true when the button must be blocked: either the cost is
-        // zero or the gold is insufficient.
-        bool enoughGold = false;
+        // True when the button must be blocked: either the cost is zero or the gold is insufficient.
+        bool blockButton = false;
         Color resultcolor = Color.black;
 
         if (totalprice <= 0)
-            enoughGold = true;
+            blockButton = true;
         else
         {
             // Check_EnoughMoneyType is negated, so a shortfall turns the label red and shows the
             // blocker.
-            enoughGold = ItemDB.Check_EnoughMoneyType(TYPE_KEY.RESOURCE_GOLD, totalprice) == false;
-            resultcolor = enoughGold ? Color.red : Color.black;
+            blockButton = ItemDB.Check_EnoughMoneyType(TYPE_KEY.RESOURCE_GOLD, totalprice) == false;
+            resultcolor = blockButton ? Color.red : Color.black;
         }
 
         costLabel.color = resultcolor;
-        buttonBlock.SetActive(enoughGold);
+        buttonBlock.SetActive(blockButton);
         return totalprice;
     }
 
@@ -266,18 +265,18 @@ public class InventoryLeftPopup : MonoBehaviour {
             totalprice += manager.Get_DisassembleCost(tempData);
         }
 
-        bool enoughGold = false;
+        bool blockButton = false;
         Color resultcolor = Color.black;
         if (totalprice <= 0)
-            enoughGold = true;
+            blockButton = true;
         else
         {
-            enoughGold = ItemDB.Check_EnoughMoneyType(TYPE_KEY.RESOURCE_GOLD, totalprice) == false;
-            resultcolor = enoughGold ? Color.red : Color.black;
+            blockButton = ItemDB.Check_EnoughMoneyType(TYPE_KEY.RESOURCE_GOLD, totalprice) == false;
+            resultcolor = blockButton ? Color.red : Color.black;
         }
 
         costLabel.color = resultcolor;
-        buttonBlock.SetActive(enoughGold);
+        buttonBlock.SetActive(blockButton);
 
         return totalprice;
     }

@@ -199,7 +199,7 @@ public class InventoryUIManager : BaseScene
 
         if (inventoryTap == InventoryTap.WEAR)
         {
-            Progress_InfoUIsActive(tInfoUI);
+            Progress_WearUIsActive(tInfoUI);
         }
         else
         {
@@ -225,7 +225,7 @@ public class InventoryUIManager : BaseScene
             // button and shows its arrow.
             if (ItemDB.Check_TutorialFinished_All() == false)
             {
-                ItemDB.Set_TutorialVersion(10);
+                ItemDB.Set_TutorialVersion(UserInformation.E_TUTORIAL_CHECK.INVENTORY_EQUIP_ITEM);
                 toturialMainDisable.SetActive(false);
 
                 toturialMainArrowObj.SetActive(true);
@@ -236,7 +236,7 @@ public class InventoryUIManager : BaseScene
 
             if (inventoryTap == InventoryTap.WEAR)
             {
-                Progress_InfoUIsActive(tInfoUI);
+                Progress_WearUIsActive(tInfoUI);
             }
             else
             {
@@ -249,7 +249,7 @@ public class InventoryUIManager : BaseScene
     /// 슈트 / 세트 착용 시 착용 UI 관리하는 메소드
     /// </summary>
     /// <param name="tInfoUI"></param>
-    private void Progress_InfoUIsActive(ItemInfoUI tInfoUI)
+    private void Progress_WearUIsActive(ItemInfoUI tInfoUI)
     {
         ItemData itemData = tInfoUI.Get_ItemData();
 
@@ -523,7 +523,7 @@ public class InventoryUIManager : BaseScene
     {
         if (ItemDB.Check_TutorialFinished_All() == false)
         {
-            bool tuto = false;
+            bool targetFound = false;
             tutoItemArrowObj.SetActive(true);
 
             // Only the first wear item with ID 42020403 gets the tutorial highlight. Every real
@@ -532,7 +532,7 @@ public class InventoryUIManager : BaseScene
             {
                 if (wearInfoUIs[i].Get_ItemData() != null)
                 {
-                    if (tuto)
+                    if (targetFound)
                     {
                         wearInfoUIs[i].Progress_TutorialSetting(false);
                     }
@@ -541,7 +541,7 @@ public class InventoryUIManager : BaseScene
                         if (wearInfoUIs[i].Get_ItemData().itemID == 42020403)
                         {
                             wearInfoUIs[i].Progress_TutorialSetting(true);
-                            tuto = true;
+                            targetFound = true;
                         }
                     }
                 }
@@ -882,7 +882,7 @@ public class InventoryUIManager : BaseScene
     {
         Init_WearItem();
         Refresh_WearMaterial();
-        Progress_TapPanelControl(0);
+        Progress_TapPanelControl((int)InventoryTap.WEAR);
         Refresh_StatGage();
     }
 
@@ -890,13 +890,13 @@ public class InventoryUIManager : BaseScene
     {
         Init_BikeItem();
         Refresh_BikeMaterial();
-        Progress_TapPanelControl(1);
+        Progress_TapPanelControl((int)InventoryTap.BIKE);
         Refresh_StatGage();
     }
 
     private void Refresh_CounsumItemTap()
     {
-        Progress_TapPanelControl(2);
+        Progress_TapPanelControl((int)InventoryTap.ITEM);
     }
 
     public void Button_Disassemble()
@@ -1072,8 +1072,8 @@ public class InventoryUIManager : BaseScene
         SoundMgr.Instance.PlayOneShot(SoundMgr.Instance.clickSound);
 
         blockPanel.SetActive(true);
-        // Waits for the fade-in plus show time, then fades out. The string is the method name that
-        // the base scene runs afterwards, which is LoadNextScene.
+        // Waits for the fade-in plus show time, then runs FadeOut (the string names it). FadeOut
+        // passes KEY_LOAD_NEXT_SCENE, so the base scene runs LoadNextScene after the fade.
         Invoke("FadeOut", fadeInDuration + showDuration);
     }
 

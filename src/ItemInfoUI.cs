@@ -92,7 +92,8 @@ public class ItemInfoUI : MonoBehaviour
         itemAmountLabel.text = string.Format("X{0}", amount);
         itemSprite.spriteName = TableManager.GetInstance().Get_ItemIcon(myItemData.itemID, ItemDB.Get_CharacterDB());
         itemSprite.MakePixelPerfect();
-        // Refresh_ItemInfo runs before Refresh_LvCap, but both need charDB from the first line.
+        // Only Refresh_LvCap reads charDB, which is set on the first line; Refresh_ItemInfo gets
+        // the character DB from ItemDB directly.
         Refresh_ItemInfo();
 
         Refresh_LvCap();
@@ -179,14 +180,14 @@ public class ItemInfoUI : MonoBehaviour
         // bonus: x" shows "Set bonus".
         if (myItemData.Check_TypeIsBikeSet() == true || myItemData.Check_TypeIsWearSet() == true)
         {
-            string bikeSetStatName = TableManager.GetInstance().Get_LocalizationText(Get_StatLocalKey(0));
-            if (bikeSetStatName.Contains(":") == true)
+            string setStatName = TableManager.GetInstance().Get_LocalizationText(Get_StatLocalKey(0));
+            if (setStatName.Contains(":") == true)
             {
-                statLabel.text = bikeSetStatName.Substring(0, bikeSetStatName.IndexOf(":"));
+                statLabel.text = setStatName.Substring(0, setStatName.IndexOf(":"));
             }
             else
             {
-                statLabel.text = bikeSetStatName;
+                statLabel.text = setStatName;
             }
         }
         else if (item_Attribute.Count > 0)

@@ -88,7 +88,7 @@ public class ItemProduct : MonoBehaviour
         if ( itemLookOutData == null ) {    return; }
 
         string path = "Atlas/ItemIcon/AllItemIcon";
-        string scriptName = string.Empty;
+        string iconSpriteName = string.Empty;
 
         // The icon comes from the current character's path; with no matching character, or an item
         // that is neither wear nor bike, the sprite name stays empty.
@@ -96,15 +96,15 @@ public class ItemProduct : MonoBehaviour
         {
             if ( GlobalDataManager.GetInstance().Check_Character( KEY_CHARACTER_LIST.KEY_CHARACTER_STEVE ) == true )
             {
-                scriptName = itemLookOutData.steveIconPath;
+                iconSpriteName = itemLookOutData.steveIconPath;
             }
             else if ( GlobalDataManager.GetInstance().Check_Character( KEY_CHARACTER_LIST.KEY_CHARACTER_SYNEZA ) == true )
             {
-                scriptName = itemLookOutData.synezaIconPath;
+                iconSpriteName = itemLookOutData.synezaIconPath;
             }
             else if ( GlobalDataManager.GetInstance().Check_Character( KEY_CHARACTER_LIST.KEY_CHARACTER_MARIE ) == true )
             {
-                scriptName = itemLookOutData.marieIconPath;
+                iconSpriteName = itemLookOutData.marieIconPath;
             }
 
             shopItemBack.spriteName = "Shop_list window_wear";
@@ -113,22 +113,22 @@ public class ItemProduct : MonoBehaviour
         {
             if ( GlobalDataManager.GetInstance().Check_Character( KEY_CHARACTER_LIST.KEY_CHARACTER_STEVE ) == true )
             {
-                scriptName = itemLookOutData.steveIconPath;
+                iconSpriteName = itemLookOutData.steveIconPath;
             }
             else if ( GlobalDataManager.GetInstance().Check_Character( KEY_CHARACTER_LIST.KEY_CHARACTER_SYNEZA ) == true )
             {
-                scriptName = itemLookOutData.synezaIconPath;
+                iconSpriteName = itemLookOutData.synezaIconPath;
             }
             else if ( GlobalDataManager.GetInstance().Check_Character( KEY_CHARACTER_LIST.KEY_CHARACTER_MARIE ) == true )
             {
-                scriptName = itemLookOutData.marieIconPath;
+                iconSpriteName = itemLookOutData.marieIconPath;
             }
             shopItemBack.spriteName = "Shop_list window_bike";
         }
        
 
         productSprite.atlas = Resources.Load( path, typeof( UIAtlas ) ) as UIAtlas;
-        productSprite.spriteName = scriptName;
+        productSprite.spriteName = iconSpriteName;
 
 
 

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class MaterialItem : MonoBehaviour
 {
-    private int itemKey;
+    private int itemID;
     private CharacterDB charDB;
 
     [Header("인챈트 가능 아이템들")]
@@ -21,14 +21,14 @@ public class MaterialItem : MonoBehaviour
     private UILabel materilaAmountLabel;
 
     /// <summary>
-    /// itemIdx is stored as the key for counts and the part switch; the looked-up item only gives
+    /// tItemID is stored as the ID for counts and the part switch; the looked-up item only gives
     /// the icon.
     /// </summary>
-    public void Set_MaterialItem(int itemIdx)
+    public void Set_MaterialItem(int tItemID)
     {
         charDB = ItemDB.Get_CharacterDB();
-        ItemData item = TableManager.GetInstance().Get_DBItem(itemIdx);
-        itemKey = itemIdx;
+        ItemData item = TableManager.GetInstance().Get_DBItem(tItemID);
+        itemID = tItemID;
         materialImg.spriteName = TableManager.Get_MaterialSpriteName(item.itemKey);
         Refresh_ItemCount();
         Progress_ItemSpriteChange();
@@ -39,7 +39,7 @@ public class MaterialItem : MonoBehaviour
     /// </summary>
     public void Refresh_ItemCount()
     {
-        materilaAmountLabel.text = "X" + charDB.Get_MaterialCount(itemKey);
+        materilaAmountLabel.text = "X" + charDB.Get_MaterialCount(itemID);
     }
 
     private void Progress_ItemSpriteChange()
@@ -47,30 +47,30 @@ public class MaterialItem : MonoBehaviour
         string enchantItemSpriteName1 = string.Empty;
         string enchantItemSpriteName2 = string.Empty;
 
-        // Unlisted keys leave both part icons with empty sprite names.
-        switch (itemKey)
+        // Unlisted IDs leave both part icons with empty sprite names.
+        switch ((ITEM_MATERIAL)itemID)
         {
-            case 10700009:
+            case ITEM_MATERIAL.ENCHANTITEM_09_PLASTIC_PANEL:
                 enchantItemSpriteName1 = "Icon_Wear_helmat";
                 enchantItemSpriteName2 = "Icon_Wear_pad";
                 break;
-            case 10700013:
+            case ITEM_MATERIAL.ENCHANTITEM_13_SRWING_MACHINE:
                 enchantItemSpriteName1 = "Icon_Wear_jersey";
                 enchantItemSpriteName2 = "Icon_Wear_pants";
                 break;
-            case 10700014:
+            case ITEM_MATERIAL.ENCHANTITEM_14_GLUE:
                 enchantItemSpriteName1 = "Icon_Wear_glove";
                 enchantItemSpriteName2 = "Icon_Wear_shose";
                 break;
-            case 10700007:
+            case ITEM_MATERIAL.ENCHANTITEM_07_SPANNER:
                 enchantItemSpriteName1 = "Icon_Bike_frame";
                 enchantItemSpriteName2 = "Icon_Bike_seat";
                 break;
-            case 10700002:
+            case ITEM_MATERIAL.ENCHANTITEM_02_MD400:
                 enchantItemSpriteName1 = "Icon_Bike_fork";
                 enchantItemSpriteName2 = "Icon_Bike_crank";
                 break;
-            case 10700006:
+            case ITEM_MATERIAL.ENCHANTITEM_06_COMPRESSOR:
                 enchantItemSpriteName1 = "Icon_Bike_rear tire";
                 enchantItemSpriteName2 = "Icon_Bike_front tire";
                 break;

@@ -163,7 +163,7 @@ public class NewShopScene : BaseScene
     /// <summary>
     /// Number of product columns per row in each scroll grid.
     /// </summary>
-    private const int iRowCount = 5; //for문에서 사용
+    private const int iColumnCount = 5; //for문에서 사용
     //--------------------------------------------
 
 
@@ -247,8 +247,8 @@ public class NewShopScene : BaseScene
         }
 
         Debug.Log(prefab);
-        GameObject tempCharID = Instantiate<GameObject>(prefab);
-        curShopInvenChar = tempCharID.GetComponent<ShopInvenChar>();
+        GameObject shopCharObj = Instantiate<GameObject>(prefab);
+        curShopInvenChar = shopCharObj.GetComponent<ShopInvenChar>();
         curShopInvenChar.transform.parent = modelPosition;
         curShopInvenChar.Progress_CharacterEquip();
 
@@ -363,8 +363,8 @@ public class NewShopScene : BaseScene
             return;
         }
 
-        TextData itemNameKor = TableManager.GetInstance().GetTextData(dbItem.itemNameTextID);
-        if (itemNameKor == null)
+        TextData itemNameText = TableManager.GetInstance().GetTextData(dbItem.itemNameTextID);
+        if (itemNameText == null)
         {
             return;
         }
@@ -479,11 +479,11 @@ public class NewShopScene : BaseScene
         go.transform.position = Vector3.zero;
         go.transform.localPosition = Vector3.zero;
 
-        go.name = itemNameKor.strEnText;
+        go.name = itemNameText.strEnText;
 
-        // Products sit at their table location in a grid iRowCount (5) wide, so two items with the
-        // same location on one character overlap.
-        itemProduct.SetScrollPos(iPosition, iRowCount);
+        // Products sit at their table location in a grid iColumnCount (5) wide, so two items with
+        // the same location on one character overlap.
+        itemProduct.SetScrollPos(iPosition, iColumnCount);
     }
 
     /// <summary>
@@ -499,22 +499,22 @@ public class NewShopScene : BaseScene
             {
                 // Child count is read before reparenting, so the first empty slot takes the index
                 // equal to the number of products already under the scroll view.
-                int iLength_1 = item.Value.transform.childCount;
+                int iSlotIdx = item.Value.transform.childCount;
                 GameObject emptyItemObj = Instantiate<GameObject>(emptyItem);
                 InvenItemEmpty emptyItemProduct = emptyItemObj.GetComponent<InvenItemEmpty>();
                 emptyItemProduct.transform.parent = item.Value.transform;
-                emptyItemProduct.SetScrollPos(iLength_1, iRowCount);
+                emptyItemProduct.SetScrollPos(iSlotIdx, iColumnCount);
             }
         }
         foreach (var item in dicBikeTabScroll)
         {
             for (int i = 0; i < 40; i++)
             {
-                int iLength_2 = item.Value.transform.childCount;
+                int iSlotIdx = item.Value.transform.childCount;
                 GameObject emptyItemObj = Instantiate<GameObject>(emptyItem);
                 InvenItemEmpty emptyItemProduct = emptyItemObj.GetComponent<InvenItemEmpty>();
                 emptyItemProduct.transform.parent = item.Value.transform;
-                emptyItemProduct.SetScrollPos(iLength_2, iRowCount);
+                emptyItemProduct.SetScrollPos(iSlotIdx, iColumnCount);
             }
         }
     }
@@ -1022,8 +1022,6 @@ public class NewShopScene : BaseScene
             return;
         }
 
-        TextData itemNameKor = TableManager.GetInstance().GetTextData(selectedDBItem.itemNameTextID);
-
         // Both branches of the purchase follow: funds are checked against the shop row's price
         // type and amount, and only if enough is held is currency spent; otherwise an error popup
         // names "gem" for CASH and "gold" for every other price type.
@@ -1036,10 +1034,10 @@ public class NewShopScene : BaseScene
             // times, and each granted copy is enchanted on its own when iItemReinforce exceeds 1.
             for (int i = 0; i < selectedShopItemData.iItemCount; i++)
             {
-                int relativeIdx = ItemDB.Set_ObtainItem(selectedShopItemData.iItemID);
+                int obtainedUID = ItemDB.Set_ObtainItem(selectedShopItemData.iItemID);
                 if(selectedShopItemData.iItemReinforce > 1)
                 {
-                    curDBPack.ownedItemsContainer[relativeIdx].EnchantUp(selectedShopItemData.iItemReinforce);
+                    curDBPack.ownedItemsContainer[obtainedUID].EnchantUp(selectedShopItemData.iItemReinforce);
                 }
             }
 
@@ -1091,9 +1089,9 @@ public class NewShopScene : BaseScene
             return;
         }
 
-        TextData itemNameKor = TableManager.GetInstance().GetTextData(selectedDBItem.itemNameTextID);
+        TextData itemNameText = TableManager.GetInstance().GetTextData(selectedDBItem.itemNameTextID);
 
-        if (itemNameKor == null)
+        if (itemNameText == null)
         {
             return;
         }

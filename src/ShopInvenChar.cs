@@ -416,12 +416,12 @@ public class ShopInvenChar : BaseCharModel
 		int iGloveID = 0;
 		int iShoesID = 0;
 		int iSafetypad = 0;
-		int iRandomHelmetID = 0;
-		int iRandomJersyID = 0;
-		int iRandomPantsID = 0;
-		int iRandomGlovesID = 0;
-		int iRandomShoesID = 0;
-		int iRandomPadID = 0;
+		int iSetHelmetID = 0;
+		int iSetJerseyID = 0;
+		int iSetPantsID = 0;
+		int iSetGlovesID = 0;
+		int iSetShoesID = 0;
+		int iSetPadID = 0;
 		
 		// set item 판별.
 		ItemData SetItemData = TableManager.GetInstance().Get_DBItem(iCostumeItemIdx);
@@ -433,76 +433,76 @@ public class ShopInvenChar : BaseCharModel
 			switch (SetItemData.itemID)
 			{
 			case 42010001:
-				iRandomHelmetID = 42021101;
-				iRandomJersyID = 42031101;
-				iRandomPantsID = 42041101;
-				iRandomGlovesID = 42061101;
-				iRandomShoesID = 42051101;
+				iSetHelmetID = 42021101;
+				iSetJerseyID = 42031101;
+				iSetPantsID = 42041101;
+				iSetGlovesID = 42061101;
+				iSetShoesID = 42051101;
 				break;
 			case 42010002:
-				iRandomHelmetID = 42021201;
-				iRandomJersyID = 42031201;
-				iRandomPantsID = 42041201;
-				iRandomGlovesID = 42061201;
-				iRandomShoesID = 42051201;
+				iSetHelmetID = 42021201;
+				iSetJerseyID = 42031201;
+				iSetPantsID = 42041201;
+				iSetGlovesID = 42061201;
+				iSetShoesID = 42051201;
 				break;
 			case 42010003:
-				iRandomHelmetID = 42021301;
-				iRandomJersyID = 42031301;
-				iRandomPantsID = 42041301;
-				iRandomGlovesID = 42061301;
-				iRandomShoesID = 42051301;
+				iSetHelmetID = 42021301;
+				iSetJerseyID = 42031301;
+				iSetPantsID = 42041301;
+				iSetGlovesID = 42061301;
+				iSetShoesID = 42051301;
 				break;
 			case 42010004:
-				iRandomHelmetID = 42021401;
-				iRandomJersyID = 42031401;
-				iRandomPantsID = 42041401;
-				iRandomGlovesID = 42061401;
-				iRandomShoesID = 42051401;
+				iSetHelmetID = 42021401;
+				iSetJerseyID = 42031401;
+				iSetPantsID = 42041401;
+				iSetGlovesID = 42061401;
+				iSetShoesID = 42051401;
 				break;
 			case 42010005:
-				iRandomHelmetID = 42021501;
-				iRandomJersyID = 42031501;
-				iRandomPantsID = 42041501;
-				iRandomGlovesID = 42061501;
-				iRandomShoesID = 42051501;
+				iSetHelmetID = 42021501;
+				iSetJerseyID = 42031501;
+				iSetPantsID = 42041501;
+				iSetGlovesID = 42061501;
+				iSetShoesID = 42051501;
 				break;
 			case 42010099:
-				iRandomHelmetID = 42029901;
-				iRandomJersyID = 42039901;
-				iRandomPantsID = 42049901;
-				iRandomGlovesID = 42069901;
-				iRandomShoesID = 42059901;
-				iRandomPadID = 42079901;
+				iSetHelmetID = 42029901;
+				iSetJerseyID = 42039901;
+				iSetPantsID = 42049901;
+				iSetGlovesID = 42069901;
+				iSetShoesID = 42059901;
+				iSetPadID = 42079901;
 				break;
 			}
 		}
 		
 		// Preview Item Data Check In Order.
-		if (iRandomHelmetID != 0)
-			iHelmetID = iRandomHelmetID;
+		if (iSetHelmetID != 0)
+			iHelmetID = iSetHelmetID;
 		else if (iShopProductHelmatIdx != 0)
 			iHelmetID = iShopProductHelmatIdx;
 		
 		// The same order applies to each slot: the set part, then the preview field. If both are
 		// 0, the ID stays 0 and the slot falls back to basic wear below.
-		if (iRandomJersyID != 0)
-			iJerseyID = iRandomJersyID;
+		if (iSetJerseyID != 0)
+			iJerseyID = iSetJerseyID;
 		else if (iShopProductJerseyIdx != 0)
 			iJerseyID = iShopProductJerseyIdx;
 		
-		if (iRandomPantsID != 0)
-			iPantsID = iRandomPantsID;
+		if (iSetPantsID != 0)
+			iPantsID = iSetPantsID;
 		else if (iShopProductPantsIdx != 0)
 			iPantsID = iShopProductPantsIdx;
 		
-		if (iRandomGlovesID != 0)
-			iGloveID = iRandomGlovesID;
+		if (iSetGlovesID != 0)
+			iGloveID = iSetGlovesID;
 		else if (iShopProductGloveID != 0)
 			iGloveID = iShopProductGloveID;
 		
-		if (iRandomShoesID != 0)
-			iShoesID = iRandomShoesID;
+		if (iSetShoesID != 0)
+			iShoesID = iSetShoesID;
 		else if (iShopProductShoseIdx != 0)
 			iShoesID = iShopProductShoseIdx;
 
@@ -511,7 +511,7 @@ public class ShopInvenChar : BaseCharModel
 		if (SetItemData != null)
 		{
 			if (SetItemData.itemID == 42010099)
-				iSafetypad = iRandomPadID;
+				iSafetypad = iSetPadID;
 		}
 		else if(SetItemData == null && iShopProductSafePadIdx != 0)
 		{
@@ -521,14 +521,14 @@ public class ShopInvenChar : BaseCharModel
 		// An ID of 0 or an unknown ID should give null data here. That sends the slot to the basic
 		// wear branch.
 		ItemData helmetdata = TableManager.GetInstance().Get_DBItem(iHelmetID);
-		ItemData setdata = TableManager.GetInstance().Get_DBItem(iJerseyID);
+		ItemData jerseyData = TableManager.GetInstance().Get_DBItem(iJerseyID);
 		ItemData pantsdata = TableManager.GetInstance().Get_DBItem(iPantsID);
 		ItemData gloveData = TableManager.GetInstance().Get_DBItem(iGloveID);
 		ItemData shoesData = TableManager.GetInstance().Get_DBItem(iShoesID);
 		ItemData safetyPadData = TableManager.GetInstance().Get_DBItem(iSafetypad);
 		
 		ItemLookOutData helmetLookData = TableManager.GetInstance().GetItemLookOutData(iHelmetID);
-		ItemLookOutData setLookData = TableManager.GetInstance().GetItemLookOutData(iJerseyID);
+		ItemLookOutData jerseyLookData = TableManager.GetInstance().GetItemLookOutData(iJerseyID);
 		ItemLookOutData pantsLookData = TableManager.GetInstance().GetItemLookOutData(iPantsID);
 		ItemLookOutData gloveLookData = TableManager.GetInstance().GetItemLookOutData(iGloveID);
 		ItemLookOutData shoesLookData = TableManager.GetInstance().GetItemLookOutData(iShoesID);
@@ -553,15 +553,14 @@ public class ShopInvenChar : BaseCharModel
 			Progress_AddEquipmentPartsByItemData(modelPath, matPath);
 		}
 		
-		// Despite its name, setdata holds the jersey and not the costume set.
-		if (setdata != null && setLookData != null)
+		if (jerseyData != null && jerseyLookData != null)
 		{
-			modelPath = setLookData.Get_LookOutModelPath(character);
-			matPath = setLookData.Get_LookOutMaterialPath(character);
+			modelPath = jerseyLookData.Get_LookOutModelPath(character);
+			matPath = jerseyLookData.Get_LookOutMaterialPath(character);
 			
 			// The off model is an extra mesh that is only added when no safety pad is shown.
-			if (setLookData.steveLookOutOffModlePath != string.Empty)
-				subModelPath = setLookData.Get_LookOutOffModelPath(character);
+			if (jerseyLookData.steveLookOutOffModlePath != string.Empty)
+				subModelPath = jerseyLookData.Get_LookOutOffModelPath(character);
 
 			Progress_AddEquipmentPartsByItemData(modelPath, matPath);
 
@@ -825,12 +824,12 @@ public class ShopInvenChar : BaseCharModel
 		int iGloveID = 0;
 		int iShoesID = 0;
 		int iSafetypad = 0;
-		int iRandomHelmetID = 0;
-		int iRandomJersyID = 0;
-		int iRandomPantsID = 0;
-		int iRandomGlovesID = 0;
-		int iRandomShoesID = 0;
-		int iRandomPadID = 0;
+		int iSetHelmetID = 0;
+		int iSetJerseyID = 0;
+		int iSetPantsID = 0;
+		int iSetGlovesID = 0;
+		int iSetShoesID = 0;
+		int iSetPadID = 0;
 		
 		// set item 판별.
 		ItemData SetItemData = TableManager.GetInstance().Get_DBItem(iCostumeItemIdx);
@@ -840,74 +839,74 @@ public class ShopInvenChar : BaseCharModel
 			switch (SetItemData.itemID)
 			{
 			case 42010001:
-				iRandomHelmetID = 42021101;
-				iRandomJersyID = 42031101;
-				iRandomPantsID = 42041101;
-				iRandomGlovesID = 42061101;
-				iRandomShoesID = 42051101;
+				iSetHelmetID = 42021101;
+				iSetJerseyID = 42031101;
+				iSetPantsID = 42041101;
+				iSetGlovesID = 42061101;
+				iSetShoesID = 42051101;
 				break;
 			case 42010002:
-				iRandomHelmetID = 42021201;
-				iRandomJersyID = 42031201;
-				iRandomPantsID = 42041201;
-				iRandomGlovesID = 42061201;
-				iRandomShoesID = 42051201;
+				iSetHelmetID = 42021201;
+				iSetJerseyID = 42031201;
+				iSetPantsID = 42041201;
+				iSetGlovesID = 42061201;
+				iSetShoesID = 42051201;
 				break;
 			case 42010003:
-				iRandomHelmetID = 42021301;
-				iRandomJersyID = 42031301;
-				iRandomPantsID = 42041301;
-				iRandomGlovesID = 42061301;
-				iRandomShoesID = 42051301;
+				iSetHelmetID = 42021301;
+				iSetJerseyID = 42031301;
+				iSetPantsID = 42041301;
+				iSetGlovesID = 42061301;
+				iSetShoesID = 42051301;
 				break;
 			case 42010004:
-				iRandomHelmetID = 42021401;
-				iRandomJersyID = 42031401;
-				iRandomPantsID = 42041401;
-				iRandomGlovesID = 42061401;
-				iRandomShoesID = 42051401;
+				iSetHelmetID = 42021401;
+				iSetJerseyID = 42031401;
+				iSetPantsID = 42041401;
+				iSetGlovesID = 42061401;
+				iSetShoesID = 42051401;
 				break;
 			case 42010005:
-				iRandomHelmetID = 42021501;
-				iRandomJersyID = 42031501;
-				iRandomPantsID = 42041501;
-				iRandomGlovesID = 42061501;
-				iRandomShoesID = 42051501;
+				iSetHelmetID = 42021501;
+				iSetJerseyID = 42031501;
+				iSetPantsID = 42041501;
+				iSetGlovesID = 42061501;
+				iSetShoesID = 42051501;
 				break;
 			case 42010099:
-				iRandomHelmetID = 42029901;
-				iRandomJersyID = 42039901;
-				iRandomPantsID = 42049901;
-				iRandomGlovesID = 42069901;
-				iRandomShoesID = 42059901;
-				iRandomPadID = 42079901;
+				iSetHelmetID = 42029901;
+				iSetJerseyID = 42039901;
+				iSetPantsID = 42049901;
+				iSetGlovesID = 42069901;
+				iSetShoesID = 42059901;
+				iSetPadID = 42079901;
 				break;
 			}
 		}
 		
 		// Preview Item Data Check In Order.
-		if (iRandomHelmetID != 0)
-			iHelmetID = iRandomHelmetID;
+		if (iSetHelmetID != 0)
+			iHelmetID = iSetHelmetID;
 		else if (iShopProductHelmatIdx != 0)
 			iHelmetID = iShopProductHelmatIdx;
 		
-		if (iRandomJersyID != 0)
-			iJerseyID = iRandomJersyID;
+		if (iSetJerseyID != 0)
+			iJerseyID = iSetJerseyID;
 		else if (iShopProductJerseyIdx != 0)
 			iJerseyID = iShopProductJerseyIdx;
 		
-		if (iRandomPantsID != 0)
-			iPantsID = iRandomPantsID;
+		if (iSetPantsID != 0)
+			iPantsID = iSetPantsID;
 		else if (iShopProductPantsIdx != 0)
 			iPantsID = iShopProductPantsIdx;
 		
-		if (iRandomGlovesID != 0)
-			iGloveID = iRandomGlovesID;
+		if (iSetGlovesID != 0)
+			iGloveID = iSetGlovesID;
 		else if (iShopProductGloveID != 0)
 			iGloveID = iShopProductGloveID;
 		
-		if (iRandomShoesID != 0)
-			iShoesID = iRandomShoesID;
+		if (iSetShoesID != 0)
+			iShoesID = iSetShoesID;
 		else if (iShopProductShoseIdx != 0)
 			iShoesID = iShopProductShoseIdx;
 
@@ -916,7 +915,7 @@ public class ShopInvenChar : BaseCharModel
 		if (SetItemData != null)
 		{
 			if (SetItemData.itemID == 42010099)
-				iSafetypad = iRandomPadID;
+				iSafetypad = iSetPadID;
 		}
 		else if(SetItemData == null && iShopProductSafePadIdx != 0)
 		{
@@ -924,14 +923,14 @@ public class ShopInvenChar : BaseCharModel
 		}
 		
 		ItemData helmetdata = TableManager.GetInstance().Get_DBItem(iHelmetID);
-		ItemData setdata = TableManager.GetInstance().Get_DBItem(iJerseyID);
+		ItemData jerseyData = TableManager.GetInstance().Get_DBItem(iJerseyID);
 		ItemData pantsdata = TableManager.GetInstance().Get_DBItem(iPantsID);
 		ItemData gloveData = TableManager.GetInstance().Get_DBItem(iGloveID);
 		ItemData shoesData = TableManager.GetInstance().Get_DBItem(iShoesID);
 		ItemData safetyPadData = TableManager.GetInstance().Get_DBItem(iSafetypad);
 		
 		ItemLookOutData helmetLookData = TableManager.GetInstance().GetItemLookOutData(iHelmetID);
-		ItemLookOutData setLookData = TableManager.GetInstance().GetItemLookOutData(iJerseyID);
+		ItemLookOutData jerseyLookData = TableManager.GetInstance().GetItemLookOutData(iJerseyID);
 		ItemLookOutData pantsLookData = TableManager.GetInstance().GetItemLookOutData(iPantsID);
 		ItemLookOutData gloveLookData = TableManager.GetInstance().GetItemLookOutData(iGloveID);
 		ItemLookOutData shoesLookData = TableManager.GetInstance().GetItemLookOutData(iShoesID);
@@ -952,13 +951,13 @@ public class ShopInvenChar : BaseCharModel
 			Progress_AddEquipmentPartsByItemData(modelPath, matPath);
 		}
 		
-		if (setdata != null && setLookData != null)
+		if (jerseyData != null && jerseyLookData != null)
 		{
-			modelPath = setLookData.Get_LookOutModelPath(character);
-			matPath = setLookData.Get_LookOutMaterialPath(character);
+			modelPath = jerseyLookData.Get_LookOutModelPath(character);
+			matPath = jerseyLookData.Get_LookOutMaterialPath(character);
 			
-			if (setLookData.steveLookOutOffModlePath != string.Empty)
-				subModelPath = setLookData.Get_LookOutOffModelPath(character);
+			if (jerseyLookData.steveLookOutOffModlePath != string.Empty)
+				subModelPath = jerseyLookData.Get_LookOutOffModelPath(character);
 			
 			Progress_AddEquipmentPartsByItemData(modelPath, matPath);
 			

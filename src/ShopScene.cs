@@ -147,7 +147,7 @@ public class ShopScene : BaseScene
             loadedCharacter = Resources.Load("Prefabs/RiderShop/ShopInvenMarie") as GameObject;
         }
             
-        GameObject go = Instantiate(loadedCharacter) as GameObject;
+        GameObject go = Instantiate(loadedCharacter);
         curShopInvenChar = go.GetComponent<ShopInvenChar>();
         // The preview model is placed under modelPosition so it appears in the shop's model slot.
         curShopInvenChar.gameObject.transform.parent = modelPosition;
@@ -509,7 +509,7 @@ public class ShopScene : BaseScene
         }
 
         GameObject loadedObject = Resources.Load("Prefabs/Shop/ProductItemInfo") as GameObject;
-        GameObject go = Instantiate(loadedObject) as GameObject;
+        GameObject go = Instantiate(loadedObject);
 
         ShopProductInfo item = go.GetComponent<ShopProductInfo>();
         if(item == null)

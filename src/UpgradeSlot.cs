@@ -56,14 +56,14 @@ public class UpgradeSlot : MonoBehaviour
         if (tInfoUI.Get_ItemData().Check_TypeIsBikeSet() || tInfoUI.Get_ItemData().Check_TypeIsWearSet())
         {
             statLabel.TextKey = Get_StatLocalKey(0);
-            string bikeSetStatName = TableManager.GetInstance().Get_LocalizationText(Get_StatLocalKey(0));
-            if (bikeSetStatName.Contains(":") == true)
+            string setStatName = TableManager.GetInstance().Get_LocalizationText(Get_StatLocalKey(0));
+            if (setStatName.Contains(":") == true)
             {
-                statLabel.text = bikeSetStatName.Substring(0, bikeSetStatName.IndexOf(":"));
+                statLabel.text = setStatName.Substring(0, setStatName.IndexOf(":"));
             }
             else
             {
-                statLabel.text = bikeSetStatName;
+                statLabel.text = setStatName;
             }
         }
         else
@@ -142,8 +142,7 @@ public class UpgradeSlot : MonoBehaviour
 
         if(slotInfo == UpgradeSlotInfo.UpgradeSlot && infoUI != null)
         {
-            int tempEnchantVal = infoUI.Get_ItemData().curEnchantVal;
-            if (tempEnchantVal >= 5)
+            if (infoUI.Get_ItemData().curEnchantVal >= 5)
             {
                 statText = "MAX";
             }
@@ -182,23 +181,23 @@ public class UpgradeSlot : MonoBehaviour
         }
 
         // The next-level slot shows one more star, capped at five.
-        int buff = 1;
+        int starCount = 1;
         if (slotInfo == UpgradeSlotInfo.currentSlot)
         {
-            buff = infoUI.Get_ItemData().curEnchantVal;
+            starCount = infoUI.Get_ItemData().curEnchantVal;
         }
         else
         {
-            buff = infoUI.Get_ItemData().curEnchantVal + 1;
-            if(buff >= 5)
+            starCount = infoUI.Get_ItemData().curEnchantVal + 1;
+            if(starCount >= 5)
             {
-                buff = 5;
+                starCount = 5;
             }
         }
 
         for (int i = 0; i < stars.Length; i++)
         {
-            if (i < buff)
+            if (i < starCount)
             {
                 stars[i].spriteName = "icon-Star_on";
             }
@@ -224,11 +223,10 @@ public class UpgradeSlot : MonoBehaviour
         {
             enchantLevel = 5;
         }
-        int buff = enchantLevel;
 
         for (int i = 0; i < stars.Length; i++)
         {
-            if (i < buff)
+            if (i < enchantLevel)
             {
                 stars[i].spriteName = "icon-Star_on";
             }
