@@ -199,8 +199,8 @@ public class SkillBtn : MonoBehaviour
 		}
 
 		// Unlearned skills use a fixed dark colour instead of the tier colour.
-		Color tierColor = tier > 0 ? this.tierColor : new Color(0.1f, 0.12f, 0.13f);
-        parentSkillPopup.SetPreviewColor(tierColor);
+		Color previewColor = tier > 0 ? this.tierColor : new Color(0.1f, 0.12f, 0.13f);
+        parentSkillPopup.SetPreviewColor(previewColor);
 
         parentSkillPopup.Progress_ActiveMiddleInfo(tier >=1);
         // At tier 5 or above the popup shows only the final power, with the same badge on both
@@ -328,21 +328,21 @@ public class SkillBtn : MonoBehaviour
 
 		
 		var db = ItemDB.Get_CharacterDB();
-		bool haveSkill = false;
+		bool haveAnyPrecedingSkill = false;
 
-		bool haveMySkill = false;
+		bool havePrecedingSkill = false;
 		for(int i = 0; i < precedingSkills.Length; i++)
 		{
-			haveMySkill = db.skillManager.Check_SkillHave(precedingSkills[i].skillID);
+			havePrecedingSkill = db.skillManager.Check_SkillHave(precedingSkills[i].skillID);
 			precedingSkills[i].lineSprite.color =
-				haveMySkill ? GetPrecedingColor() : deactiveColor;
+				havePrecedingSkill ? GetPrecedingColor() : deactiveColor;
 
-			if (haveMySkill)
+			if (havePrecedingSkill)
 			{
-				haveSkill = true;
+				haveAnyPrecedingSkill = true;
 			}
 		}
 
-		return haveSkill;
+		return haveAnyPrecedingSkill;
 	}
 }

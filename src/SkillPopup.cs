@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// Skill tree popup: selects a skill button, previews it, and spends skill points to learn it (tier
-/// 0) or raise its tier up to 5.
+/// 0 to 1) or raise its tier up to 5.
 /// </summary>
 public class SkillPopup : MonoBehaviour
 {
@@ -145,16 +145,16 @@ public class SkillPopup : MonoBehaviour
 
             if (tutoPopupCloseArrow.activeSelf == false)
             {
-                // During the tutorial only skill 20900002 may be learned: picking it moves the
+                // During the tutorial only skill SKILL_02 may be learned: picking it moves the
                 // arrow to the learn button, any other keeps the selection arrow.
-                tutoSkillSelectArrow.SetActive(skillBtn.GetSkillIdx() != 20900002);
-                tutoLearnButtonArrow.SetActive(skillBtn.GetSkillIdx() == 20900002);
-                disableButton.SetActive(skillBtn.GetSkillIdx() != 20900002);
+                tutoSkillSelectArrow.SetActive(skillBtn.GetSkillIdx() != (int)SteveSkill.SKILL_02);
+                tutoLearnButtonArrow.SetActive(skillBtn.GetSkillIdx() == (int)SteveSkill.SKILL_02);
+                disableButton.SetActive(skillBtn.GetSkillIdx() != (int)SteveSkill.SKILL_02);
             }
 
             // Applied outside the arrow check as well, so after the arrows change the cover still
             // follows which skill is picked.
-            disableButton.SetActive(skillBtn.GetSkillIdx() != 20900002);
+            disableButton.SetActive(skillBtn.GetSkillIdx() != (int)SteveSkill.SKILL_02);
 
             // Once the close arrow shows, the tutorial skill is learned and the learn button stays
             // covered.

@@ -37,13 +37,13 @@ public class StatisticsSkill : MonoBehaviour {
         return charDB.Get_StatisticsData(key) / (float)totalSkillTry;
     }
 
-    float Get_SuccesRate(int totalRace)
+    float Get_SuccesRate(int totalSkillTry)
     {
-        var win = (int)charDB.Get_StatisticsData(E_STATISTICS_KEY.KEY_SKILL_SUCCES);
+        var success = (int)charDB.Get_StatisticsData(E_STATISTICS_KEY.KEY_SKILL_SUCCES);
 
-        if (totalRace == 0)
+        if (totalSkillTry == 0)
             return 0f;
 
-        return (float)win / (float)totalRace * 100;
+        return (float)success / (float)totalSkillTry * 100;
     }
 }
