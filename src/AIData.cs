@@ -68,8 +68,8 @@ public class AIData
     {
         switch (iBodyID)
         {
-            case 21010002: return "Prefabs/RiderRace/de_Base_AI_Syneza";
-            case 21020001: return "Prefabs/RiderRace/ma_Base_AI_Marie";
+            case (int)KEY_CHARACTER_LIST.KEY_CHARACTER_SYNEZA: return "Prefabs/RiderRace/de_Base_AI_Syneza";
+            case (int)KEY_CHARACTER_LIST.KEY_CHARACTER_MARIE: return "Prefabs/RiderRace/ma_Base_AI_Marie";
             default: return "Prefabs/RiderRace/st_Base_AI_Steve";
         }
     }

@@ -41,8 +41,8 @@ public class AnimatedTextureExtendedUV : MonoBehaviour
 
         // Loops the sequence; totalCells must be above zero.
         index %= totalCells; //算出图片序列正确值
-        float xSize = 1.0f / (float) colCount; //算出素材数量，由于材质需要的是百分比，所以用（1/3）2,然后往后挪
-        float ySize = 1.0f / (float) rowCount;
+        float xSize = 1.0f / colCount; //算出素材数量，由于材质需要的是百分比，所以用（1/3）2,然后往后挪
+        float ySize = 1.0f / rowCount;
         Vector2 size = new Vector2(xSize, ySize);
         int uIndex = index % colCount;  //列
         int vIndex = index / colCount;  //行

@@ -15,8 +15,7 @@ public class CrashNormalState : StateMachineBehaviour
         riderSteve = animator.GetComponent<RiderControll>();
 		riderSteve.Set_BikeCollider(false);
 
-		CameraMgr camMgr = CameraMgr.Instance;
-		cameraBasePos = camMgr.GetCamBasePos(riderSteve.Get_PlayerNum);
+		cameraBasePos = CameraMgr.Instance.GetCamBasePos(riderSteve.Get_PlayerNum);
 		cameraBasePos.SetJumpCam(false);
 
 		// Clears queued skill triggers so none fires after the crash; there is no reset for 05.

@@ -305,22 +305,22 @@ public class DownHillRider : MonoBehaviour
         }
         else if (gameMode == RIDING_GAME_MODE.PVE_4PLAYER)
         {
-            List<int> rndIdxList = TableManager.GetInstance().dicPveAiPerLvData[GameStruct.Instance.Get_StageLevel()];
+            List<int> levelAiIdList = TableManager.GetInstance().dicPveAiPerLvData[GameStruct.Instance.Get_StageLevel()];
 
             // Picks 3 distinct indices into the level's AI list; a repeat undoes the step with
             // i--. If the list holds fewer than 3 entries this loop never ends.
             for (int i = 0; i < 3; i++)
             {
                 // Random.Range with ints excludes the upper bound, so the index is always a valid
-                // position in rndIdxList.
-                int count = UnityEngine.Random.Range(0, rndIdxList.Count);
-                if (randomIdxList.Contains(count))
+                // position in levelAiIdList.
+                int pickIdx = UnityEngine.Random.Range(0, levelAiIdList.Count);
+                if (randomIdxList.Contains(pickIdx))
                 {
                     i--;
                 }
                 else
                 {
-                    randomIdxList.Add(count);
+                    randomIdxList.Add(pickIdx);
                 }
             }
 
@@ -350,14 +350,14 @@ public class DownHillRider : MonoBehaviour
                 return;
             }
             // randomIdxList holds positions into this table list, not AI IDs; the AI ID is
-            // rndIdxList[position].
-            List<int> rndIdxList = TableManager.GetInstance().dicPveAiPerLvData[GameStruct.Instance.Get_StageLevel()];
+            // levelAiIdList[position].
+            List<int> levelAiIdList = TableManager.GetInstance().dicPveAiPerLvData[GameStruct.Instance.Get_StageLevel()];
 
             for (int i = 0; i < randomIdxList.Count; i++)
             {
-                AIData aiData = TableManager.GetInstance().GetAIData(rndIdxList[randomIdxList[i]]);
-                // AI riders take 3P, 4P and 5P in order (i + 2 for i = 0..2), leaving 1P and 2P
-                // numbers unused here.
+                AIData aiData = TableManager.GetInstance().GetAIData(levelAiIdList[randomIdxList[i]]);
+                // AI riders take 2P, 3P and 4P in order (i + 2 for i = 0..2), leaving only 1P
+                // unassigned here.
                 GameObject ai = Get_CreatedAI(aiData.iAIIndex, (PlayerNum)(i + 2));
 
                 {
@@ -417,14 +417,14 @@ public class DownHillRider : MonoBehaviour
         // 1..4. Riders past the fourth would index beyond this list.
         while (riderStandbyRnd.Count < 4)
         {
-            int count = UnityEngine.Random.Range(1, 5);
-            if (riderStandbyRnd.Contains(count))
+            int standbyNum = UnityEngine.Random.Range(1, 5);
+            if (riderStandbyRnd.Contains(standbyNum))
             {
                 continue;
             }
             else
             {
-                riderStandbyRnd.Add(count);
+                riderStandbyRnd.Add(standbyNum);
             }
         }
         #endregion
@@ -744,10 +744,10 @@ public class DownHillRider : MonoBehaviour
     public void SetMinimapIcon(Transform target, PlayerNum num)
     {
         //임시로 1P, 2P, 3P, 4P를 동일하게 함
-        WorldFollow minimapIcon_p1 = Instantiate(minimapIcon).GetComponent<WorldFollow>();
-        minimapIcon_p1.SetTarget(target, num);
-        minimapIcon_p1.GetComponent<SpriteRenderer>().color = Color.white;
-        minimapIcon_p1.transform.localScale = new Vector3(10, 10, 10);
+        WorldFollow iconFollow = Instantiate(minimapIcon).GetComponent<WorldFollow>();
+        iconFollow.SetTarget(target, num);
+        iconFollow.GetComponent<SpriteRenderer>().color = Color.white;
+        iconFollow.transform.localScale = new Vector3(10, 10, 10);
     }
 
     public void SetMinimapTarget(Transform target, PlayerNum num)
@@ -760,10 +760,10 @@ public class DownHillRider : MonoBehaviour
 
         ///임시로 1P, 2P, 3P, 4P를 동일하게 함
         #region 미니맵 아이콘 설정
-        WorldFollow minimapIcon_p1 = Instantiate(minimapIcon).GetComponent<WorldFollow>();
-        minimapIcon_p1.SetTarget(target, num);
-        minimapIcon_p1.GetComponent<SpriteRenderer>().color = Color.red;
-        minimapIcon_p1.transform.localScale = new Vector3(10, 10, 10);
+        WorldFollow iconFollow = Instantiate(minimapIcon).GetComponent<WorldFollow>();
+        iconFollow.SetTarget(target, num);
+        iconFollow.GetComponent<SpriteRenderer>().color = Color.red;
+        iconFollow.transform.localScale = new Vector3(10, 10, 10);
         #endregion
     }
     #endregion
@@ -803,8 +803,7 @@ public class DownHillRider : MonoBehaviour
     {
         DestroyPlayerObject();
         DestroyGameStruct();
-        CameraMgr cameraMgr = CameraMgr.Instance;
-        cameraMgr.DestroyAllCamera();
+        CameraMgr.Instance.DestroyAllCamera();
     }
 
 
@@ -827,18 +826,18 @@ public class DownHillRider : MonoBehaviour
 
 
 
-        // Unknown body IDs fall back to the same prefabs as 21010001.
-        if (iBodyID == 21010001) //Steve
+        // Unknown body IDs fall back to the same prefabs as KEY_CHARACTER_STEVE.
+        if (iBodyID == (int)KEY_CHARACTER_LIST.KEY_CHARACTER_STEVE) //Steve
         {
             newCharacterData[0] = Resources.Load("Prefabs/RiderRace/st_Base_Carry_Setup") as GameObject;
             newCharacterData[1] = Resources.Load("Prefabs/RiderRace/st_Base_Rider_Steve") as GameObject;
         }
-        else if (iBodyID == 21010002) //Syneza
+        else if (iBodyID == (int)KEY_CHARACTER_LIST.KEY_CHARACTER_SYNEZA) //Syneza
         {
             newCharacterData[0] = Resources.Load("Prefabs/RiderRace/de_Base_Carry_Setup") as GameObject;
             newCharacterData[1] = Resources.Load("Prefabs/RiderRace/de_Base_Rider_Syneza") as GameObject;
         }
-        else if (iBodyID == 21020001) //Malie
+        else if (iBodyID == (int)KEY_CHARACTER_LIST.KEY_CHARACTER_MARIE) //Malie
         {
             newCharacterData[0] = Resources.Load("Prefabs/RiderRace/ma_Base_Carry_Setup") as GameObject;
             newCharacterData[1] = Resources.Load("Prefabs/RiderRace/ma_Base_Rider_Marie") as GameObject;
@@ -1024,15 +1023,15 @@ public class DownHillRider : MonoBehaviour
 
     IEnumerator Progress_LoadSantorini()
     {
-        AsyncOperation map1 = SceneManager.LoadSceneAsync("Santorini", LoadSceneMode.Single);
+        AsyncOperation sceneLoad = SceneManager.LoadSceneAsync("Santorini", LoadSceneMode.Single);
         // Activation is held until loading reaches 0.9, the point where Unity pauses a load
         // waiting for activation.
-        map1.allowSceneActivation = false;
-        while (map1.progress < 0.9f)
+        sceneLoad.allowSceneActivation = false;
+        while (sceneLoad.progress < 0.9f)
         {
             yield return null;
         }
-        map1.allowSceneActivation = true;
+        sceneLoad.allowSceneActivation = true;
         UnityEngine.Debug.Log(GlobalDataManager.GetInstance().miniMapName);
         // The minimap scene is loaded additively on top of the course scene.
         SceneManager.LoadScene(GlobalDataManager.GetInstance().miniMapName, LoadSceneMode.Additive);
@@ -1135,8 +1134,7 @@ public class DownHillRider : MonoBehaviour
         DestroyPlayerObject();
         DestroyGameStruct();
 
-        CameraMgr cameraMgr = CameraMgr.Instance;
-        cameraMgr.DestroyAllCamera();
+        CameraMgr.Instance.DestroyAllCamera();
         SceneManager.LoadScene(KeyEnum.GetKeyValue<KEY_SCENE_LIST>(KEY_SCENE_LIST.KEY_TITLE_SCENE));
         yield return null;
     }
@@ -1150,18 +1148,17 @@ public class DownHillRider : MonoBehaviour
         DestroyGameStruct();
 
         //! 카메라 파괴(혹시나 노리는 버그코드)
-        CameraMgr cameraMgr = CameraMgr.Instance;
-        cameraMgr.DestroyAllCamera();
+        CameraMgr.Instance.DestroyAllCamera();
 
         //! 씬 이동
-        AsyncOperation map1 = SceneManager.LoadSceneAsync(KeyEnum.GetKeyValue<KEY_SCENE_LIST>(KEY_SCENE_LIST.KEY_HOME_SCENE), LoadSceneMode.Single);
+        AsyncOperation sceneLoad = SceneManager.LoadSceneAsync(KeyEnum.GetKeyValue<KEY_SCENE_LIST>(KEY_SCENE_LIST.KEY_HOME_SCENE), LoadSceneMode.Single);
         // This load is not held back, so the wait only delays the repeat load below, which reloads
         // the home scene.
-        while (map1.progress < 0.9f)
+        while (sceneLoad.progress < 0.9f)
         {
             yield return null;
         }
-        map1.allowSceneActivation = true;
+        sceneLoad.allowSceneActivation = true;
         SceneManager.LoadScene(KeyEnum.GetKeyValue<KEY_SCENE_LIST>(KEY_SCENE_LIST.KEY_HOME_SCENE));
         yield return null;
     }
@@ -1171,8 +1168,7 @@ public class DownHillRider : MonoBehaviour
         GhostSaveObjMgr.ClearGhostData();
         DestroyPlayerObject();
         DestroyGameStruct();
-        CameraMgr cameraMgr = CameraMgr.Instance;
-        cameraMgr.DestroyAllCamera();
+        CameraMgr.Instance.DestroyAllCamera();
         SceneManager.LoadScene(KeyEnum.GetKeyValue<KEY_SCENE_LIST>(KEY_SCENE_LIST.KEY_MULTY_PLAYER_CHAR_SETTING_SCENE));
         yield return null;
     }

@@ -269,10 +269,10 @@ public class EffectMgr : MonoBehaviour
 		// on every call.
 		GameObject prefab = Resources.Load(path) as GameObject;
 		// 리소스 생성
-		GameObject effectObj = Object.Instantiate(prefab) as GameObject;
+		GameObject effectGo = Object.Instantiate(prefab);
 		// EffectObj is added at run time, so it is not expected to be on the prefab already. The
 		// caller receives this component, not the raw GameObject.
-		EffectObj obj = effectObj.AddComponent<EffectObj>();
+		EffectObj effectObj = effectGo.AddComponent<EffectObj>();
 
 		// 부모 체크
 		if(parentObj != null)
@@ -280,20 +280,20 @@ public class EffectMgr : MonoBehaviour
 			// Assigning transform.parent keeps the world pose, so the local offset, scale and
 			// rotation below are applied afterwards to place the effect relative to the parent.
 			// Reversing this order would leave the offset in world space.
-			obj.transform.parent = parentObj.transform;
+			effectObj.transform.parent = parentObj.transform;
 		}
 		// 오프셋, 로테이션, 스케일 조정
-		obj.transform.localPosition = deltaPos;
+		effectObj.transform.localPosition = deltaPos;
 		// The prefab's own scale and rotation are always discarded. An effect that needs a
 		// non-unit scale or a turned pose must get it from its children or be set by the caller
 		// after this returns.
-		obj.transform.localScale = Vector3.one;
-		obj.transform.localRotation = Quaternion.identity;
+		effectObj.transform.localScale = Vector3.one;
+		effectObj.transform.localRotation = Quaternion.identity;
 		
 		// 죽는시간 셋팅
-		obj.SetDeadTime(playTime);
+		effectObj.SetDeadTime(playTime);
 
-		return obj;
+		return effectObj;
 	}
 	
 	/// <summary>
@@ -323,18 +323,18 @@ public class EffectMgr : MonoBehaviour
 		
 		GameObject prefab = Resources.Load(path) as GameObject;
 		
-		GameObject effectObj = Object.Instantiate(prefab) as GameObject;
-		EffectObj obj = effectObj.AddComponent<EffectObj>();
+		GameObject effectGo = Object.Instantiate(prefab);
+		EffectObj effectObj = effectGo.AddComponent<EffectObj>();
 
-		obj.transform.parent = parentObj.transform;
+		effectObj.transform.parent = parentObj.transform;
 
 		// 오프셋, 로테이션, 스케일 조정
-		obj.transform.localPosition = deltaPos;
-		obj.transform.localScale = Vector3.one;
-		obj.transform.localRotation = Quaternion.identity;
+		effectObj.transform.localPosition = deltaPos;
+		effectObj.transform.localScale = Vector3.one;
+		effectObj.transform.localRotation = Quaternion.identity;
 		
 		// No dead time is set, so the caller owns this effect's lifetime and must remove it.
-		return obj;
+		return effectObj;
 	}
 	
 	/// <summary>

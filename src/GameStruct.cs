@@ -28,12 +28,12 @@ public class GameStruct : MonoBehaviour
                 if (instance == null)
                 {
 
-                    GameObject m_DownHillInfo = Instantiate(Resources.Load("Prefabs/GameStruct") as GameObject);
-                    m_DownHillInfo.name = "DownHillInfoStruct";
-                    instance = m_DownHillInfo.GetComponent<GameStruct>();
+                    GameObject structObj = Instantiate(Resources.Load("Prefabs/GameStruct") as GameObject);
+                    structObj.name = "DownHillInfoStruct";
+                    instance = structObj.GetComponent<GameStruct>();
 
                     // Only the prefab-created copy is marked to survive scene loads here.
-                    DontDestroyOnLoad(m_DownHillInfo); 
+                    DontDestroyOnLoad(structObj); 
                 }
             }
             return instance;
@@ -55,8 +55,9 @@ public class GameStruct : MonoBehaviour
     // 현재 맵 레벨을 반환한다.
     public int Get_StageLevel()
     {
-        // Five stages per chapter, one-based. For example, chapter 2 stage 3 gives 2*5+4 = 14.
-        return this.chapterIndex * 5 + (this.stageIndex + 1);
+        // ChapterData.STAGE_MAX (5) stages per chapter, one-based. For example, chapterIndex 2 and
+        // stageIndex 3 give 2*5+(3+1) = 14.
+        return this.chapterIndex * ChapterData.STAGE_MAX + (this.stageIndex + 1);
     }
 
     // 현재 챕터를 반환한다.

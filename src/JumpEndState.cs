@@ -16,8 +16,7 @@ public class JumpEndState : StateMachineBehaviour
 		// Clears the X rotation from the jump and keeps Y and Z, so the rider lands level.
 		riderSteve.transform.localRotation = Quaternion.Euler(0, riderSteve.transform.eulerAngles.y, riderSteve.transform.eulerAngles.z);
 
-		CameraMgr camMgr = CameraMgr.Instance;
-		cameraBasePos = camMgr.GetCamBasePos(riderSteve.Get_PlayerNum);
+		cameraBasePos = CameraMgr.Instance.GetCamBasePos(riderSteve.Get_PlayerNum);
 
 		// 부스터 타고 있을때 다시 부스터 켜기
 		if (riderSteve.Check_IsBoost())

@@ -35,7 +35,7 @@ public class JumpStartState : StateMachineBehaviour
 			return;
 		}
 
-		// Runs only after every null check above has passed, so a missing rider, rigidbody or race
+		// Runs only after every null check above has passed, so a missing rigidbody or race
 		// instance leaves the camera unchanged.
 		cameraBasePos.SetJumpCam(true);
 		

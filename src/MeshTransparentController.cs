@@ -33,16 +33,16 @@ public class MeshTransparentController
     {
         if (check)
         {
-            foreach (var renderer in materials)
+            foreach (var material in materials)
             {
-                renderer.color = new Color(1, 1, 1, 0.5f);
+                material.color = new Color(1, 1, 1, 0.5f);
             }
         }
         else
         {
-            foreach (var renderer in materials)
+            foreach (var material in materials)
             {
-                renderer.color = new Color(1, 1, 1, 1);
+                material.color = new Color(1, 1, 1, 1);
             }
         }
     }

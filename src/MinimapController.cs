@@ -13,23 +13,23 @@ public class MinimapController : MonoBehaviour {
     {
         // Icons are parented to the minimap so they rotate with it; scale 10 is set after
         // reparenting.
-        Transform temp = Instantiate(riderIcon).GetComponent<Transform>();
-        temp.parent = minimap.transform;
-        temp.localScale = new Vector3(10, 10, 10);
+        Transform iconTransform = Instantiate(riderIcon).GetComponent<Transform>();
+        iconTransform.parent = minimap.transform;
+        iconTransform.localScale = new Vector3(10, 10, 10);
 
-        temp.GetComponent<MinimapIcon>().SetAITarget(target);
+        iconTransform.GetComponent<MinimapIcon>().SetAITarget(target);
     }
     //アイコン追加
     public void AddIconToPivot(Transform target)
     {
-        Transform temp = Instantiate(riderIcon).GetComponent<Transform>();
-        temp.parent = minimap.transform;
-        temp.localScale = new Vector3(10, 10, 10);
+        Transform iconTransform = Instantiate(riderIcon).GetComponent<Transform>();
+        iconTransform.parent = minimap.transform;
+        iconTransform.localScale = new Vector3(10, 10, 10);
 
-        temp.GetComponent<MinimapIcon>().SetPlayerTarget(target);
+        iconTransform.GetComponent<MinimapIcon>().SetPlayerTarget(target);
 
         SetWorldTarget(target);
-        SetIconTarget(temp);
+        SetIconTarget(iconTransform);
     }
     //ワールドのターゲットを設定
     void SetWorldTarget(Transform Target)

@@ -10,7 +10,7 @@ public class MinimapIcon : MonoBehaviour {
     /// Fixed scale from world offset to minimap local units; the computed Minimap.ratio is not used
     /// here.
     /// </summary>
-    float offset = 3.96f;
+    float positionScale = 3.96f;
     
 	// Use this for initialization
 	void Start ()
@@ -32,7 +32,7 @@ public class MinimapIcon : MonoBehaviour {
     {
         // Maps world x and z to icon x and y; example: an offset of (2, 0, 5) gives local (7.92,
         // 19.8, 0).
-        transform.localPosition = GetRatioPosition() * offset;
+        transform.localPosition = GetRatioPosition() * positionScale;
 
         // Negated so the icon turns opposite to the map's rotation.
         transform.localEulerAngles = new Vector3(0f, 0f, -target.eulerAngles.y);

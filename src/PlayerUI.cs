@@ -187,9 +187,8 @@ public class PlayerUI : MonoBehaviour
 		// The key is read before spending, because spending may change the equipped item once the
 		// stock runs out.
 		int useItemKey = ItemDB.Get_CharacterDB ().useActiveItem;
-		bool invenResult = ItemDB.Get_CharacterDB ().Process_SpendActiveItem ();
 
-		if (invenResult)
+		if (ItemDB.Get_CharacterDB ().Process_SpendActiveItem ())
 		{
 			player.Progress_UseActiveItem (useItemKey);
 		
@@ -308,7 +307,7 @@ public class PlayerUI : MonoBehaviour
 
 	private void CreateSlalomUI()
 	{
-		GameObject ui = GameObject.Instantiate(slalomPrefab) as GameObject;
+		GameObject ui = GameObject.Instantiate(slalomPrefab);
 		// Parented under this HUD with zero offset and unit scale so the prefab keeps its authored
 		// layout in NGUI space.
 		ui.transform.parent = this.transform;
@@ -463,36 +462,35 @@ public class PlayerUI : MonoBehaviour
 		TweenScale inputIconAni = skillSprite.gameObject.GetComponent<TweenScale> ();
 
 		if (TableManager.Check_Platform (PLATFORM.MOBILE)) {
-			// 1: Left, 2: Right, 3: Jump, 4: Boost
-			switch (skillKey) {
-			case 1:
+			switch ((INPUT_KEY)skillKey) {
+			case INPUT_KEY.LEFT:
 				skillSprite.spriteName = "Icon_SkillInput";
 				skillSprite.flip = UIBasicSprite.Flip.Nothing;
 				break;
-			case 2:
+			case INPUT_KEY.RIGHT:
 				skillSprite.spriteName = "Icon_SkillInput";
 				skillSprite.flip = UIBasicSprite.Flip.Horizontally;
 				break;
-			case 3:
+			case INPUT_KEY.JUMP:
 				// Jump and boost have no mobile icon; an empty sprite name leaves the slot blank.
 				skillSprite.spriteName = string.Empty;
 				break;
-			case 4:
+			case INPUT_KEY.BOOST:
 				skillSprite.spriteName = string.Empty;
 				break;
 			}
 		} else {
-			switch (skillKey) {
-			case 1:
+			switch ((INPUT_KEY)skillKey) {
+			case INPUT_KEY.LEFT:
 				skillSprite.spriteName = "PS4Triangle";
 				break;
-			case 2:
+			case INPUT_KEY.RIGHT:
 				skillSprite.spriteName = "PS4Square";
 				break;
-			case 3:
+			case INPUT_KEY.JUMP:
 				skillSprite.spriteName = "PS4X";
 				break;
-			case 4:
+			case INPUT_KEY.BOOST:
 				skillSprite.spriteName = "X";
 				break;
 			}
@@ -586,145 +584,144 @@ public class PlayerUI : MonoBehaviour
 
 	public void LeftBtnPress()
 	{
-		// Touch input always drives player 1, not necessarily the player this HUD was given in
-		// SetPlayer.
-		PlayerRaceData player = DownHillRider.Instance.GetPlayerData (PlayerNum.Player_Num1);
+		// Touch input always drives player 1, not the player this HUD was given in SetPlayer.
+		PlayerRaceData player1 = DownHillRider.Instance.GetPlayerData (PlayerNum.Player_Num1);
 
 		// On the bike the input is also fed to skill-combo detection; on foot it only moves the
 		// runner.
-		if (player.Check_RiderState (RideMode.RideBike))
+		if (player1.Check_RiderState (RideMode.RideBike))
 		{
 			SetInputSkillCode ((int)INPUT_KEY.LEFT);
-			player.GetRider.Set_Steer (-1f);
+			player1.GetRider.Set_Steer (-1f);
 		}
-		else if (player.Check_RiderState (RideMode.CarryBike))
+		else if (player1.Check_RiderState (RideMode.CarryBike))
 		{
-			player.GetRunner.RunnerTurn (-1f);
+			player1.GetRunner.RunnerTurn (-1f);
 		}
 	}
 
 	public void LeftBtnRelease()
 	{
-		PlayerRaceData player = DownHillRider.Instance.GetPlayerData (PlayerNum.Player_Num1);
+		PlayerRaceData player1 = DownHillRider.Instance.GetPlayerData (PlayerNum.Player_Num1);
 
-		if (player.Check_RiderState (RideMode.RideBike))
+		if (player1.Check_RiderState (RideMode.RideBike))
 		{
-			player.GetRider.Set_Steer (0f);
+			player1.GetRider.Set_Steer (0f);
 		}
-		else if (player.Check_RiderState (RideMode.CarryBike))
+		else if (player1.Check_RiderState (RideMode.CarryBike))
 		{
-			player.GetRunner.RunnerTurn (0f);
+			player1.GetRunner.RunnerTurn (0f);
 		}
 	}
 
 	public void RightBtnPress()
 	{
-		PlayerRaceData player = DownHillRider.Instance.GetPlayerData (PlayerNum.Player_Num1);
+		PlayerRaceData player1 = DownHillRider.Instance.GetPlayerData (PlayerNum.Player_Num1);
 
-		if (player.Check_RiderState (RideMode.RideBike))
+		if (player1.Check_RiderState (RideMode.RideBike))
 		{
 			SetInputSkillCode ((int)INPUT_KEY.RIGHT);
-			player.GetRider.Set_Steer (1f);
+			player1.GetRider.Set_Steer (1f);
 		}
-		else if (player.Check_RiderState (RideMode.CarryBike))
+		else if (player1.Check_RiderState (RideMode.CarryBike))
 		{
-			player.GetRunner.RunnerTurn (1f);
+			player1.GetRunner.RunnerTurn (1f);
 		}
 	}
 
 	public void RightBtnRelease()
 	{
-		PlayerRaceData player = DownHillRider.Instance.GetPlayerData (PlayerNum.Player_Num1);
+		PlayerRaceData player1 = DownHillRider.Instance.GetPlayerData (PlayerNum.Player_Num1);
 
-		if (player.Check_RiderState (RideMode.RideBike))
+		if (player1.Check_RiderState (RideMode.RideBike))
 		{
-			player.GetRider.Set_Steer (0f);
+			player1.GetRider.Set_Steer (0f);
 		}
-		else if (player.Check_RiderState (RideMode.CarryBike))
+		else if (player1.Check_RiderState (RideMode.CarryBike))
 		{
-			player.GetRunner.RunnerTurn (0f);
+			player1.GetRunner.RunnerTurn (0f);
 		}
 	}
 
 	public void JumpBtnPress()
 	{
-		PlayerRaceData player = DownHillRider.Instance.GetPlayerData (PlayerNum.Player_Num1);
+		PlayerRaceData player1 = DownHillRider.Instance.GetPlayerData (PlayerNum.Player_Num1);
 
-		if (player.Check_RiderState (RideMode.RideBike))
+		if (player1.Check_RiderState (RideMode.RideBike))
 		{
 			// The jump input counts toward skills even in the air, but a lean-in only starts on
 			// the ground; the jump itself fires on release.
 			SetInputSkillCode ((int)INPUT_KEY.JUMP);
-			if (player.GetRider.Check_IsAir ())
+			if (player1.GetRider.Check_IsAir ())
 			{
 				return;
 			}
 
-			player.GetRider.Progress_LeaningForTheJump ();
+			player1.GetRider.Progress_LeaningForTheJump ();
 		}
 	}
 
 	public void JumpBtnRelease()
 	{
-		PlayerRaceData player = DownHillRider.Instance.GetPlayerData (PlayerNum.Player_Num1);
+		PlayerRaceData player1 = DownHillRider.Instance.GetPlayerData (PlayerNum.Player_Num1);
 
-		if (player.Check_RiderState (RideMode.RideBike))
+		if (player1.Check_RiderState (RideMode.RideBike))
 		{
-			player.GetRider.Progress_Jump ();
+			player1.GetRider.Progress_Jump ();
 		}
-		else if (player.Check_RiderState (RideMode.CarryBike))
+		else if (player1.Check_RiderState (RideMode.CarryBike))
 		{
-			player.GetRunner.RunnerJump ();
+			player1.GetRunner.RunnerJump ();
 		}
 	}
 
 	public void BoostBtnPress()
 	{
-		PlayerRaceData player = DownHillRider.Instance.GetPlayerData (PlayerNum.Player_Num1);
+		PlayerRaceData player1 = DownHillRider.Instance.GetPlayerData (PlayerNum.Player_Num1);
 
-		if (player.Check_RiderState (RideMode.RideBike))
+		if (player1.Check_RiderState (RideMode.RideBike))
 		{
 			SetInputSkillCode ((int)INPUT_KEY.BOOST);
-			player.GetRider.Progress_StartBoost ();
+			player1.GetRider.Progress_StartBoost ();
 		}
-		else if (player.Check_RiderState (RideMode.CarryBike))
+		else if (player1.Check_RiderState (RideMode.CarryBike))
 		{
-			player.GetRunner.BoostUP ();
+			player1.GetRunner.BoostUP ();
 		}
 	}
 
 	public void BrakeBtnPress()
 	{
-		PlayerRaceData player = DownHillRider.Instance.GetPlayerData (PlayerNum.Player_Num1);
+		PlayerRaceData player1 = DownHillRider.Instance.GetPlayerData (PlayerNum.Player_Num1);
 
-		if (player.Check_RiderState (RideMode.RideBike))
+		if (player1.Check_RiderState (RideMode.RideBike))
 		{
 			SetInputSkillCode ((int)INPUT_KEY.BREAK);
 			// Brake input is recorded for skills, yet braking is ignored while airborne.
-			if (player.GetRider.Check_IsAir ())
+			if (player1.GetRider.Check_IsAir ())
 			{
 				return;
 			}
 
-			player.GetRider.Set_Brake(true);
+			player1.GetRider.Set_Brake(true);
 		}
-		else if (player.Check_RiderState (RideMode.CarryBike))
+		else if (player1.Check_RiderState (RideMode.CarryBike))
 		{
-			player.GetRunner.RunnerBreake (-1f);
+			player1.GetRunner.RunnerBreake (-1f);
 		}
 	}
 
 	public void BrakeBtnRelease()
 	{
-		PlayerRaceData player = DownHillRider.Instance.GetPlayerData (PlayerNum.Player_Num1);
+		PlayerRaceData player1 = DownHillRider.Instance.GetPlayerData (PlayerNum.Player_Num1);
 
-		if (player.Check_RiderState (RideMode.RideBike))
+		if (player1.Check_RiderState (RideMode.RideBike))
 		{
-			player.GetRider.Set_Brake(false);
+			player1.GetRider.Set_Brake(false);
 		}
-		else if (player.Check_RiderState (RideMode.CarryBike))
+		else if (player1.Check_RiderState (RideMode.CarryBike))
 		{
-			player.GetRunner.RunnerBreake (0f);
+			player1.GetRunner.RunnerBreake (0f);
 		}
 	}
 

@@ -21,19 +21,19 @@ public class RankMakerCenser : MonoBehaviour {
 			// 1003, and 1003 − 1000 gives 3.
 			float fYWork = fYScale * 1000.0f;
 			
-			int iGetRankTrans = System.Convert.ToInt32(fYWork);
-			iGetRankTrans -= 1000;															// 기준보다 1000정도 높기때문에 기준값으로 만듬
+			int iRankMarkerNum = System.Convert.ToInt32(fYWork);
+			iRankMarkerNum -= 1000;															// 기준보다 1000정도 높기때문에 기준값으로 만듬
 			if( riderSteve != null) 														// 캐릭터에 설정된 값이 있고
 			{
-				riderSteve.Set_RankWeight(iGetRankTrans, other.gameObject);
+				riderSteve.Set_RankWeight(iRankMarkerNum, other.gameObject);
 			}
 			else if( riderAI != null )
 			{
-				riderAI.Set_RankWeight( iGetRankTrans, other.gameObject );
+				riderAI.Set_RankWeight( iRankMarkerNum, other.gameObject );
 			}
 			else if( runner != null )
 			{
-				runner.SetRankWeight( iGetRankTrans, other.gameObject );
+				runner.SetRankWeight( iRankMarkerNum, other.gameObject );
 			}
 
 		}

@@ -15,14 +15,14 @@ public class RankMarkerList : MonoBehaviour
 	private void InitAllRankMaker()
 	{
 		int iRankVal = 1;												// RankMarker(번호) 값
-		RankMarkerObj rmTemp = null;
+		RankMarkerObj rankMarker = null;
 
 		foreach(Transform child in transform)						// 컨테이너 하위 자식들
 		{
-			rmTemp = child.gameObject.GetComponent<RankMarkerObj>();// 순회하는 자식의 랭크마커 컴포넌트를 가져옴
-			if( rmTemp != null)										// 널이 아니면
+			rankMarker = child.gameObject.GetComponent<RankMarkerObj>();// 순회하는 자식의 랭크마커 컴포넌트를 가져옴
+			if( rankMarker != null)									// 널이 아니면
 			{
-				rmTemp.InitRankMarker(iRankVal);					// RankMarker 초기화 함수 호출 후 iRankVal 증가
+				rankMarker.InitRankMarker(iRankVal);				// RankMarker 초기화 함수 호출 후 iRankVal 증가
 				iRankVal++;
 			}
 		}

@@ -17,42 +17,42 @@ public class RankResult : MonoBehaviour {
 	/// </summary>
 	public void SetMyResultUI(PlayerNum playerNum, int rank, string strTime, int iBodyID)
 	{
-		string playerName1P = string.Empty;
+		string playerSlotName = string.Empty;
 
 		switch(playerNum)
 		{
 		case PlayerNum.Player_Num1:
-			playerName1P = "1P";
+			playerSlotName = "1P";
 			break;
 		case PlayerNum.Player_Num2:
-			playerName1P = "2P";
+			playerSlotName = "2P";
 			break;
 		case PlayerNum.Player_Num3:
-			playerName1P = "3P";
+			playerSlotName = "3P";
 			break;
 		case PlayerNum.Player_Num4:
-			playerName1P = "4P";
+			playerSlotName = "4P";
 			break;
 		}
 
 		// Body IDs not listed here show the AI face and name, so an unknown ID still shows a row.
 		switch(iBodyID)
 		{
-		case 21010001:
+		case (int)KEY_CHARACTER_LIST.KEY_CHARACTER_STEVE:
 			charFaceImg.spriteName = "p icon_steve";
-			playerName.text = "STEVE " + playerName1P;
+			playerName.text = "STEVE " + playerSlotName;
 			break;
-		case 21010002:
+		case (int)KEY_CHARACTER_LIST.KEY_CHARACTER_SYNEZA:
 			charFaceImg.spriteName = "p icon_syneza";
-			playerName.text = "SYNEZA " + playerName1P;
+			playerName.text = "SYNEZA " + playerSlotName;
 			break;
-		case 21020001:
+		case (int)KEY_CHARACTER_LIST.KEY_CHARACTER_MARIE:
 			charFaceImg.spriteName = "p icon_marie";
-			playerName.text = "MARIE " + playerName1P;
+			playerName.text = "MARIE " + playerSlotName;
 			break;
 		default:
 			charFaceImg.spriteName = "p icon_ai";
-			playerName.text = "AI " + playerName1P;
+			playerName.text = "AI " + playerSlotName;
 			break;
 		}
 

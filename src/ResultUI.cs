@@ -102,7 +102,7 @@ public class ResultUI : MonoBehaviour {
 		// Until every tutorial is finished, a box is granted at any rank, even on a retire.
 		if( ItemDB.Check_TutorialFinished_All() == false )
 		{
-			ItemDB.Set_TutorialVersion(8);
+			ItemDB.Set_TutorialVersion(UserInformation.E_TUTORIAL_CHECK.RACE_REWARD_BOX);
 			return ItemDB.Process_ObtainRandomBox(boxUID);
 		}
 		else
@@ -183,19 +183,19 @@ public class ResultUI : MonoBehaviour {
 		// While tutorials are unfinished, a fixed box replaces the chapter reward.
 		if( ItemDB.Check_TutorialFinished_All() == false)
 		{
-			boxUID = 10800001;
-			bool isSame = Progress_RankResultRandomBox(player.Get_ResultRank(), boxUID);
-			randomBoxResultUI.Active_Panel(boxUID, isSame);
+			boxUID = (int)TYPE_KEY.ITEM_RANDOMBOX_BRONZE;
+			bool canObtainBox = Progress_RankResultRandomBox(player.Get_ResultRank(), boxUID);
+			randomBoxResultUI.Active_Panel(boxUID, canObtainBox);
 
-			ItemDB.Set_TutorialVersion(8);
+			ItemDB.Set_TutorialVersion(UserInformation.E_TUTORIAL_CHECK.RACE_REWARD_BOX);
 		}
 		else
 		{
 			switch ( player.Get_ResultRank() )
 			{
 			case ResultRank.Rank_1ST:
-				bool isSame = Progress_RankResultRandomBox(player.Get_ResultRank(), boxUID);
-				randomBoxResultUI.Active_Panel(boxUID, isSame);
+				bool canObtainBox = Progress_RankResultRandomBox(player.Get_ResultRank(), boxUID);
+				randomBoxResultUI.Active_Panel(boxUID, canObtainBox);
 				break;
 
 			case ResultRank.Rank_2ST:
@@ -268,8 +268,8 @@ public class ResultUI : MonoBehaviour {
 				int rewardUID = rewardInfo.iRewardIdx;
 
 				// Passing Rank_1ST means the reward is granted once the tutorials are finished.
-				bool isSame = Progress_RankResultRandomBox(ResultRank.Rank_1ST, rewardUID);
-				randomBoxResultUI.Active_Panel(rewardUID, isSame);
+				bool canObtainBox = Progress_RankResultRandomBox(ResultRank.Rank_1ST, rewardUID);
+				randomBoxResultUI.Active_Panel(rewardUID, canObtainBox);
 			}
 
 
@@ -281,8 +281,8 @@ public class ResultUI : MonoBehaviour {
 			RewardInfo rewardInfo = bossData.repeatReward;
 			int rewardUID = rewardInfo.iRewardIdx;
 			
-			bool isSame = Progress_RankResultRandomBox(ResultRank.Rank_1ST, rewardUID);
-			randomBoxResultUI.Active_Panel(rewardUID, isSame);
+			bool canObtainBox = Progress_RankResultRandomBox(ResultRank.Rank_1ST, rewardUID);
+			randomBoxResultUI.Active_Panel(rewardUID, canObtainBox);
 
 		}
 		

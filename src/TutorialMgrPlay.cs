@@ -64,7 +64,7 @@ public class TutorialMgrPlay : MonoBehaviour
     [SerializeField]
     public GameObject playSceneTuto26 = null;
 
-    int iMrLeeCount = 1;
+    int iMrLeePose = 1;
 
     GameObject tutorialTrigger = null;
 
@@ -76,16 +76,16 @@ public class TutorialMgrPlay : MonoBehaviour
         Instance = this;
         // Keys are the step number plus 1, for example 16 maps to playSceneTuto15. Numbers with no
         // entry are ignored by PlayTutorial.
-        dicTutorial.Add( 1, playSceneTuto00 );
-        dicTutorial.Add( 2, playSceneTuto01 );
-        dicTutorial.Add( 16, playSceneTuto15 );
-        dicTutorial.Add( 17, playSceneTuto16 );
-        dicTutorial.Add( 18, playSceneTuto17 );
-        dicTutorial.Add( 19, playSceneTuto18 );
-        dicTutorial.Add( 20, playSceneTuto19 );
-        dicTutorial.Add( 21, playSceneTuto20 );
-        dicTutorial.Add( 22, playSceneTuto21 );
-        dicTutorial.Add( 27, playSceneTuto26 );
+        dicTutorial.Add( (int)PLAYSCENE_TUTO.TUTO00, playSceneTuto00 );
+        dicTutorial.Add( (int)PLAYSCENE_TUTO.TUTO01, playSceneTuto01 );
+        dicTutorial.Add( (int)PLAYSCENE_TUTO.TUTO15, playSceneTuto15 );
+        dicTutorial.Add( (int)PLAYSCENE_TUTO.TUTO16, playSceneTuto16 );
+        dicTutorial.Add( (int)PLAYSCENE_TUTO.TUTO17, playSceneTuto17 );
+        dicTutorial.Add( (int)PLAYSCENE_TUTO.TUTO18, playSceneTuto18 );
+        dicTutorial.Add( (int)PLAYSCENE_TUTO.TUTO19, playSceneTuto19 );
+        dicTutorial.Add( (int)PLAYSCENE_TUTO.TUTO20, playSceneTuto20 );
+        dicTutorial.Add( (int)PLAYSCENE_TUTO.TUTO21, playSceneTuto21 );
+        dicTutorial.Add( (int)PLAYSCENE_TUTO.TUTO26, playSceneTuto26 );
     }
 
     private void Update()
@@ -93,9 +93,8 @@ public class TutorialMgrPlay : MonoBehaviour
         // The search includes inactive scene objects and does nothing when no object has that name.
         if ( tutorialTrigger == null )
             tutorialTrigger = FindSceneObject("Collider_TutorialTrigger");
-        GameObject _obj = tutorialTrigger;
-        if ( _obj != null )
-            _obj.SetActive( true );
+        if ( tutorialTrigger != null )
+            tutorialTrigger.SetActive( true );
     }
 
     private static GameObject FindSceneObject(string objName)
@@ -126,24 +125,22 @@ public class TutorialMgrPlay : MonoBehaviour
     {
         // Picks a random pose from 1 to 3 that differs from the previous one. Random.Range with
         // int arguments excludes the upper bound 4.
-        int tmp = 0;
+        int pose = 0;
 
         for (int i = 1; i <= 1; i++ )
         {
-            tmp = UnityEngine.Random.Range(1, 4);
+            pose = UnityEngine.Random.Range(1, 4);
 
-            if ( iMrLeeCount == tmp )
+            if ( iMrLeePose == pose )
             {
                 // Repeats the draw while it equals the last pose.
                 i--;
             }
         }
 
-        iMrLeeCount = tmp;
+        iMrLeePose = pose;
 
         // For example, pose 2 gives "boss_01_pose_L02".
-        string result = "boss_01_pose_L0" + iMrLeeCount.ToString();
-
-        return result;
+        return "boss_01_pose_L0" + iMrLeePose.ToString();
     }
 }

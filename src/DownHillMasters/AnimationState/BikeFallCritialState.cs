@@ -13,13 +13,13 @@ namespace DownHillMasters.AnimationState
 
 
 		/// 타이머방식
-		private bool					stateCrash;			
+		private bool					isCarryChecked;			
 		private float					stateTime;
 
 		override public void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
 		{
 			riderSteve =						animator.GetComponent<RiderControll>();
-			stateCrash =						false;
+			isCarryChecked =					false;
 			// Both reset on entry so every crash gets its own timer and a single carry check.
 			stateTime =							0.0f;
 
@@ -49,9 +49,9 @@ namespace DownHillMasters.AnimationState
 			stateTime += Time.deltaTime;
 			
 			/// 타이머 방식
-			if (!stateCrash && stateTime > stateInfo.length - 0.1f)
+			if (!isCarryChecked && stateTime > stateInfo.length - 0.1f)
 			{
-				stateCrash = true;
+				isCarryChecked = true;
 				riderSteve.Check_CarryBike();
 			}
 		}
@@ -70,15 +70,15 @@ namespace DownHillMasters.AnimationState
 			// global character selection.
 			if(DownHillRider.Instance.Get_GameMode() == RIDING_GAME_MODE.MULTY_GAME)
 			{
-				if(riderSteve.Get_CharacterID() == 21010001)
+				if(riderSteve.Get_CharacterID() == (int)KEY_CHARACTER_LIST.KEY_CHARACTER_STEVE)
 				{
 					SoundMgr.Instance.PlayOneShot(SoundMgr.Instance.bilkeCrashSteve);
 				}
-				else if(riderSteve.Get_CharacterID() == 21010002)
+				else if(riderSteve.Get_CharacterID() == (int)KEY_CHARACTER_LIST.KEY_CHARACTER_SYNEZA)
 				{
 					SoundMgr.Instance.PlayOneShot(SoundMgr.Instance.bikeCrashSyneza);
 				}
-				else if(riderSteve.Get_CharacterID() == 21020001)
+				else if(riderSteve.Get_CharacterID() == (int)KEY_CHARACTER_LIST.KEY_CHARACTER_MARIE)
 				{
 					SoundMgr.Instance.PlayOneShot(SoundMgr.Instance.bikeCrashMarie);
 				}
