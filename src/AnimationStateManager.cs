@@ -141,8 +141,8 @@ public class AnimationStateManager : StateMachineBehaviour
         // 스티브 TV 보기
         if (stateInfo.IsName("st_home_tv_001"))
         {
-            // SteveOnTv can later place a second TV effect into effectObj02, which OnStateExit
-            // also clears.
+            // This fires the TV_02 effect; SteveOnTv can later place the TV_01 effect into
+            // effectObj02, which OnStateExit also clears.
             effectObj01 = EffectMgr.GetInstance().FireEffect(EffectMgr.EFFECT_TYPE.HOME_SCENE_ST_HOME_TV_02, steveCharacter.gameObject, Vector3.zero);
         }
         // 스티브 RC카 조종

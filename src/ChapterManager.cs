@@ -44,7 +44,7 @@ public class ChapterManager
     /// <summary>
     /// The first chapter with a stage not cleared; the last chapter when all are cleared.
     /// </summary>
-    public int Get_LastNotClearCharacter()
+    public int Get_LastNotClearChapter()
     {
         Check_ChapterList();
         for (int i = 0; i < CHAPTER_MAX; i++)

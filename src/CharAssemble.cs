@@ -19,9 +19,8 @@ public class CharAssemble : MonoBehaviour {
     private void AssemBle()
     {
         AIData aiData = TableManager.GetInstance().GetAIData(tKey);
-        string jerseyMat = TableManager.Get_WorldBossHead(tKey);
         // The head piece goes on first and, unlike the kit parts, takes no separate texture path.
-        Progress_CharacterHeadAssemBly(jerseyMat);
+        Progress_CharacterHeadAssemBly(TableManager.Get_WorldBossHead(tKey));
 
         Progress_CharacterAssemBly(aiData.jerseyPath, aiData.jerseyTexturePath);
         Progress_CharacterAssemBly(aiData.pantsPath, aiData.pantsTexturePath);
@@ -32,15 +31,15 @@ public class CharAssemble : MonoBehaviour {
     /// <summary>
     /// 玩家头顶部件装配
     /// </summary> 
-    private void Progress_CharacterHeadAssemBly(string setupUp)
+    private void Progress_CharacterHeadAssemBly(string setupPath)
     {
-        AssemblyCharacter.Process_CharacterAssembly(gameObject, setupUp, 25);
+        AssemblyCharacter.Process_CharacterAssembly(gameObject, setupPath, 25);
     }
     /// <summary>
     /// 玩家部件装配
     /// </summary> 
-    private void Progress_CharacterAssemBly(string setupUp, string material)
+    private void Progress_CharacterAssemBly(string setupPath, string material)
     {
-        AssemblyCharacter.Process_CharacterAssembly(gameObject, setupUp, material, 25);
+        AssemblyCharacter.Process_CharacterAssembly(gameObject, setupPath, material, 25);
     }
 }

@@ -38,9 +38,9 @@ public class FreeModePopup : MonoBehaviour {
 
         // When free counts are left, the count label shows instead of the ad-start button. The
         // label shows the left count out of 5.
-        bool canWatchAD = charDB.Check_LeftFreeModeCount();
-        adStart.SetActive(!canWatchAD);
-        noneAdStartLabel.gameObject.SetActive(canWatchAD);
+        bool hasFreeCount = charDB.Check_LeftFreeModeCount();
+        adStart.SetActive(!hasFreeCount);
+        noneAdStartLabel.gameObject.SetActive(hasFreeCount);
         // 0. 텍스트 경로 로드
         noneAdStartLabel.text = string.Format("{0} {1}/{2}", TableManager.GetInstance().Get_LocalizationText(60002327),
             charDB.Get_FreeModeLeftCount(), 5);

@@ -62,11 +62,11 @@ public class GlobalDataManager : MonoBehaviour
         // Unknown body IDs fall back to STEVE.
         switch (bodyID)
         {
-            case 21010001:
+            case (int)KEY_CHARACTER_LIST.KEY_CHARACTER_STEVE:
                 return "STEVE";
-            case 21010002:
+            case (int)KEY_CHARACTER_LIST.KEY_CHARACTER_SYNEZA:
                 return "SYNEZA";
-            case 21020001:
+            case (int)KEY_CHARACTER_LIST.KEY_CHARACTER_MARIE:
                 return "MARIE";
         }
         return "STEVE";
@@ -123,11 +123,11 @@ public class GlobalDataManager : MonoBehaviour
 
         switch (bodyID)
         {
-            case 21010001:
+            case (int)KEY_CHARACTER_LIST.KEY_CHARACTER_STEVE:
                 return "Character_Select_Steve";
-            case 21010002:
+            case (int)KEY_CHARACTER_LIST.KEY_CHARACTER_SYNEZA:
                 return "Character_Select_Syneza";
-            case 21020001:
+            case (int)KEY_CHARACTER_LIST.KEY_CHARACTER_MARIE:
                 return "Character_Select_Marie";
         }
 
@@ -138,20 +138,20 @@ public class GlobalDataManager : MonoBehaviour
     public static string Get_WorldMap()
     {
         // Uses the inst field directly, not GetInstance, so the manager must already exist.
-        WorldGrandPrixBossData stageData = TableManager.GetInstance().GetWorldGrandPrixBossData(inst.iEnemyCharIdx);
+        WorldGrandPrixBossData bossData = TableManager.GetInstance().GetWorldGrandPrixBossData(inst.iEnemyCharIdx);
 
-        return stageData.Get_MapName();
+        return bossData.Get_MapName();
     }
 
     // 보스 이름을 반환한다.(전체)
     public static string Get_BossName(int bossIndex)
     {
         // 보스맵 인덱스로 월드맵 테이블에 접속
-        WorldGrandPrixBossData stageData = TableManager.GetInstance().GetWorldGrandPrixBossData(bossIndex);
+        WorldGrandPrixBossData bossData = TableManager.GetInstance().GetWorldGrandPrixBossData(bossIndex);
 
         // The boss name depends on the table's map index, not on bossIndex itself; unknown indices
         // give the first boss.
-        switch (stageData.Get_MapIndex())
+        switch (bossData.Get_MapIndex())
         {
             case 0:
                 return "Calos";
@@ -182,9 +182,9 @@ public class GlobalDataManager : MonoBehaviour
     public static int Get_BossNameKey(int bossIndex)
     {
         // 보스맵 인덱스로 월드맵 테이블에 접속
-        WorldGrandPrixBossData stageData = TableManager.GetInstance().GetWorldGrandPrixBossData(bossIndex);
+        WorldGrandPrixBossData bossData = TableManager.GetInstance().GetWorldGrandPrixBossData(bossIndex);
 
-        switch (stageData.Get_MapIndex())
+        switch (bossData.Get_MapIndex())
         {
             case 0:
                 return 29000010;

@@ -430,12 +430,11 @@ public class HomeMenuBT : MonoBehaviour
 	/// </summary>
 	void Progress_Circle()
 	{
-		float _maxTime = 1.0f;
 		if(character == null)
 		{
 			return;
 		}
-		frontCircle.fillAmount = _maxTime - character.Get_CurrentAnimatorPlayTime();
+		frontCircle.fillAmount = 1.0f - character.Get_CurrentAnimatorPlayTime();
         if (character.Get_CurrentAnimatorPlayTime() >= 9.0f)
         {
             circleStart = false;

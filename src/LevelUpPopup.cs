@@ -20,7 +20,7 @@ public class LevelUpPopup : MonoBehaviour
         skillPoint.text = string.Format("+ {0}", TableManager.GetInstance().Get_LevelUpInfoData(level).iGetTrickPoint);
         if (!ItemDB.Check_TutorialFinished_All())
         {
-            ItemDB.Set_TutorialVersion(6);
+            ItemDB.Set_TutorialVersion(UserInformation.E_TUTORIAL_CHECK.LEVEL_UP_POPUP);
         }
 
         tutoArrowObj.SetActive(!ItemDB.Check_TutorialFinished_All());

@@ -14,7 +14,7 @@ public class MapSelectPopup : MonoBehaviour {
     private GameObject marker;
     
     private int chapterIndex;
-    private int chapterMax = 10;
+    private int chapterMax = ChapterManager.CHAPTER_MAX;
 
     [SerializeField] UILabel chapterLabel;
     [Header("챕터 최고속도 라벨")]
@@ -51,7 +51,7 @@ public class MapSelectPopup : MonoBehaviour {
         if (GlobalDataManager.GetInstance().Check_PrevNextMapShow())
             Set_ChapterIndex = GlobalDataManager.GetInstance().Get_NextChapterIndex();
         else
-         Set_ChapterIndex = playerDB.Get_ChapterManager().Get_LastNotClearCharacter();
+         Set_ChapterIndex = playerDB.Get_ChapterManager().Get_LastNotClearChapter();
     }
 
     /// <summary>
@@ -197,7 +197,7 @@ public class MapSelectPopup : MonoBehaviour {
 
         // The sound plays only when the chapter will really change. The index is clamped by the
         // setter anyway.
-        if (chapterIndex < 9)
+        if (chapterIndex < chapterMax - 1)
             SoundMgr.Instance.PlayOneShot(SoundMgr.Instance.clickSound);
 
         Set_ChapterIndex += 1;

@@ -10,9 +10,9 @@ public class ModeSelectScene : BaseScene
 
     private void Awake()
     {
-        var instance = ItemDB.Get_Instance();
-        // Loads item data before Start, which reads tutorial state through ItemDB when a mode is
-        // chosen.
+        ItemDB.Get_Instance();
+        // Loads item data before Start. LoadNextScene reads the tutorial state through ItemDB when
+        // single play is chosen.
         ItemDB.Set_Load();
     }
 

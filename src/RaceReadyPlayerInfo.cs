@@ -17,13 +17,13 @@ public class RaceReadyPlayerInfo : MonoBehaviour {
 
     void Refresh_Badge()
     {
-        var playerData = ItemDB.Get_CharacterDB().Get_LastBossClearData();
+        var lastBossClearData = ItemDB.Get_CharacterDB().Get_LastBossClearData();
         // A disabled badge is the fallback when no boss has been cleared.
         var tBadgeName = "Icon_1_Disable";
         
-        if(playerData != null)
+        if(lastBossClearData != null)
         {
-            tBadgeName = playerData.Get_TropyBadgeName();
+            tBadgeName = lastBossClearData.Get_TropyBadgeName();
         }
         
         playerBadge.spriteName = tBadgeName;

@@ -138,7 +138,7 @@ public class TaskScheduleManager : MonoBehaviour {
 		int useResourceUID = dbTask.iUseResourceID;
 		// 비용을 지불하기 충분한지 판별
 		// AP
-		if(useResourceUID == 10666666)
+		if(useResourceUID == (int)TYPE_KEY.RESOURCE_ACTION_POINT)
 		{
 			int _apCost = apCost + dbTask.iUseResourceVal;
 			if (Check_Cost(curDBPack.Get_FinalAP(), _apCost))
@@ -147,7 +147,7 @@ public class TaskScheduleManager : MonoBehaviour {
 			}
 		}
 		// 골드
-		else if (useResourceUID == 10111111)
+		else if (useResourceUID == (int)TYPE_KEY.RESOURCE_GOLD)
 		{
 			int _goldCost = goldCost + dbTask.iUseResourceVal;
 			if (Check_Cost(curDBPack.Get_FinalGold(), _goldCost))
@@ -230,7 +230,7 @@ public class TaskScheduleManager : MonoBehaviour {
 		int useResourceUID = dbTask.iUseResourceID;
 		// 비용을 지불하기 충분한지 판별
 		// AP
-		if (useResourceUID == 10666666)
+		if (useResourceUID == (int)TYPE_KEY.RESOURCE_ACTION_POINT)
 		{
 			int _apCost = apCost + dbTask.iUseResourceVal;
 			if (Check_Cost(curDBPack.Get_FinalAP(), _apCost))
@@ -239,7 +239,7 @@ public class TaskScheduleManager : MonoBehaviour {
 			}
 		}
 		// 골드
-		else if (useResourceUID == 10111111)
+		else if (useResourceUID == (int)TYPE_KEY.RESOURCE_GOLD)
 		{
 			int _goldCost = goldCost + dbTask.iUseResourceVal;
 			if (Check_Cost(curDBPack.Get_FinalGold(), _goldCost))
@@ -284,12 +284,12 @@ public class TaskScheduleManager : MonoBehaviour {
 
 		int useResourceUID = dbTask.iUseResourceID;
 		// AP
-		if (useResourceUID == 10666666)
+		if (useResourceUID == (int)TYPE_KEY.RESOURCE_ACTION_POINT)
 		{
 			apCost -= dbTask.iUseResourceVal;
 		}
 		// 골드
-		else if (useResourceUID == 10111111)
+		else if (useResourceUID == (int)TYPE_KEY.RESOURCE_GOLD)
 		{
 			goldCost -= dbTask.iUseResourceVal;
 		}
@@ -309,12 +309,12 @@ public class TaskScheduleManager : MonoBehaviour {
 
 		int useResourceUID = dbTask.iUseResourceID;
 		// AP
-		if (useResourceUID == 10666666)
+		if (useResourceUID == (int)TYPE_KEY.RESOURCE_ACTION_POINT)
 		{
 			apCost -= dbTask.iUseResourceVal;
 		}
 		// 골드
-		else if (useResourceUID == 10111111)
+		else if (useResourceUID == (int)TYPE_KEY.RESOURCE_GOLD)
 		{
 			goldCost -= dbTask.iUseResourceVal;
 		}

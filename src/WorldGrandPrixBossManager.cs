@@ -89,8 +89,7 @@ public class WorldGrandPrixBossManager : MonoBehaviour
         }
         set
         {
-            // The buttons are set from the value before clamping, so they must be set before
-            // targetBossIndex is overwritten.
+            // The buttons are set from the value before clamping.
             prevButton.SetActive(value > 0);
             nextButton.SetActive(value < bossKeys.Length - 1);
             // This reads the old index, so it has to run before the assignment below.
@@ -289,11 +288,11 @@ public class WorldGrandPrixBossManager : MonoBehaviour
     /// <summary>
     /// Boss 미니맵 이미지
     /// </summary>
-    private Texture Get_BossMinimapTexture(int bossIndex)
+    private Texture Get_BossMinimapTexture(int bossKey)
     {
 
 
-        WorldGrandPrixBossData worldBossData = TableManager.GetInstance().GetWorldGrandPrixBossData(bossIndex);
+        WorldGrandPrixBossData worldBossData = TableManager.GetInstance().GetWorldGrandPrixBossData(bossKey);
         switch(worldBossData.Get_MapIndex())
         {
             case 0:
@@ -547,7 +546,7 @@ public class WorldGrandPrixBossManager : MonoBehaviour
 
         // The total shows six times the speed index, not the sum of the six gauges. For example,
         // speed index 5 shows 30.
-        int stat = (int)aiData.iSpeedIdx * 6;
+        int stat = aiData.iSpeedIdx * 6;
         bossTotalStat.text = stat.ToString();
     }
 
@@ -580,8 +579,8 @@ public class WorldGrandPrixBossManager : MonoBehaviour
         // A cleared boss always costs 2000. Otherwise the boss's own challenge cost applies.
         int targetBossCost = characters[TargetBoss].Check_BossIsCleared() ? 2000 : characters[TargetBoss].Get_ChanllengeCost();
         currentCostGold.text = targetBossCost.ToString();
-        bool canCanChallenge = Check_CanChallenge(targetBossCost);
-        buttonDisablePanel.SetActive(!canCanChallenge);
+        bool canChallenge = Check_CanChallenge(targetBossCost);
+        buttonDisablePanel.SetActive(!canChallenge);
 
         bool isEnoughGold = Check_EnoughMoneyType(targetBossCost);
         costDifferenceLabel.gameObject.SetActive(!isEnoughGold);
@@ -593,10 +592,10 @@ public class WorldGrandPrixBossManager : MonoBehaviour
     }
     private bool Check_CanChallenge(int challengeCost)
     {
-        bool isSelectedBoss = characters[TargetBoss].Check_ChanllengeEnoughLv();
+        bool isEnoughLv = characters[TargetBoss].Check_ChanllengeEnoughLv();
         bool isEnoughMoney = ItemDB.Check_EnoughMoneyType(TYPE_KEY.RESOURCE_GOLD, challengeCost);
-        bool isClear = ItemDB.Get_CharacterDB().Check_BossClear(bossKeys[TargetBoss] + 1);
-        return isSelectedBoss && isEnoughMoney && isClear;
+        bool isPrevBossClear = ItemDB.Get_CharacterDB().Check_BossClear(bossKeys[TargetBoss] + 1);
+        return isEnoughLv && isEnoughMoney && isPrevBossClear;
 
     }
 

@@ -44,7 +44,7 @@ namespace DownHillMasters
 
         void Start()
         {
-			var instance = ItemDB.Get_Instance();
+			ItemDB.Get_Instance();
 			ItemDB.Set_Load();
 
             this.userData = ItemDB.userData;
