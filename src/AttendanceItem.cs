@@ -93,7 +93,7 @@ public class AttendancePopup : MonoBehaviour
     private UILabel attendanceDescription = null;
 
     private CharacterDB charDB = null;
-    private Attendance attendanceInfo = new Attendance();
+    private Attendance attendance = new Attendance();
 
     public void Init_Popup()
     {
@@ -127,12 +127,12 @@ public class AttendancePopup : MonoBehaviour
         // the table.
         if(day < 6)
         {
-            charDB.Progress_ObtainMail(attendanceInfo.attendanceInfo[week, day], 60002266);
+            charDB.Progress_ObtainMail(attendance.attendanceInfo[week, day], 60002266);
         }
         else
         {
-            charDB.Progress_ObtainMail(attendanceInfo.attendanceInfo[week, 6], 60002266);
-            charDB.Progress_ObtainMail(attendanceInfo.attendanceInfo[week, 7], 60002266);
+            charDB.Progress_ObtainMail(attendance.attendanceInfo[week, 6], 60002266);
+            charDB.Progress_ObtainMail(attendance.attendanceInfo[week, 7], 60002266);
         }
 
         // The new day is recorded only after the mail is sent, so the index used above is today's.
@@ -147,15 +147,15 @@ public class AttendancePopup : MonoBehaviour
     /// </summary>
     void Progress_LastDaySetup(int week)
     {
-        switch (attendanceInfo.attendanceInfo[week, 6])
+        switch (attendance.attendanceInfo[week, 6])
         {
             case 42010001:
             case 42010003:
             case 42010004:
-                attendanceItems[6].Init_SetShow(attendanceInfo.attendanceInfo[week, 6], attendanceInfo.attendanceInfo[week, 7]);
+                attendanceItems[6].Init_SetShow(attendance.attendanceInfo[week, 6], attendance.attendanceInfo[week, 7]);
                 attendanceDescription.TextKey = 60002234;
                 break;
-            case 10800005:
+            case (int)TYPE_KEY.ITEM_RANDOMBOX_DIAMOND:
                 attendanceItems[6].Init_BoxShow();
                 attendanceDescription.TextKey = 60002235;
                 break;

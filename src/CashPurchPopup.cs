@@ -53,11 +53,11 @@ public class CashPurchPopup : MonoBehaviour
     /// </summary>
     public static BoxProduct[] boxProducts = new BoxProduct[5]
     {
-        new BoxProduct("Image_Box_1", "Icon_Show_AD", 10800001, 0, TYPE_KEY.COST_AD),
-        new BoxProduct("Image_Box_2", "Icon_Gem", 10800002, 25, TYPE_KEY.RESOURCE_CASH),
-        new BoxProduct("Image_Box_3", "Icon_Gem", 10800003, 50, TYPE_KEY.RESOURCE_CASH),
-        new BoxProduct("Image_Box_4", "Icon_Gem", 10800004, 100, TYPE_KEY.RESOURCE_CASH),
-        new BoxProduct("Image_Box_5", "Icon_Gem", 10800005, 200, TYPE_KEY.RESOURCE_CASH)
+        new BoxProduct("Image_Box_1", "Icon_Show_AD", (int)TYPE_KEY.ITEM_RANDOMBOX_BRONZE, 0, TYPE_KEY.COST_AD),
+        new BoxProduct("Image_Box_2", "Icon_Gem", (int)TYPE_KEY.ITEM_RANDOMBOX_SILVER, 25, TYPE_KEY.RESOURCE_CASH),
+        new BoxProduct("Image_Box_3", "Icon_Gem", (int)TYPE_KEY.ITEM_RANDOMBOX_GOLD, 50, TYPE_KEY.RESOURCE_CASH),
+        new BoxProduct("Image_Box_4", "Icon_Gem", (int)TYPE_KEY.ITEM_RANDOMBOX_CRYSTAL, 100, TYPE_KEY.RESOURCE_CASH),
+        new BoxProduct("Image_Box_5", "Icon_Gem", (int)TYPE_KEY.ITEM_RANDOMBOX_DIAMOND, 200, TYPE_KEY.RESOURCE_CASH)
     };
 
     /// <summary>
@@ -109,22 +109,22 @@ public class CashPurchPopup : MonoBehaviour
     /// <summary>
     /// 골드 상품의 구매 준비
     /// </summary>
-    /// <param name="productID"></param>
-    public void Init_GoldPurchInfo(int productID)
+    /// <param name="productIndex"></param>
+    public void Init_GoldPurchInfo(int productIndex)
     {
-        buyIndex = productID;
-        Init_GoldPurchInfo(goldProudcts[productID]);
+        buyIndex = productIndex;
+        Init_GoldPurchInfo(goldProudcts[productIndex]);
         this.gameObject.SetActive(true);
     }
 
     /// <summary>
     /// 상자 상품의 구매 준비
     /// </summary>
-    /// <param name="productID"></param>
-    public void Init_BoxPurchInfo(int productID)
+    /// <param name="productIndex"></param>
+    public void Init_BoxPurchInfo(int productIndex)
     {
-        buyIndex = productID;
-        Init_BoxPurchInfo(boxProducts[productID]);
+        buyIndex = productIndex;
+        Init_BoxPurchInfo(boxProducts[productIndex]);
         this.gameObject.SetActive(true);
     }
 

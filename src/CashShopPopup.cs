@@ -84,7 +84,7 @@ public class CashShopPopup : MonoBehaviour, IStoreListener
         newAdBox.SetActive(charDB.Check_FreeBoxTimer());
     }
 
-    public void Init_CashShop(int i)
+    public void Init_CashShop(int tabIndex)
     {
         if(HomeScene.Instance != null)
         {
@@ -95,7 +95,7 @@ public class CashShopPopup : MonoBehaviour, IStoreListener
         }
         this.gameObject.SetActive(true);
         isPurch = false;
-        switch (i)
+        switch (tabIndex)
         {
             case 1:
                 Button_Gold();
@@ -408,9 +408,7 @@ public class CashShopPopup : MonoBehaviour, IStoreListener
     public void Button_RequestPurch(GameObject objKey)
     {
         SoundMgr.Instance.PlayOneShot(SoundMgr.Instance.clickSound);
-        string itemName = objKey.name;
-
-        Progress_Buy(itemName);
+        Progress_Buy(objKey.name);
     }
 
     /// <summary>

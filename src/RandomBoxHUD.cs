@@ -114,8 +114,8 @@ public class RandomBoxHUD : MonoBehaviour
         skipButtons.SetActive(false);
         unlockButton.SetActive(true);
 
-        bool userCheck = ItemDB.Get_CharacterDB().randomBoxContainer.Check_CanUnlock();
-        unlockBlock.SetActive(!userCheck);
+        bool canUnlock = ItemDB.Get_CharacterDB().randomBoxContainer.Check_CanUnlock();
+        unlockBlock.SetActive(!canUnlock);
 
         tutoUnlockArrow.SetActive(!ItemDB.Check_TutorialFinished_All());
     }
@@ -175,9 +175,7 @@ public class RandomBoxHUD : MonoBehaviour
 
     private void Progress_UnLock()
     {
-        var user = ItemDB.Get_CharacterDB();
-
-        user.randomBoxContainer.Process_OpeningBox(myRandomBox);
+        ItemDB.Get_CharacterDB().randomBoxContainer.Process_OpeningBox(myRandomBox);
         HomeScene.Instance.Progress_RefreshBoxInfo();
 
 

@@ -72,9 +72,6 @@ public class RandomBoxObj : MonoBehaviour
         {
             CharacterDB myCharacter = ItemDB.Get_CharacterDB();
 
-            // Converts 8-bit RGB to Unity's 0 to 1 range, so 204/255 becomes 0.8 and 255/255
-            // becomes 1.
-            Color canUnlockColor = new Color(204 / 255.0f, 255 / 255.0f, 0 / 255.0f, 1.0f);
             bool isCanUnlock = myCharacter.randomBoxContainer.Check_CanUnlock();
 
             lockBackImage.color = new UnityEngine.Color(0.0f, 0.0f, 0.0f, 0.78f);
@@ -93,19 +90,19 @@ public class RandomBoxObj : MonoBehaviour
     {
         switch (myRandomBox.Get_BoxID())
         {
-            case 10800001:
+            case (int)TYPE_KEY.ITEM_RANDOMBOX_BRONZE:
                 return boxMaterials[0];
 
-            case 10800002:
+            case (int)TYPE_KEY.ITEM_RANDOMBOX_SILVER:
                 return boxMaterials[1];
 
-            case 10800003:
+            case (int)TYPE_KEY.ITEM_RANDOMBOX_GOLD:
                 return boxMaterials[2];
 
-            case 10800004:
+            case (int)TYPE_KEY.ITEM_RANDOMBOX_CRYSTAL:
                 return boxMaterials[3];
 
-            case 10800005:
+            case (int)TYPE_KEY.ITEM_RANDOMBOX_DIAMOND:
                 return boxMaterials[4];
         }
 
