@@ -244,7 +244,7 @@ public enum ITEM_MATERIAL
     ENCHANTITEM_14_GLUE=                 10700014,
 }
 /// <summary>
-/// Every member except the last five has an explicit id. ItemType_GetStat_PhysicalStrength through
+/// Every member except the last four has an explicit id. ItemType_GetStat_PhysicalStrength through
 /// ItemType_None count on from 20800007 as 20800008, 20800009, 20800010 and 20800011. So
 /// ItemType_None is not 0, and default(ITEM_TYPE) matches no member.
 /// </summary>

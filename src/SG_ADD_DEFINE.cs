@@ -552,19 +552,16 @@ public struct ReadEnchantDisassembleDataList
     public ReadEnchantDisassembleData[] enchantDisassembleDatas;
 }
 
-/// <summary>
-/// Despite the List suffix, this is a single key-to-ID row; ReadKeyTalbeData holds the array.
-/// </summary>
 [System.Serializable]
-public struct ReadKeyTableDataList
+public struct ReadKeyTableData
 {
     public string Key;
     public int    ID;  
 }
 [System.Serializable]
-public struct ReadKeyTalbeData
+public struct ReadKeyTableDataList
 {
-    public ReadKeyTableDataList[] KeyList;
+    public ReadKeyTableData[] KeyList;
 }
 [System.Serializable]
 public struct ReadStatisticsKey

@@ -5,9 +5,10 @@ using UnityEngine;
 
 /// <summary>
 /// Singleton that loads every data table once in Awake and then serves read-only lookups. The
-/// public dictionaries are filled only during Awake, and every table keys its rows by the row ID,
-/// so a duplicate ID in any data file makes Dictionary.Add throw and stops loading of that table
-/// and of every table after it.
+/// public dictionaries are filled only during Awake. The ID-keyed dictionaries key their rows by
+/// the row ID, so a duplicate ID in such a data file makes Dictionary.Add throw and stops loading
+/// of that table and of every table after it. The random box table instead groups its rows by box
+/// ID, and the enchant/disassemble table is keyed by grade and type.
 /// </summary>
 public class TableManager : MonoBehaviour
 {
@@ -186,7 +187,7 @@ public class TableManager : MonoBehaviour
     {
         var keyDatas = Resources.Load<TextAsset>(DIR_KEY);
         // Maps a key name to its numeric ID. A repeated Key in the file throws on Add.
-        ReadKeyTalbeData keyList = JsonUtility.FromJson<ReadKeyTalbeData>(keyDatas.text);
+        ReadKeyTableDataList keyList = JsonUtility.FromJson<ReadKeyTableDataList>(keyDatas.text);
 
         for (int i = 0; i < keyList.KeyList.Length; i++)
         {
@@ -207,12 +208,12 @@ public class TableManager : MonoBehaviour
         ReadCharTaskDataList li = JsonUtility.FromJson<ReadCharTaskDataList>(json1);
 
         string tempStr = string.Empty;
-        string tank = string.Empty;
-        string task = string.Empty;
+        string character = string.Empty;
+        string room = string.Empty;
         string subJect = string.Empty;
         
-        int iTank = 0;
-        int iTask = 0;
+        int iCharacter = 0;
+        int iRoom = 0;
         int iSubJect = 0;
 
         // Each row is also indexed by the digits of its task type, giving per character, per room
@@ -251,19 +252,19 @@ public class TableManager : MonoBehaviour
             // files the task under dicSynezaOfficeTask[3]. A type with fewer than three digits
             // makes Substring throw; digits beyond the third are ignored.
             tempStr = tempData.iTaskTpye.ToString();
-            tank = tempStr.Substring(0, 1);
-            task = tempStr.Substring(1, 1);
+            character = tempStr.Substring(0, 1);
+            room = tempStr.Substring(1, 1);
             subJect = tempStr.Substring(2, 1);
 
-            iTank = int.Parse(tank);
-            iTask = int.Parse(task);
+            iCharacter = int.Parse(character);
+            iRoom = int.Parse(room);
             iSubJect = int.Parse(subJect);
 
             // Rows whose character or room digit falls outside 1 to 3 are not added to any
             // per-room list, but they still go into dicCharTaskData below.
-            if (iTank == 1)
+            if (iCharacter == 1)
             {
-                if (iTask == 1)
+                if (iRoom == 1)
                 {
                     if (!dicSteveOfficeTask.ContainsKey(iSubJect))
                     {
@@ -277,7 +278,7 @@ public class TableManager : MonoBehaviour
                         dicSteveOfficeTask[iSubJect].Add(tempData.iTaskID);
                     }
                 }
-                else if (iTask == 2)
+                else if (iRoom == 2)
                 {
                     if (!dicSteveGymTask.ContainsKey(iSubJect))
                     {
@@ -291,7 +292,7 @@ public class TableManager : MonoBehaviour
                         dicSteveGymTask[iSubJect].Add(tempData.iTaskID);
                     }
                 }
-                else if(iTask == 3)
+                else if(iRoom == 3)
                 {
                     if (!dicSteveHomeTask.ContainsKey(iSubJect))
                     {
@@ -306,9 +307,9 @@ public class TableManager : MonoBehaviour
                     }
                 }
             }
-            else if(iTank == 2)
+            else if(iCharacter == 2)
             {
-                if (iTask == 1)
+                if (iRoom == 1)
                 {
                     if (!dicSynezaOfficeTask.ContainsKey(iSubJect))
                     {
@@ -322,7 +323,7 @@ public class TableManager : MonoBehaviour
                         dicSynezaOfficeTask[iSubJect].Add(tempData.iTaskID);
                     }
                 }
-                else if (iTask == 2)
+                else if (iRoom == 2)
                 {
                     if (!dicSynezaGymTask.ContainsKey(iSubJect))
                     {
@@ -336,7 +337,7 @@ public class TableManager : MonoBehaviour
                         dicSynezaGymTask[iSubJect].Add(tempData.iTaskID);
                     }
                 }
-                else if (iTask == 3)
+                else if (iRoom == 3)
                 {
                     if (!dicSynezaHomeTask.ContainsKey(iSubJect))
                     {
@@ -351,9 +352,9 @@ public class TableManager : MonoBehaviour
                     }
                 }
             }
-            else if(iTank == 3)
+            else if(iCharacter == 3)
             {
-                if (iTask == 1)
+                if (iRoom == 1)
                 {
                     if (!dicMarieOfficeTask.ContainsKey(iSubJect))
                     {
@@ -367,7 +368,7 @@ public class TableManager : MonoBehaviour
                         dicMarieOfficeTask[iSubJect].Add(tempData.iTaskID);
                     }
                 }
-                else if (iTask == 2)
+                else if (iRoom == 2)
                 {
                     if (!dicMarieGymTask.ContainsKey(iSubJect))
                     {
@@ -381,7 +382,7 @@ public class TableManager : MonoBehaviour
                         dicMarieGymTask[iSubJect].Add(tempData.iTaskID);
                     }
                 }
-                else if (iTask == 3)
+                else if (iRoom == 3)
                 {
                     if (!dicMarieHomeTask.ContainsKey(iSubJect))
                     {
@@ -813,11 +814,11 @@ public class TableManager : MonoBehaviour
             // Running sums: with Rate3 = 5, Rate2 = 15 and Rate1 = 80 the thresholds are 5, 20 and
             // 100. Their order in percentages (class 3, then 2, then 1) must stay ascending for a
             // roll to be compared against them in turn.
-            int rate = li.RandomBoxDataList[i].Rate3;
-            int rate2 = li.RandomBoxDataList[i].Rate2 + rate;
+            int rate3 = li.RandomBoxDataList[i].Rate3;
+            int rate2 = li.RandomBoxDataList[i].Rate2 + rate3;
             int rate1 = li.RandomBoxDataList[i].Rate1 + rate2;
 
-            RandomboxContentPercentage fisrt    = new RandomboxContentPercentage( rate, li.RandomBoxDataList[i].Class3, li.RandomBoxDataList[i].Count3  );
+            RandomboxContentPercentage fisrt    = new RandomboxContentPercentage( rate3, li.RandomBoxDataList[i].Class3, li.RandomBoxDataList[i].Count3  );
             RandomboxContentPercentage second   = new RandomboxContentPercentage( rate2, li.RandomBoxDataList[i].Class2, li.RandomBoxDataList[i].Count2 );
             RandomboxContentPercentage third    = new RandomboxContentPercentage( rate1, li.RandomBoxDataList[i].Class1, li.RandomBoxDataList[i].Count1 );
 
@@ -1191,8 +1192,7 @@ public class TableManager : MonoBehaviour
         // loop needs no ContainsKey check. Levels outside 1 to 50 have no bucket.
         for(int i = 1; i <= 50; ++i)
         {
-            List<int> tempList = new List<int>();
-            dicPveAiPerLvData.Add(i, tempList);
+            dicPveAiPerLvData.Add(i, new List<int>());
         }
 
         for (int i = 0; i < readAIDataList.aiDataList.Length; i++)
@@ -1886,31 +1886,31 @@ public class TableManager : MonoBehaviour
     /// Picks a random item of the given grade whose ID is not in exeptionItem. Unknown grade
     /// strings use the D list. The loop retries until it hits an allowed item, so the list must
     /// hold at least one item outside the exceptions or the call never returns. An empty list makes
-    /// temp[0] throw, and exeptionItem must not be null.
+    /// gradeItems[0] throw, and exeptionItem must not be null.
     /// </summary>
     public ItemData Get_RandomGradeItemDats(int[] exeptionItem, string gradeType)
     {
-        List<ItemData> temp;
+        List<ItemData> gradeItems;
 
         switch (gradeType)
         {
-            case "SS": temp = ssEquipItem; break;
-            case "S": temp = sEquipItem; break;
-            case "A": temp = aEquipItem; break;
-            case "B": temp = bEquipItem; break;
-            case "C": temp = cEquipItem; break;
-            case "D": temp = dEquipItem; break;
-            default: temp = dEquipItem; break;
+            case "SS": gradeItems = ssEquipItem; break;
+            case "S": gradeItems = sEquipItem; break;
+            case "A": gradeItems = aEquipItem; break;
+            case "B": gradeItems = bEquipItem; break;
+            case "C": gradeItems = cEquipItem; break;
+            case "D": gradeItems = dEquipItem; break;
+            default: gradeItems = dEquipItem; break;
         }
 
         while(true)
         {
             // The integer Random.Range excludes its maximum, so idx runs from 0 to Count - 1.
-            var idx = UnityEngine.Random.Range(0, temp.Count);
-            var returnItem = temp[idx].itemID;
+            var idx = UnityEngine.Random.Range(0, gradeItems.Count);
+            var returnItem = gradeItems[idx].itemID;
             bool isExeption = Check_ExeptionItemArray(exeptionItem, returnItem);
             if (isExeption) continue;
-            else return temp[idx];
+            else return gradeItems[idx];
         }
     }
 
@@ -1928,18 +1928,12 @@ public class TableManager : MonoBehaviour
             var returnItem = 0;
             switch (idx)
             {
-                // FIBER_TAPE
-                case 0: returnItem = 10700002; break;
-                // IRON_NAIL_CUTTER
-                case 1: returnItem = 10700006; break;
-                // CROWBAR
-                case 2: returnItem = 10700007; break;
-                // SPANNER
-                case 3: returnItem = 10700009; break;
-                // GLUE
-                case 4: returnItem = 10700013; break;
-                // DROP_TIRE_PATCH
-                case 5: returnItem = 10700014; break;
+                case 0: returnItem = (int)ENCHANT_KEY.ENCHANTITEM_02_MD400; break;
+                case 1: returnItem = (int)ENCHANT_KEY.ENCHANTITEM_06_COMPRESSOR; break;
+                case 2: returnItem = (int)ENCHANT_KEY.ENCHANTITEM_07_SPANNER; break;
+                case 3: returnItem = (int)ENCHANT_KEY.ENCHANTITEM_09_PLASTIC_PANEL; break;
+                case 4: returnItem = (int)ENCHANT_KEY.ENCHANTITEM_13_SRWING_MACHINE; break;
+                case 5: returnItem = (int)ENCHANT_KEY.ENCHANTITEM_14_GLUE; break;
             }
 
             bool isExeption = Check_ExeptionItemArray(exeptionItem, returnItem);
@@ -1960,17 +1954,17 @@ public class TableManager : MonoBehaviour
             switch (idx)
             {
                 // HP_POWDER
-                case 0: returnItem = 22000000; break;
+                case 0: returnItem = (int)CONSUM_KEY.CONSUMABLEITEM_ACTIVE_00; break;
                 // POWERBLOCK
-                case 1: returnItem = 22000001; break;
+                case 1: returnItem = (int)CONSUM_KEY.CONSUMABLEITEM_ACTIVE_01; break;
                 // NITRO
-                case 2: returnItem = 22000002; break;
+                case 2: returnItem = (int)CONSUM_KEY.CONSUMABLEITEM_ACTIVE_02; break;
                 // PASSIVE_HP_POWDER
-                case 3: returnItem = 22000010; break;
+                case 3: returnItem = (int)CONSUM_KEY.CONSUMABLEITEM_PASSIVE_00; break;
                 // PASSIVE_POWERBLOCK
-                case 4: returnItem = 22000011; break;
+                case 4: returnItem = (int)CONSUM_KEY.CONSUMABLEITEM_PASSIVE_01; break;
                 // PASSIVE_NITRO
-                case 5: returnItem = 22000012; break;
+                case 5: returnItem = (int)CONSUM_KEY.CONSUMABLEITEM_PASSIVE_02; break;
             }
 
             bool isExeption = Check_ExeptionItemArray(exeptionItem, returnItem);
@@ -2677,12 +2671,12 @@ public class TableManager : MonoBehaviour
     {
         switch (itemKey)
         {
-            case 22000000: return "Icon_ActiveHp";
-            case 22000001: return "Icon_ActivePower";
-            case 22000002: return "Icon_ActiveSpeed";
-            case 22000010: return "Icon_PassiveHp";
-            case 22000011: return "Icon_PassivePower";
-            case 22000012: return "Icon_PassiveSpeed";
+            case (int)CONSUM_KEY.CONSUMABLEITEM_ACTIVE_00: return "Icon_ActiveHp";
+            case (int)CONSUM_KEY.CONSUMABLEITEM_ACTIVE_01: return "Icon_ActivePower";
+            case (int)CONSUM_KEY.CONSUMABLEITEM_ACTIVE_02: return "Icon_ActiveSpeed";
+            case (int)CONSUM_KEY.CONSUMABLEITEM_PASSIVE_00: return "Icon_PassiveHp";
+            case (int)CONSUM_KEY.CONSUMABLEITEM_PASSIVE_01: return "Icon_PassivePower";
+            case (int)CONSUM_KEY.CONSUMABLEITEM_PASSIVE_02: return "Icon_PassiveSpeed";
             default: return "Icon_ActiveHp";
         }
     }
@@ -2746,33 +2740,33 @@ public class TableManager : MonoBehaviour
             return 0;
         }
 
-        int buffer = 42001001;
-        int partsBuffer = 0;
-        int setNumberBuffer = 0;
+        int baseID = 42001001;
+        int partsOffset = 0;
+        int setOffset = 0;
 
         if(setID == 42010001)
         {
-            setNumberBuffer = 100;
+            setOffset = 100;
         }
         else if(setID == 42010002)
         {
-            setNumberBuffer = 200;
+            setOffset = 200;
         }
         else if(setID == 42010003)
         {
-            setNumberBuffer = 300;
+            setOffset = 300;
         }
         else if (setID == 42010004)
         {
-            setNumberBuffer = 400;
+            setOffset = 400;
         }
         else if (setID == 42010005)
         {
-            setNumberBuffer = 500;
+            setOffset = 500;
         }
         else if(setID == 42010099)
         {
-            setNumberBuffer = 8900;
+            setOffset = 8900;
         }
         else
         {
@@ -2781,30 +2775,30 @@ public class TableManager : MonoBehaviour
 
         if (parts == COSTUME_PARTS.PARTS_HELMET)
         {
-            partsBuffer = 20000;
+            partsOffset = 20000;
         }
         else if (parts == COSTUME_PARTS.PARTS_JERSEY)
         {
-            partsBuffer = 30000;
+            partsOffset = 30000;
         }
         else if (parts == COSTUME_PARTS.PARTS_PANTS)
         {
-            partsBuffer = 40000;
+            partsOffset = 40000;
         }
         else if (parts == COSTUME_PARTS.PARTS_SHOES)
         {
-            partsBuffer = 50000;
+            partsOffset = 50000;
         }
         else if (parts == COSTUME_PARTS.PARTS_GLOVE)
         {
-            partsBuffer = 60000;
+            partsOffset = 60000;
         }
         else if (parts == COSTUME_PARTS.PARTS_SAFEPAD)
         {
-            partsBuffer = 70000;
+            partsOffset = 70000;
         }
 
-        return buffer + partsBuffer + setNumberBuffer;
+        return baseID + partsOffset + setOffset;
     }
 
     /// <summary>
@@ -2813,25 +2807,25 @@ public class TableManager : MonoBehaviour
     /// </summary>
     public static int Get_BikeSetPartsIndex(int setID, BIKESET_PARTS parts)
     {
-        int buffer = 41001001;
-        int partsBuffer = 0;
-        int setNumberBuffer = 0;
+        int baseID = 41001001;
+        int partsOffset = 0;
+        int setOffset = 0;
 
         if(setID == 41011101)
         {
-            setNumberBuffer = 100;
+            setOffset = 100;
         }
         else if(setID == 41011201)
         {
-            setNumberBuffer = 200;
+            setOffset = 200;
         }
         else if(setID == 41011301)
         {
-            setNumberBuffer = 300;
+            setOffset = 300;
         }
         else if(setID == 41010099)
         {
-            setNumberBuffer = 8900;
+            setOffset = 8900;
         }
         else
         {
@@ -2840,27 +2834,27 @@ public class TableManager : MonoBehaviour
 
         if (parts == BIKESET_PARTS.PARTS_FRAME)
         {
-            partsBuffer = 20000;
+            partsOffset = 20000;
         }
         else if (parts == BIKESET_PARTS.PARTS_FORK)
         {
-            partsBuffer = 30000;
+            partsOffset = 30000;
         }
         else if (parts == BIKESET_PARTS.PARTS_GEAR)
         {
-            partsBuffer = 40000;
+            partsOffset = 40000;
         }
         else if (parts == BIKESET_PARTS.PARTS_FRONT_TIRE)
         {
-            partsBuffer = 50000;
+            partsOffset = 50000;
         }
         else if (parts == BIKESET_PARTS.PARTS_REAR_TIRE)
         {
-            partsBuffer = 60000;
+            partsOffset = 60000;
         }
         else if (parts == BIKESET_PARTS.PARTS_SADDLE)
         {
-            partsBuffer = 70000;
+            partsOffset = 70000;
         }
         else
         {
@@ -2868,7 +2862,7 @@ public class TableManager : MonoBehaviour
             return 0;
         }
 
-        return buffer + partsBuffer + setNumberBuffer;
+        return baseID + partsOffset + setOffset;
     }
 
     public int Get_UpperKey(int key)
@@ -2927,9 +2921,7 @@ public class TableManager : MonoBehaviour
             return null;
         }
 
-        Dictionary<int, int> returnDic = Get_TaskReward(curTaskData);
-
-        return returnDic;
+        return Get_TaskReward(curTaskData);
     }
 
     public DailyQuestData Get_RandomDailyQuest()
