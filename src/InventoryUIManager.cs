@@ -1081,9 +1081,8 @@ public class InventoryUIManager : BaseScene
 
     private void LoadNextScene()
     {
-        // This loads the home scene again from scratch and does not use the background load in
-        // homeAsync, which is kept from activating.
-        SceneManager.LoadScene(KeyEnum.GetKeyValue(KEY_SCENE_LIST.KEY_HOME_SCENE));
+        // Activates the home scene that Progress_LoadHomeAsync has been loading in the background.
+        homeAsync.allowSceneActivation = true;
     }
 
     /// <summary>

@@ -137,7 +137,9 @@ public class TutorialTests : GameTest
 
         // 홈으로: 마지막 단계, 넘기면 홈 튜토리얼 완료가 저장됨
         Restart();
-        Open<HomeScene>("HomeScene");
+        inven.Button_GoHomeScene();
+        Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().name == "HomeScene", 1f));
+        EngineLoop.Step();
         manager = UnityEngine.Object.FindObjectOfType<Tutorial.TutorialHomeManager>();
         GameObject last = Field<GameObject>(manager, "homeEndStep");
         Assert.True(last.activeSelf);

@@ -443,7 +443,8 @@ namespace UnityEngine
             foreach (var op in loads.ToArray())
             {
                 if (op.progress < 0.9f) { op.progress = op.immediate ? 0.9f : Math.Min(0.9f, op.progress + 0.3f); if (!op.immediate) continue; }
-                if (!op.allowSceneActivation) continue;
+                // A load held back from activation stalls the loads queued after it, as the engine's queue does.
+                if (!op.allowSceneActivation) break;
                 loads.Remove(op);
                 PerformLoad(op.sceneName, op.mode);
                 op.Finish();
