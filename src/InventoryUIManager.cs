@@ -272,6 +272,16 @@ public class InventoryUIManager : BaseScene
                 wearUIs[ITEM_TYPE.EQUIP_WEAR_SET].Refresh_Equip(false);
 
                 wearUIs.Remove(ITEM_TYPE.EQUIP_WEAR_SET);
+
+                // Ending the set puts the basic parts back on in the other slots, so their cards
+                // are marked worn again.
+                for (int i = 0; i < wearInfoUIs.Count; i++)
+                {
+                    if (wearInfoUIs[i] != tInfoUI && wearInfoUIs[i].Get_ItemData() != null && characterDB.Check_ItemIsEquip(wearInfoUIs[i].Get_ItemUID()))
+                    {
+                        Progress_WearUIsActive(wearInfoUIs[i]);
+                    }
+                }
             }
         }
 
@@ -319,6 +329,16 @@ public class InventoryUIManager : BaseScene
                 bikeUIs[ITEM_TYPE.EQUIP_BIKE_SET].Refresh_Equip(false);
 
                 bikeUIs.Remove(ITEM_TYPE.EQUIP_BIKE_SET);
+
+                // Ending the set puts the basic parts back on in the other slots, so their cards
+                // are marked worn again.
+                for (int i = 0; i < bikeInfoUIs.Count; i++)
+                {
+                    if (bikeInfoUIs[i] != tInfoUI && bikeInfoUIs[i].Get_ItemData() != null && characterDB.Check_ItemIsEquip(bikeInfoUIs[i].Get_ItemUID()))
+                    {
+                        Progress_BikeUIsActive(bikeInfoUIs[i]);
+                    }
+                }
             }
         }
 

@@ -106,10 +106,15 @@ public class InventoryTests : GameTest
     [Fact]
     public void DisassemblingTwoItemsRemovesThemAndAddsTheirMaterials()
     {
-        InventoryUIManager inven = OpenInventory(42020202, 42050202);
+        InventoryUIManager inven = OpenInventory(42020202, 42050202, 42010001, 42020403);
         CharacterDB db = ItemDB.Get_CharacterDB();
         ItemInfoUI helmet = Card(inven, 42020202), shoes = Card(inven, 42050202);
         int helmetUID = helmet.Get_ItemUID(), shoesUID = shoes.Get_ItemUID();
+        // 세트를 입었다가 헬멧으로 바꾸면 기본 상의를 다시 입으므로 분해할 수 없음
+        Card(inven, 42010001).Button_Click();
+        Card(inven, 42020403).Button_Click();
+        int basicJerseyUID = ITEM_TYPE.EQUIP_WEAR_JERSEY.Get_BasicWearUID(db.bodyID);
+        ItemInfoUI basicJersey = Field<List<ItemInfoUI>>(inven, "wearInfoUIs").First(c => c.Get_ItemData() != null && c.Get_ItemUID() == basicJerseyUID);
         int owned = db.ownedItemsContainer.Count;
         TableManager table = TableManager.GetInstance();
         int panel = db.Get_MaterialCount((int)ENCHANT_KEY.ENCHANTITEM_09_PLASTIC_PANEL) + table.Get_DisassembleMaterialAmount(helmet.Get_ItemData());
@@ -118,11 +123,13 @@ public class InventoryTests : GameTest
         inven.Button_Disassemble();
         helmet.Button_ItemClick();
         shoes.Button_ItemClick();
+        basicJersey.Button_ItemClick();
         PressMainButton(Field<InventoryLeftPopup>(inven, "inventoryLeftPopup"));
 
         Assert.Null(db.Get_OwnedItem(helmetUID));
         Assert.Null(db.Get_OwnedItem(shoesUID));
         Assert.Equal(owned - 2, db.ownedItemsContainer.Count);
+        Assert.True(db.Check_ItemIsEquip(basicJerseyUID));
         Assert.Equal(panel, db.Get_MaterialCount((int)ENCHANT_KEY.ENCHANTITEM_09_PLASTIC_PANEL));
         Assert.Equal(glue, db.Get_MaterialCount((int)ENCHANT_KEY.ENCHANTITEM_14_GLUE));
     }
